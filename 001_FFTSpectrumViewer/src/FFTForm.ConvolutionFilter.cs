@@ -1,0 +1,454 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace FFTSpectrumViewer
+{
+    public partial class ConvolutionFilterForm : Form
+    {
+        Chart chartAggregate;
+        float[] _actual_aggregate_values;
+        float[] _values_in_db;
+        float[] _applied_values_in_db;
+        float _interval;
+        float _milliseconds_per_pixel;
+        float _noise_level;
+        float _min_aggregate_value;
+        int _rows_count;
+        ConvolutionFilter _convolution_filter;
+
+        List<KeyValuePair<int, int>> _convolution_filter_bounds = new List<KeyValuePair<int, int>>();
+
+        public ConvolutionFilterForm(Chart p_chartAggregate)
+        {
+            InitializeComponent();
+
+            chartAggregate = p_chartAggregate;
+        }
+        /// <summary>
+        /// Expects values sorted ascending. percent must stay below 100 so the index stays inside
+        /// the array.
+        /// </summary>
+        private static float GetQuantile(int percent,float[] soreted_values)
+        {
+            int qIndex = soreted_values.Length * percent / 100;
+            return soreted_values[qIndex];
+        }
+        /// <summary>
+        /// Suggests cuts: the low cut at the 10th percentile, and the high cut halfway between the
+        /// 10th and 95th percentiles. Sorting a copy leaves the profile order intact.
+        /// </summary>
+        private void DoAuto()
+        {
+            float[] array_copy = new float[_actual_aggregate_values.Length];
+            _actual_aggregate_values.CopyTo(array_copy, 0);
+            Array.Sort(array_copy);
+            float mediana = GetQuantile(10, array_copy);
+            float mode = (GetQuantile(95, array_copy)-mediana)/2+mediana;
+            vScrollFilterHigh.Value = vScrollFilterHigh.Maximum + vScrollFilterHigh.Minimum - (int)(10 * mode);
+            vScrollFilterLow.Value = vScrollFilterHigh.Maximum + vScrollFilterLow.Minimum - (int)(10 * mediana);
+            // Setting Value by code raises no Scroll event, so the preview is redrawn explicitly.
+            HScrollConvolutionLimit_Scroll(null, null);
+        }
+        public void ApplyFilter()
+        {
+            chartAggregate.Series[1].Points.Clear();
+            chartAggregate.Series[2].Points.Clear();
+            chartAggregate.Series[3].Points.Clear();
+
+            // With the high bar at Minimum the high cut sits at the top of the range, so nothing
+            // is removed and the input passes through unchanged.
+            if (vScrollFilterHigh.Value != vScrollFilterHigh.Minimum)
+            {
+                _applied_values_in_db = GetValuesWithFilterApplied(_values_in_db, _actual_aggregate_values, _convolution_filter_bounds, GetCutLevelHigh(), GetCutLevelLow(), GetMinimumLevel(), _interval, _milliseconds_per_pixel);
+            }
+            else
+            {
+                _applied_values_in_db = _values_in_db;
+            }
+
+            // CRITICAL VALUES FOR RESINTERPRETATION
+            _convolution_filter.MaxScrollValue = vScrollFilterHigh.Maximum;
+            _convolution_filter.MinScrollValue = vScrollFilterHigh.Minimum;
+            // The arrays are copied so the stored filter keeps these values even if the caller's
+            // arrays change later.
+            float[] values_array = new float[_actual_aggregate_values.Length];
+            _actual_aggregate_values.CopyTo(values_array, 0);
+            _convolution_filter.PreviousAggregateValues = values_array;
+
+            values_array = new float[_values_in_db.Length];
+            _values_in_db.CopyTo(values_array, 0);
+            _convolution_filter.PreviousValuesInDb = values_array;
+
+            values_array = new float[_applied_values_in_db.Length];
+            _applied_values_in_db.CopyTo(values_array, 0);
+            _convolution_filter.AfterFilterValuesInDb = values_array;
+
+            _convolution_filter.Interval = _interval;
+            _convolution_filter.HighScrollValue = vScrollFilterHigh.Value;
+            _convolution_filter.LowScrollValue = vScrollFilterLow.Value;
+
+            values_array = new float[_applied_values_in_db.Length];
+            _applied_values_in_db.CopyTo(values_array, 0);
+            _convolution_filter.AfterFilterValuesInDb = values_array;
+
+            // This is the same list instance that the scroll handler clears and refills.
+            _convolution_filter.ConvolutionFilterBounds = _convolution_filter_bounds;
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            chartAggregate.Series[1].Points.Clear();
+            chartAggregate.Series[2].Points.Clear();
+            chartAggregate.Series[3].Points.Clear();
+
+            // Cancel makes GetFilteredValues return the unfiltered input.
+            _applied_values_in_db = _values_in_db;
+            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        }
+
+        private void buttonOKNoAuto_Click(object sender, EventArgs e)
+        {
+            this.ApplyFilter();
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Yes rather than OK tells the caller that the auto-interval variant was chosen.
+        /// </summary>
+        private void buttonOKAuto_Click(object sender, EventArgs e)
+        {
+            this.ApplyFilter();
+            this.DialogResult = System.Windows.Forms.DialogResult.Yes;
+        }
+        /// <summary>
+        /// The fields must be set before the scroll handler runs, because it reads every one of
+        /// them. The filter object must exist before DoAuto.
+        /// </summary>
+        public void SetNewFilter(float[] values_in_db, float[] aggregaet_values, float interval, float milliseconds_per_pixel, float noise_level, float min_aggregate_value, int rows_count)
+        {
+
+            _actual_aggregate_values = aggregaet_values;
+            _values_in_db = values_in_db;
+            _interval = interval;
+            _milliseconds_per_pixel = milliseconds_per_pixel;
+            _noise_level = noise_level;
+            _min_aggregate_value = min_aggregate_value;
+            _rows_count = rows_count;
+
+            // Scrollbar units are the chart Y range mapped back to aggregate values (Y *
+            // rows_count + min_aggregate_value), in tenths, so the bars span exactly the visible
+            // axis.
+            vScrollFilterHigh.Minimum = (int)(((((double)chartAggregate.ChartAreas[0].AxisY.Minimum) * rows_count) + min_aggregate_value) * 10);
+            vScrollFilterHigh.Maximum = (int)(((((double)chartAggregate.ChartAreas[0].AxisY.Maximum) * rows_count) + min_aggregate_value) * 10);
+            // Starts with the high bar at the top and the low bar at the bottom: no peaks are
+            // selected until DoAuto moves them.
+            vScrollFilterHigh.Value = vScrollFilterHigh.Minimum;
+            vScrollFilterLow.Minimum = vScrollFilterHigh.Minimum;
+            vScrollFilterLow.Maximum = vScrollFilterHigh.Maximum;
+            vScrollFilterLow.Value = vScrollFilterLow.Maximum;
+            HScrollConvolutionLimit_Scroll(null, null);
+
+            _convolution_filter = new ConvolutionFilter();
+            this.DoAuto();
+        }
+        public float[] GetFilteredValues()
+        {
+            return _applied_values_in_db;
+        }
+        public ConvolutionFilter GetFilterApplied()
+        {
+            return _convolution_filter;
+        }
+
+        private float GetCutLevelHigh()
+        {
+            // Vertical scrollbars grow downward, so Max + Min - Value flips the position so that
+            // "up" means a higher level. The division by 10 undoes the tenths scaling. For
+            // example, with Min 0, Max 500 and Value 100, the level is 40.0.
+            return (float)(vScrollFilterHigh.Maximum - vScrollFilterHigh.Value + vScrollFilterHigh.Minimum) / 10;
+        }
+        private float GetCutLevelLow()
+        {
+            return (float)(vScrollFilterHigh.Maximum - vScrollFilterLow.Value + vScrollFilterLow.Minimum) / 10;
+        }
+        private float GetMinimumLevel()
+        {
+            return (float)(vScrollFilterHigh.Minimum) / 10;
+        }
+        private void HScrollConvolutionLimit_Scroll(object sender, ScrollEventArgs e)
+        {
+            float high_cut_level = GetCutLevelHigh();
+            float low_cut_level = GetCutLevelLow();
+
+            // Converts a level from scrollbar units back to chart Y, the inverse of the scaling in
+            // SetNewFilter. For example, with min_aggregate_value 2 and rows_count 10, a cut level
+            // of 42.0 is drawn at 4.0.
+            float hool_height_level = (high_cut_level - _min_aggregate_value) / _rows_count;
+            float hool_low_level = (low_cut_level - _min_aggregate_value) / _rows_count;
+
+            labelFilterHighLevel.Text = hool_height_level.ToString("F1");
+            labelFilterLowLevel.Text = hool_low_level.ToString("F1");
+
+            _convolution_filter_bounds.Clear();
+
+            chartAggregate.Series[1].Points.Clear();
+            chartAggregate.Series[1].Points.Add(new DataPoint(0, hool_height_level));
+            chartAggregate.Series[1].Points.Add(new DataPoint(_actual_aggregate_values.Length - 1, hool_height_level));
+
+            chartAggregate.Series[3].Points.Clear();
+            chartAggregate.Series[3].Points.Add(new DataPoint(0, hool_low_level));
+            chartAggregate.Series[3].Points.Add(new DataPoint(_actual_aggregate_values.Length - 1, hool_low_level));
+
+            chartAggregate.Series[2].Points.Clear();
+
+            if (high_cut_level <= low_cut_level)
+            {
+                return;
+            }
+
+            // The circular scan must start outside a peak. Otherwise a peak that wraps past the
+            // end would be split. If no value lies below the high cut, there is nothing to bound.
+            int ini = -1;
+            for (int i = 0; i < _actual_aggregate_values.Length; i++)
+            {
+                if (_actual_aggregate_values[i] < high_cut_level)
+                {
+                    ini = i;
+                    break;
+                }
+            }
+            int ini2 = ini + 1;
+            if (ini == -1)
+            {
+                return;
+            }
+            // Walks the profile circularly from just after ini. Each value above the high cut
+            // starts a peak, which is grown in both directions.
+            while(true)
+            {
+                if (ini2 == _actual_aggregate_values.Length)
+                {
+                    ini2 = 0;
+                }
+                if (ini == ini2)
+                {
+                    break;
+                }
+                if (_actual_aggregate_values[ini2] > high_cut_level)
+                {
+                    int p = ini2 - 1;
+                    int prev = ini2;
+                    int ini_sub = -1;
+                    int fin_sub = -1;
+                    // Extends the peak backward while values keep falling away from it. It stops
+                    // at the first rise or at a drop below the low cut, and the last accepted
+                    // index becomes the start.
+                    for (; p != ini2; p--)
+                    {
+                        if (p <0)
+                        {
+                            p = _actual_aggregate_values.Length - 1;
+                        }
+
+                        if (_actual_aggregate_values[p] > _actual_aggregate_values[prev] || _actual_aggregate_values[p]< low_cut_level)
+                        {
+                            ini_sub = prev;
+                            break;
+                        }
+                        prev = p;
+                    }
+
+                    int f = ini2 + 1;
+                    prev = ini2;
+                    bool ini_reconfimed = false;
+                    // Extends forward the same way. A rise ends the peak only once the value is
+                    // back under the high cut, so bumps still above the cut stay inside the peak.
+                    for (; f!=ini2; f++)
+                    {
+                        if (f== _actual_aggregate_values.Length)
+                        {
+                            f = 0;
+                        }
+                        // Passing the scan start means the whole circle has been covered, so the
+                        // outer loop must stop after this peak.
+                        if (f==ini)
+                        {
+                            ini_reconfimed = true;
+                        }
+                        if (_actual_aggregate_values[f] < high_cut_level && _actual_aggregate_values[f] > _actual_aggregate_values[prev] || _actual_aggregate_values[f] < low_cut_level)
+                        {
+                            fin_sub = prev;
+                            break;
+                        }
+                        prev = f;
+                    }
+                    if (ini_sub!=-1 && fin_sub!=-1)
+                    {
+                        _convolution_filter_bounds.Add(new KeyValuePair<int, int>(ini_sub, fin_sub));
+                    }
+                    if (fin_sub==ini || ini_reconfimed) //reconfirmed for the case of high_cut_level>low_cut_level
+                    {
+                        break;
+                    }
+                    // Resumes after the peak's end, so each peak is recorded once.
+                    ini2 = fin_sub+1;
+                }
+                else
+                {
+                    ini2++;
+                }
+            }
+            // Preview series: the base level everywhere except the found peaks, which keep their
+            // real values.
+            float[] values = new float[_actual_aggregate_values.Length];
+            for (int j=0;j<values.Length;j++)
+            {
+                values[j] = _min_aggregate_value;
+            }
+            foreach (KeyValuePair<int,int> pair in _convolution_filter_bounds)
+            {
+                int i = pair.Key;
+                // A bound may wrap: its start index can be larger than its end.
+                while(true)
+                {
+                    values[i] = _actual_aggregate_values[i];
+                    if (i==pair.Value)
+                    {
+                        break;
+                    }
+                    i++;
+                    if(i==_actual_aggregate_values.Length)
+                    {
+                        i = 0;
+                    }
+                }
+            }
+            for (int j = 0; j < values.Length; j++)
+            {
+                chartAggregate.Series[2].Points.AddXY(j, (values[j]- _min_aggregate_value) / _rows_count);
+            }
+        }
+
+        static float[] GetValuesWithFilterApplied(float[] values_in_db, float[] actual_aggregate_values, List<KeyValuePair<int, int>> convolution_filter_bounds, float cut_level_high, float cut_level_low, float cut_level_minimum, float interval, float milliseconds_per_pixel)
+        {
+            // rows is the column count per grid row and may be fractional. For example, interval
+            // 10 and 4 ms per pixel give rows 2.5, columns 2 and a residue of 0.5. Row 1 then
+            // starts at index 2, truncated from 2.5.
+            float rows = interval / milliseconds_per_pixel;
+            int columns = (int)(rows);
+            int rowss = (int)(values_in_db.Length / rows);
+            float residios = (float)(rows - Math.Truncate((double)rows));
+
+            // Flattened columns get the larger of the low cut and the scrollbar minimum, divided
+            // by the whole row count, so the column sum matches that level.
+            float max_cut_level = (cut_level_low > cut_level_minimum ? cut_level_low : cut_level_minimum) / rowss;
+            float min_cut_level = max_cut_level;
+            float[] filtered_values_in_db = new float[actual_aggregate_values.Length];
+
+            // Copies peak values, so in the loops below a column counts as filtered where this
+            // copy equals the aggregate.
+            foreach (KeyValuePair<int, int> pair in convolution_filter_bounds)
+            {
+                int i = pair.Key;
+                while (true)
+                {
+                    filtered_values_in_db[i] = actual_aggregate_values[i];
+                    if (i == pair.Value)
+                    {
+                        break;
+                    }
+                    i++;
+                    if (i == actual_aggregate_values.Length)
+                    {
+                        i = 0;
+                    }
+                }
+            }
+
+            float[] stage_2 = new float[values_in_db.Length];
+            float[] stage_3 = new float[values_in_db.Length];
+            values_in_db.CopyTo(stage_2, 0);
+            for (int i = 0; i < rowss; i++)
+			{
+			    float minResiduos = residios * i - (float)Math.Truncate((double)(residios * i));
+
+                int istart = (int)(i * rows);
+
+                for (int j = 0; j < columns; j++)
+                {
+                    if (actual_aggregate_values[j]== filtered_values_in_db[j])
+                    {
+                        if (stage_2[istart + j] < min_cut_level)
+                        {
+                            stage_3[istart + j] += (min_cut_level - stage_2[istart + j]);
+                        }
+                    }
+                }
+            }
+
+            for (int i = 0; i < rowss; i++)
+            {
+                // The fractional part of the accumulated row offset. When it is nonzero, the row
+                // straddles a pixel, so the neighbouring cell is flattened too. With a residue of
+                // 0.5, row 1 gives 0.5 and row 2 gives 0.
+                float minResiduos = residios * i - (float)Math.Truncate((double)(residios * i));
+                int istart = (int)(i * rows);
+                for (int j = 0; j < columns; j++)
+                {
+                    if (actual_aggregate_values[j] == filtered_values_in_db[j])
+                    {
+                        stage_2[istart + j] = min_cut_level;
+                        
+                        if (minResiduos > 0)
+                        {
+                            stage_2[istart + j + 1] = min_cut_level;
+                        }
+                    }
+                }
+            }
+
+            return stage_2;
+        }
+
+		private void ConvolutionFilterForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// Closing through a DialogResult button reports CloseReason.None. Any other close,
+			// such as the window's close box, is treated as Cancel.
+			if (e.CloseReason != CloseReason.None)
+				buttonCancel_Click(null, null);
+		}
+
+		protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>
+    /// Record of one applied filter: the scrollbar range and positions, the interval, copies of the
+    /// input and output arrays, and the peak bounds. It holds what is needed to interpret the
+    /// settings again later.
+    /// </summary>
+    public class ConvolutionFilter 
+    {
+        public int MaxScrollValue;
+        public int MinScrollValue;
+        public int HighScrollValue;
+        public int LowScrollValue;
+        public float Interval;
+        public float[] PreviousValuesInDb;
+        public float[] AfterFilterValuesInDb;
+        public float[] PreviousAggregateValues;
+        public List<KeyValuePair<int, int>> ConvolutionFilterBounds;
+    }
+
+    class ConvolutionFilterStack
+    {
+    }
+}

@@ -1,0 +1,784 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace FFTSpectrumViewer
+{
+    public partial class NDBOneForm : Form
+    {
+        private void DisableConvolutionControls()
+        {
+            DisableQRGControls();
+            DisableLevelsControls();
+            hScrollLimitHigh.Enabled = false;
+            hScrollLimitLow.Enabled = false;
+            hScrollNoiseLevel.Enabled = false;
+            buttonConvolutionFilter.Enabled = false;
+            labelBestCorrelation.Visible = false;
+            panelNDBViewTools.Enabled = false;
+            labelFFTProps.Visible = false;
+            labelConvolutionStat.Visible = false;
+            dataReceived.Visible = false;
+            buttonShowCorrelativeSignals.Enabled = false;
+            buttonAutoConvolution.Enabled = false;
+            comboCorrelativeSignalsFindBandwidth.Enabled = false;
+            numericVerticalZoom.Enabled = false;
+            numericContrastPoint.Enabled = false;
+            buttonLogUNID.Enabled = false;
+            buttonShowIntervalsPalette.Enabled = false;
+        }
+        private void EnableConvolutionControls()
+        {
+            EnableQRGControls();
+            EnableLevelsControls();
+            hScrollLimitHigh.Enabled = true;
+            hScrollLimitLow.Enabled = true;
+            hScrollNoiseLevel.Enabled = true;
+            buttonConvolutionFilter.Enabled = true;
+            labelBestCorrelation.Visible = true;
+            panelNDBViewTools.Enabled = true;
+            labelFFTProps.Visible = true;
+            labelConvolutionStat.Visible = true;
+            dataReceived.Visible = true;
+            buttonShowCorrelativeSignals.Enabled = true;
+            buttonAutoConvolution.Enabled = true;
+            comboCorrelativeSignalsFindBandwidth.Enabled = true;
+            numericVerticalZoom.Enabled = true;
+            numericContrastPoint.Enabled = true;
+            buttonLogUNID.Enabled = true;
+            buttonShowIntervalsPalette.Enabled = true;
+        }
+        /// <summary>
+        /// Picks the display mode for a clicked slot. In overnight plot mode it shows the levels
+        /// chart and returns early. Otherwise it fills the beacon view from the slot's dB values,
+        /// or from force_vals with qrg_in_herz when force_vals is given.
+        /// </summary>
+        private void SetNewFFTFrame(int slot_num, float force_interval, float[] force_vals = null, int qrg_in_herz = 0)
+        {
+            _current_slot_num = slot_num;
+            DrawCursor(slot_num);
+
+            if (CommonFunctions.IsOvernightPlotMode(_spectrum_reader.FirstReader.Properties.FFTOverlapInPercents, _spectrum_reader.FirstReader.GetFFTResolutionInHerzPerFrame(), _force_overnight_plot_mode))
+            {
+                double qrg_double = _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(slot_num);
+                // Formats the frequency as kHz, a three-digit Hz part and two hundredths digits.
+                // For example, 7012345.678 gives "7012 345.68 Hz".
+                labelQRG.Text = string.Format("{0} {1:D3}.{2:D2} Hz", (int)(qrg_double / 1000), (int)qrg_double % 1000, (int)Math.Round((qrg_double - (int)qrg_double) * 100));
+                ShowLevels(slot_num, false, true);
+                panelLevelsChart.Visible = true;
+                return;//в режиме ночного КВ уровни строем
+            }
+            else //иначе строим заполнение булы
+            {
+                panelLevelsChart.Visible = false;
+                // Without force_vals, the slot number is turned into an index into the loaded
+                // window by subtracting _first_slot_num. The slot must therefore lie within the
+                // window.
+                float[] fft_cropped_vals = force_vals != null ? force_vals : _slot_values_in_db[slot_num - _first_slot_num];
+                EnableConvolutionControls();
+
+                // qrg_in_herz is used only together with force_vals. When force_vals is null, the
+                // frequency always comes from the reader.
+                double qrg_double = force_vals == null ? _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(slot_num) : qrg_in_herz;
+                _ndb_view_controller.SetData(fft_cropped_vals, (float)qrg_double, _spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, _spectrum_reader.FirstReader.Properties.HDSDRStartTime, _spectrum_reader.FirstReader.GetFFTResolutionInHerzPerFrame(), _spectrum_reader.FirstReader.Properties.FFTOverlapInPercents, _spectrum_reader.FirstReader.Properties.FFTWindowFunction, _spectrum_reader.FirstReader.Properties.Param, _spectrum_reader.FirstReader.Properties.Param2, force_interval);
+                // The pipe is told about the new frame only after SetData, so that CurrentInterval
+                // already reflects the new data.
+                if (_client_pipe != null)
+                {
+                    _client_pipe.SetNewFrame(slot_num, _ndb_view_controller.CurrentInterval);
+                }
+            }
+        }
+        /// <summary>
+        /// Draws two dashed vertical markers, one each side of the slot, at 3 + nearby-count
+        /// columns away. The pixels under each marker are saved first so the next call can restore
+        /// them.
+        /// </summary>
+        private void DrawCursor(int slot_num)
+        {
+            if (_spectrum_view_bmp == null)
+                return;
+
+            int plus_minus = 3 + (int)numericLevelsIncludeNearby.Value;
+            int current_slot_num_in_window = slot_num - _first_slot_num;
+
+            DirectBitmap bmp = _spectrum_view_bmp;
+
+            // The old markers must be restored before new pixels are captured. If the order were
+            // reversed, the saved "under cursor" colours would contain the old marker dashes.
+            if (_previous_cursor_pos_left >= 0)
+            {
+                for (int j = 0; j < _previous_under_cursor_left.Length; j++)
+                {
+                    bmp.SetPixel(_previous_cursor_pos_left, j, _previous_under_cursor_left[j]);
+                }
+            }
+            // Only the right marker is bounds-checked against Width here. The left position is
+            // only ever stored when it was >= 0.
+            if (_previous_cursor_pos_right < bmp.Width && _previous_cursor_pos_right >= 0)
+            {
+                for (int j = 0; j < _previous_under_cursor_right.Length; j++)
+                {
+                    bmp.SetPixel(_previous_cursor_pos_right, j, _previous_under_cursor_right[j]);
+                }
+            }
+
+            // The buffers are reallocated only when the bitmap height changes. A reallocation
+            // drops the saved columns, but the restore above has already run by this point.
+            if (_previous_under_cursor_left == null || _previous_under_cursor_left.Length != bmp.Height)
+                _previous_under_cursor_left = new System.Drawing.Color[bmp.Height];
+
+            if (_previous_under_cursor_right == null || _previous_under_cursor_right.Length != bmp.Height)
+                _previous_under_cursor_right = new System.Drawing.Color[bmp.Height];
+
+            // The left marker is drawn only if its column is inside the bitmap. Otherwise
+            // _previous_cursor_pos_left keeps its old value.
+            if (current_slot_num_in_window - plus_minus >= 0 && current_slot_num_in_window < bmp.Width)
+            {
+                for (int j = 0; j < bmp.Height; j++)
+                {
+                    _previous_under_cursor_left[j] = bmp.GetPixel(current_slot_num_in_window - plus_minus, j);
+                    // Only rows 0 and 1 of every 10 are recoloured, which gives a dashed
+                    // fuchsia/cyan line over the waterfall.
+                    if (j % 10 == 0)
+                        bmp.SetPixel(current_slot_num_in_window - plus_minus, j, System.Drawing.Color.Fuchsia);
+                    else if (j % 10 == 1)
+                        bmp.SetPixel(current_slot_num_in_window - plus_minus, j, System.Drawing.Color.Cyan);
+                }
+                _previous_cursor_pos_left = current_slot_num_in_window - plus_minus;
+            }
+
+            if (current_slot_num_in_window + plus_minus < bmp.Width && current_slot_num_in_window >= 0)
+            {
+                for (int j = 0; j < bmp.Height; j++)
+                {
+                    _previous_under_cursor_right[j] = bmp.GetPixel(current_slot_num_in_window + plus_minus, j);
+                    if (j % 10 == 0)
+                        bmp.SetPixel(current_slot_num_in_window + plus_minus, j, System.Drawing.Color.Fuchsia);
+                    else if (j % 10 == 1)
+                        bmp.SetPixel(current_slot_num_in_window + plus_minus, j, System.Drawing.Color.Cyan);
+                }
+                _previous_cursor_pos_right = current_slot_num_in_window + plus_minus;
+            }
+
+            pictureWaterflow.Refresh();
+        }
+        /// <summary>
+        /// Charts the selected slot's levels over time alongside the strongest nearby slots, the
+        /// per-time maximum and a noise floor built from the weakest nearby slots. Passing
+        /// keep_noise_calculations reuses the previous _noise_floor_db_values.
+        /// </summary>
+        private void ShowLevels(int slot_num, bool keep_noise_calculations, bool clear_checkboxes)
+        {
+            // A slot_num of -1 means no slot is selected.
+            if (slot_num == -1)
+                return;
+            EnableQRGControls();
+            EnableLevelsControls();
+            panelLevelsChart.Visible = true;
+            long total_ffts_count = _spectrum_reader.GetTotalValuesCount();
+            double one_fft_duration_in_seconds = _spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint();
+            // The chart gets one pixel per two seconds of recording, and never less than the panel
+            // width. For example, 7200 FFTs at 0.5 s each give 1800 px.
+            int slots_show_time_in_seconds = (int)(total_ffts_count * one_fft_duration_in_seconds / 2);
+            chartLevels.Width = panelLevelsChart.Width < slots_show_time_in_seconds ? slots_show_time_in_seconds : panelLevelsChart.Width; ;
+
+            int plus_minus_width = (int)numericLevelsPlusMinusHz.Value;
+            int slot_count = (int)numericLevelsMaxCount.Value;
+            double current_qrg = _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(slot_num);
+            List<KeyValuePair<int, double>> slots_ratings = new List<KeyValuePair<int, double>>();
+            List<int> near_slots = new List<int>();
+            // Walks outward, alternating sides: with nearby = 2 the offsets are 3, -3, 4, -4, and
+            // so on. The slots within ±nearby are skipped, because they belong to the selected
+            // signal itself. The loop stops once the offset reaches _fft_slots_count.
+            for (int i = (int)numericLevelsIncludeNearby.Value + 1; i < (int)_fft_slots_count; i = i >= 0 ? -i : -i + 1)
+            {
+                int cur_slot = slot_num + i;
+                if (cur_slot >= _first_slot_num && cur_slot <= _last_slot_num)
+                {
+                    double qrg = _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(cur_slot);
+                    // Only slots strictly closer than numericLevelsPlusMinusHz in frequency are
+                    // kept as neighbours.
+                    if (Math.Abs(current_qrg - qrg) < plus_minus_width)
+                    {
+                        near_slots.Add(cur_slot);
+                    }
+                }
+            }
+            near_slots.Sort();
+            //проходим по выбранному слоту и заполняем максимальные уровни для него
+            _db_vals__for_total_max = new float[_slot_values_in_db[0].Length];
+            for (int i = 0; i < _db_vals__for_total_max.Length; i++)
+                _db_vals__for_total_max[i] = float.MinValue;
+
+
+            //проходим по слотам и формируем рейтинги для них
+            for (int i = 0; i < near_slots.Count; i++)
+            {
+                int cur_slot = near_slots[i];
+                float[] cur_vals = _slot_values_in_db[cur_slot - _first_slot_num];
+                double rating = 0;
+                for (int j = 0; j < cur_vals.Length; j++)
+                {
+                    float cur_val = cur_vals[j];
+                    // A slot's rating is the sum of its dB values over all time points. A higher
+                    // rating means a stronger signal overall.
+                    rating += cur_val;
+                    if (_db_vals__for_total_max[j] < cur_val)
+                        _db_vals__for_total_max[j] = cur_val;
+                }
+                slots_ratings.Add(new KeyValuePair<int, double>(cur_slot, rating));
+            }
+
+            // The number of noise-floor slots is a percentage of the neighbours, with a minimum of
+            // 1. For example, 40 neighbours at 10% give 4 slots.
+            int noise_floor_slots = (int)Math.Round(slots_ratings.Count * ((float)numericLevelsNoiseFloorPercent.Value / 100));
+            if (noise_floor_slots == 0)
+                noise_floor_slots = 1;
+
+            //выбираем необходимое количество лучших слотов
+            List<KeyValuePair<int, double>> slots_to_show = new List<KeyValuePair<int, double>>();
+            // The selected slot always comes first in the chart list. Its rating of 0 is only a
+            // placeholder.
+            slots_to_show.Add(new KeyValuePair<int, double>(slot_num, 0));
+            // Repeatedly takes the highest remaining rating. Each chosen slot is removed, so the
+            // noise-floor pass below can never pick a slot that is already charted.
+            for (int i = 0; i < slot_count; i++)
+            {
+                double max_rating = Double.MinValue;
+                KeyValuePair<int, double> best = new KeyValuePair<int, double>();
+                int index = -1;
+                for (int j = 0; j < slots_ratings.Count; j++)
+                {
+                    KeyValuePair<int, double> cur = slots_ratings[j];
+                    if (cur.Value > max_rating)
+                    {
+                        max_rating = cur.Value;
+                        best = cur;
+                        index = j;
+                    }
+                }
+                if (index >= 0)
+                {
+                    slots_to_show.Add(best);
+                    slots_ratings.RemoveAt(index);
+                }
+
+            }
+            //выбираем худшие слоты (count * noisefloor заполняет самых худших)
+            Task[] tasks = new Task[16];
+            int slots_per_task = noise_floor_slots / 16 + 1;
+            List<KeyValuePair<int, double>> slots_to_calc_noise = new List<KeyValuePair<int, double>>();
+            for (int i = 0; i < noise_floor_slots; i++)
+            {
+                double lowest_rating = Double.MaxValue;
+                KeyValuePair<int, double> lowest = new KeyValuePair<int, double>();
+
+                foreach (KeyValuePair<int, double> item in slots_ratings)
+                {
+                    if (item.Value < lowest_rating)
+                    {
+                        lowest_rating = item.Value;
+                        lowest = item;
+                    }
+                }
+                // A slot whose rating is exactly 0 is skipped. The same happens when the list runs
+                // out and lowest stays at its default, so fewer than noise_floor_slots may be
+                // gathered.
+                if (lowest.Value != 0)
+                {
+                    slots_to_calc_noise.Add(lowest);
+                    slots_ratings.Remove(lowest);
+                }
+            }
+
+            // Splits the time points across 16 tasks in contiguous chunks. For example, 1000
+            // points give 63 per task. Each task writes only its own indices, so no locking is
+            // needed.
+            if (!keep_noise_calculations)
+            {
+                _noise_floor_db_values = new float[_slot_values_in_db[0].Length];
+                slots_per_task = _noise_floor_db_values.Length / 16 + 1;
+                for (int t = 0; t < tasks.Length; t++)
+                {
+                    int task_slot_copy = t;
+                    tasks[t] = Task.Factory.StartNew(() =>
+                    {
+                        for (int j = task_slot_copy * slots_per_task; j < (task_slot_copy + 1) * slots_per_task && j < _noise_floor_db_values.Length; j++)
+                        {
+                            double s = 0;
+                            foreach (var item in slots_to_calc_noise)
+                            {
+                                s += _slot_values_in_db[item.Key - _first_slot_num][j];
+                            }
+                            // Averages in dB over the weakest slots. If none were gathered, this
+                            // divides by zero and gives NaN.
+                            _noise_floor_db_values[j] = (float)(s / slots_to_calc_noise.Count);
+                        }
+                    });
+                }
+
+                Task.WaitAll(tasks);
+            }
+
+            float del = float.MaxValue;
+            // Normalizing subtracts the mean noise floor over the whole recording from every
+            // series, so noise sits near 0 dB.
+            if (checkLevelsNormalizeByNoise.Checked)
+            {
+                double sum = 0;
+                for (int i = 0; i < _noise_floor_db_values.Length; i++)
+                {
+                    sum += _noise_floor_db_values[i];
+                }
+
+                del = (float)(sum / _noise_floor_db_values.Length);
+            }
+            else del = 0;
+            //draw
+            System.Windows.Forms.DataVisualization.Charting.Series new_first = chartLevels.Series[0];
+            chartLevels.Series.Clear();
+
+            new_first.Name = String.Format("{0} - {1:F2}", slots_to_show[0].Key, _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(slots_to_show[0].Key));
+            chartLevels.Series.Add(new_first);
+            foreach (var cur_slot_rating in slots_to_show)
+            {
+                if (cur_slot_rating.Key != slot_num)
+                {
+                    double cur_qrg = _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(cur_slot_rating.Key);
+                    // Maps the frequency's fractional 1/10 Hz position onto a 1536-step hue wheel,
+                    // 6 segments of 256. For example, 1000.5 Hz gives 153676 % 1536 = 76, which is
+                    // red with g = 76. Nearby slots therefore get distinct, stable colours.
+                    int cur_qrg_div10 = ((int)(cur_qrg * 153.6)) % 1536;
+                    int r, g, b;
+                    if (cur_qrg_div10 < 256)
+                    {
+                        r = 255;
+                        g = cur_qrg_div10;
+                        b = 0;
+                    }
+                    else if (cur_qrg_div10 < 512)
+                    {
+                        r = 511 - cur_qrg_div10;
+                        g = 255;
+                        b = 0;
+                    }
+                    else if (cur_qrg_div10 < 768)
+                    {
+                        r = 0;
+                        g = 255;
+                        b = cur_qrg_div10 - 512;
+                    }
+                    else if (cur_qrg_div10 < 1024)
+                    {
+                        r = 0;
+                        g = 1023 - cur_qrg_div10;
+                        b = 255;
+                    }
+                    else if (cur_qrg_div10 < 1280)
+                    {
+                        r = cur_qrg_div10 - 1024;
+                        g = 0;
+                        b = 255;
+                    }
+                    else
+                    {
+                        r = 255;
+                        g = 0;
+                        b = 1535 - cur_qrg_div10;
+                    }
+
+                    chartLevels.Series.Add(String.Format("{0} - {1:F2}", cur_slot_rating.Key, cur_qrg));
+                    chartLevels.Series[chartLevels.Series.Count - 1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                    chartLevels.Series[chartLevels.Series.Count - 1].Color = System.Drawing.Color.FromArgb(r, g, b);
+                    chartLevels.Series[chartLevels.Series.Count - 1].Points.Clear();
+                    float[] cur_fft_vals = _slot_values_in_db[cur_slot_rating.Key - _first_slot_num];
+                    for (int i = 0; i < cur_fft_vals.Length; i++)
+                    {
+                        DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
+                        chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, cur_fft_vals[i] - del);
+                    }
+                }
+                else
+                {
+                    // The selected slot's series is the reused first one, which is the last series
+                    // added at this point.
+                    chartLevels.Series[chartLevels.Series.Count - 1].Color = checkLevels1.ForeColor;
+                    chartLevels.Series[chartLevels.Series.Count - 1].Points.Clear();
+                    // The selected trace is the per-time maximum across the slot ±nearby, clamped
+                    // to the loaded window. This way a signal drifting between adjacent bins stays
+                    // on one line.
+                    int first = cur_slot_rating.Key - _first_slot_num - (int)numericLevelsIncludeNearby.Value;
+                    if (first < 0)
+                        first = 0;
+                    int last = cur_slot_rating.Key - _first_slot_num + (int)numericLevelsIncludeNearby.Value;
+                    if (last > _slot_values_in_db.Length - 1)
+                        last = _slot_values_in_db.Length - 1;
+
+                    _db_vals_for_selected_slot = new float[_slot_values_in_db[cur_slot_rating.Key - _first_slot_num].Length];
+                    for (int j = 0; j < _db_vals_for_selected_slot.Length; j++)
+                    {
+                        float max = float.MinValue;
+                        for (int i = first; i <= last; i++)
+                        {
+                            if (_slot_values_in_db[i][j] > max)
+                            {
+                                max = _slot_values_in_db[i][j];
+                            }
+                        }
+                        _db_vals_for_selected_slot[j] = max;
+                    }
+
+                    for (int i = 0; i < _db_vals_for_selected_slot.Length; i++)
+                    {
+                        DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
+                        chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _db_vals_for_selected_slot[i] - del);
+                    }
+                }
+            }
+
+            // The "maximum" and "noise floor" series are always added last. The checkbox loops
+            // below rely on this and leave the final two series out.
+            chartLevels.Series.Add("maximum");
+            chartLevels.Series[chartLevels.Series.Count - 1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            // A BorderWidth of 0 hides the line while its points stay in the chart.
+            chartLevels.Series[chartLevels.Series.Count - 1].BorderWidth = checkLevelsMax.Checked ? 2 : 0;
+            chartLevels.Series[chartLevels.Series.Count - 1].Color = checkLevelsMax.ForeColor;
+            for (int i = 0; i < _db_vals__for_total_max.Length; i++)
+            {
+                DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
+                chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _db_vals__for_total_max[i] - del);
+            }
+
+            chartLevels.Series.Add("noise floor");
+            chartLevels.Series[chartLevels.Series.Count - 1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            chartLevels.Series[chartLevels.Series.Count - 1].BorderWidth = checkLevelsNoise.Checked ? 2 : 0;
+            chartLevels.Series[chartLevels.Series.Count - 1].Color = checkLevelsNoise.ForeColor;
+            for (int i = 0; i < _noise_floor_db_values.Length; i++)
+            {
+                DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
+                chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _noise_floor_db_values[i] - del);
+            }
+
+            if (clear_checkboxes)
+            {
+                // Checkboxes are paired by index with the slot series. Any spare checkboxes beyond
+                // the slot series are hidden.
+                for (int i = 0; i < _levels_checkboxes.Count && i < chartLevels.Series.Count - 2; i++)
+                {
+                    _levels_checkboxes[i].Visible = true;
+                    _levels_checkboxes[i].ForeColor = chartLevels.Series[i].Color;
+                    _levels_checkboxes[i].Checked = true;
+                    _levels_checkboxes[i].Text = chartLevels.Series[i].Name;
+                }
+                for (int i = chartLevels.Series.Count - 2; i < _levels_checkboxes.Count; i++)
+                {
+                    _levels_checkboxes[i].Visible = false;
+                }
+            }
+            chartLevels.ChartAreas[0].AxisY.Maximum = (double)numericLevelChartMax.Value;
+            chartLevels.ChartAreas[0].AxisY.Minimum = (double)numericLevelChartMin.Value;
+        }
+        private void pictureWaterflow_MouseDown(object sender, MouseEventArgs e)
+        {
+            // A mouse X of one pixel maps to one slot, offset by the window start.
+            int slot_num = e.X + _first_slot_num;
+
+            SetNewFFTFrame(slot_num, 0);
+        }
+        private void panel3_Scroll(object sender, ScrollEventArgs e)
+        {
+            if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
+            {
+                pictureSonogramSum.Left = pictureSonogram.Left;
+            }
+        }
+        private void NDBOneForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Left && e.Control)
+            {
+                QRGPlusMinus(false, e.Shift, e.Alt);
+                e.Handled = true;
+            }
+
+            if (e.KeyCode == Keys.Right && e.Control)
+            {
+                QRGPlusMinus(true, e.Shift, e.Alt);
+                e.Handled = true;
+            }
+
+            if (e.KeyCode == Keys.Escape)
+            {
+                if (is_in_autosearch_state)
+                    stop_auto_search = true;
+                e.Handled = true;
+            }
+            if (e.KeyCode == Keys.Insert || e.KeyCode == Keys.NumPad0)
+            {
+                _ndb_view_controller.DoAutoFindInterval(false);
+                e.Handled = true;
+            }
+            if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Decimal)
+            {
+                _ndb_view_controller.DoAutoFindInterval(true);
+                e.Handled = true;
+            }
+            if (e.KeyCode == Keys.Up && e.Control)
+            {
+                _ndb_view_controller.StepNextBestInterval();
+                e.Handled = true;
+            }
+            if (e.KeyCode == Keys.Down && e.Control)
+            {
+                _ndb_view_controller.StepPrevBestInterval();
+                e.Handled = true;
+            }
+        }
+        private void comboVerticalShrink_KeyDown(object sender, KeyEventArgs e)
+        {
+            e.Handled = true;
+        }
+        private void comboVerticalShrink_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = true;
+        }
+        private void comboVerticalShrink_KeyUp(object sender, KeyEventArgs e)
+        {
+            e.Handled = true;
+        }
+        /// <summary>
+        /// Moves the waterfall, scales, sonogram and grid into _spectrum_window, or back again.
+        /// Scroll offsets are reset before reparenting so the controls land at their origin.
+        /// BeginInit/EndInit bracket the moves.
+        /// </summary>
+        private void checkTwoWindowsMode_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkTwoWindowsMode.Checked)
+            {
+                splitContainer4.Visible = false;
+                splitContainer1.Panel1MinSize = 0;
+                // The splitter distance is saved before it is collapsed to 0, so that unchecking
+                // can restore it. The minimum size must be 0 first, otherwise setting the distance
+                // to 0 is refused.
+                _saved_splitter_distance = splitContainer1.SplitterDistance;
+                splitContainer1.SplitterDistance = 0;
+                pictureQRGScale.Top = 0;
+
+                splitContainer4.Panel1.VerticalScroll.Value = 0;
+                splitContainer4.Panel1.HorizontalScroll.Value = 0;
+                _spectrum_window.splitContainer1.Panel1.VerticalScroll.Value = 0;
+                _spectrum_window.splitContainer1.Panel1.HorizontalScroll.Value = 0;
+
+                ((ISupportInitialize)pictureWaterflow).BeginInit();
+                ((ISupportInitialize)pictureTimeScaleLeft).BeginInit();
+                ((ISupportInitialize)pictureQRGScale).BeginInit();
+                ((ISupportInitialize)pictureReceivedSonogram).BeginInit();
+                dataReceived.BeginInit();
+
+                _spectrum_window.splitContainer1.Panel1.Controls.Add(pictureReceivedSonogram);
+                _spectrum_window.splitContainer1.Panel1.Controls.Add(pictureQRGScale);
+                _spectrum_window.panelWaterflow.Controls.Add(pictureTimeScaleLeft);
+                _spectrum_window.panelWaterflow.Controls.Add(pictureWaterflow);
+                _spectrum_window.splitContainer1.Panel2.Controls.Add(dataReceived);
+
+                ((ISupportInitialize)pictureReceivedSonogram).EndInit();
+                ((ISupportInitialize)pictureQRGScale).EndInit();
+                ((ISupportInitialize)pictureWaterflow).EndInit();
+                ((ISupportInitialize)pictureTimeScaleLeft).EndInit();
+                dataReceived.EndInit();
+
+                _spectrum_window.Show();
+
+                pictureQRGScale.Top = 0;
+            }
+            else
+            {
+                splitContainer4.Panel1.VerticalScroll.Value = 0;
+                splitContainer4.Panel1.HorizontalScroll.Value = 0;
+                _spectrum_window.splitContainer1.Panel1.VerticalScroll.Value = 0;
+                _spectrum_window.splitContainer1.Panel1.HorizontalScroll.Value = 0;
+
+                pictureQRGScale.Top = 0;
+                _spectrum_window.Hide();
+
+                //Добавляем обратно все контролы
+                ((ISupportInitialize)pictureWaterflow).BeginInit();
+                ((ISupportInitialize)pictureTimeScaleLeft).BeginInit();
+                ((ISupportInitialize)pictureQRGScale).BeginInit();
+                ((ISupportInitialize)pictureReceivedSonogram).BeginInit();
+                dataReceived.BeginInit();
+
+                splitContainer4.Panel1.Controls.Add(pictureReceivedSonogram);
+                splitContainer4.Panel1.Controls.Add(pictureQRGScale);
+                panelWaterflow.Controls.Add(pictureTimeScaleLeft);
+                panelWaterflow.Controls.Add(pictureWaterflow);
+                splitContainer4.Panel2.Controls.Add(dataReceived);
+
+                ((ISupportInitialize)pictureQRGScale).EndInit();
+                ((ISupportInitialize)pictureWaterflow).EndInit();
+                ((ISupportInitialize)pictureTimeScaleLeft).EndInit();
+                ((ISupportInitialize)pictureReceivedSonogram).EndInit();
+                dataReceived.EndInit();
+                // The splitter distance is restored before the minimum size goes back to 25, so a
+                // saved value below 25 is not rejected mid-change.
+                splitContainer1.SplitterDistance = _saved_splitter_distance;
+                splitContainer1.Panel1MinSize = 25;
+                splitContainer4.Visible = true;
+            }
+        }
+        /// <summary>
+        /// Closing the second window only switches back to single-window mode. The close is
+        /// cancelled because the window is reused and its controls get moved back.
+        /// </summary>
+        private void Spectrum_window_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            checkTwoWindowsMode.Checked = false;
+            e.Cancel = true;
+        }
+        private void buttonShowIntervalsPalette_Click(object sender, EventArgs e)
+        {
+            _ndb_view_controller.ShowIntervalsPalette();
+        }
+        /// <summary>
+        /// chartAggregate is lent to the filter form while it is shown, then returned to this form.
+        /// </summary>
+        private void buttonConvolutionFilter_Click(object sender, EventArgs e)
+        {
+            //Это нужно! Само из дизайнера не убирается
+            chartAggregate.BeginInit();
+            _convolution_filter_form.splitContainer1.Panel2.Controls.Add(chartAggregate);
+            chartAggregate.EndInit();
+
+            _ndb_view_controller.ShowConvolutionFilterForm(_convolution_filter_form);
+
+            //Это нужно! Само из дизайнера не убирается
+            chartAggregate.BeginInit();
+            splitContainer3.Panel2.Controls.Add(chartAggregate);
+            chartAggregate.EndInit();
+        }
+        private void NDBOneForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if(_client_pipe != null)
+                _client_pipe.Close();
+            if (_server_pipe != null)
+                _server_pipe.Close();
+            SaveFormParameters();
+        }
+        private void buttonAutoConvolution_Click(object sender, EventArgs e)
+        {
+            _ndb_view_controller.DoAutoConvolution(_convolution_filter_form);
+        }
+        /// <summary>
+        /// SetFrameByItsNum takes an index within the window and adds _first_slot_num.
+        /// SetSlotByItsNum takes an absolute slot number.
+        /// </summary>
+        private void SetFrameByItsNum(int num)
+        {
+            SetNewFFTFrame(num + _first_slot_num, _ndb_view_controller.CurrentInterval);
+        }
+        private void SetSlotByItsNum(int num)
+        {
+            SetNewFFTFrame(num, _ndb_view_controller.CurrentInterval);
+        }
+        private void buttonFindKnownSignals_Click(object sender, EventArgs e)
+        {
+        }
+        /// <summary>
+        /// A manual contrast value sets auto-contrast to indeterminate. After the redraw, the
+        /// cursor must be drawn again because the bitmap was replaced.
+        /// </summary>
+        private void numericContrastPoint_ValueChanged(object sender, EventArgs e)
+        {
+            checkAutoContrast.CheckState = CheckState.Indeterminate;
+            ReDrawBitmap();
+            DrawCursor(_current_slot_num);
+        }
+        private void buttonAbout_Click(object sender, EventArgs e)
+        {
+            About about_form = new About();
+            about_form.ShowDialog();
+        }
+
+        private void buttonShowSkimmer_Click(object sender, EventArgs e)
+        {
+            _passport_search_form_new.SetSpectrumReader(_spectrum_reader, SetNewFFTFrame);
+            _passport_search_form_new.Show();
+        }
+        /// <summary>
+        /// Changing the bandwidth hides the waterfall until a range is picked from the rebuilt
+        /// list.
+        /// </summary>
+        private void comboVisibleBandwidth_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            pictureQRGScale.Visible = false;
+            panelWaterflow.Visible = false;
+            _spectrum_window.panelWaterflow.Visible = false;
+            labelOpenedFileProperties.Visible = true;
+            comboSelectedRange.Items.Clear();
+            foreach (string range in BandwithRangeBuilder.GetRangesForSelected((string)comboVisibleBandwidth.SelectedItem, (float)_spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(0), (float)_spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(_spectrum_reader.FirstReader.GetQRGSlotsCount() - 1)))
+            {
+                comboSelectedRange.Items.Add(range);
+            }
+        }
+        private void comboSelectedRange_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int bot, top;
+            BandwithRangeBuilder.GetQRGRangeFromComboboxItem(comboSelectedRange.SelectedItem, out bot, out top);
+            LoadFrequencyRange(bot, top);
+        }
+
+        /// <summary>
+        /// An appended file must match the central frequency, bandwidth, FFT size and overlap;
+        /// otherwise slot and time mapping would differ. A rejected file is closed here.
+        /// </summary>
+        private void OpenAppendFile(string path)
+        {
+            FFTwork.NewFileReader3 new_reader = new FFTwork.NewFileReader3(path);
+            new_reader.Open();
+            try
+            {
+                if (_spectrum_reader.FirstReader.Properties.CentralQRGinHerz != new_reader.Properties.CentralQRGinHerz)
+                {
+                    MessageBox.Show("Can't append spectrum with different central QRG");
+                    new_reader.Close();
+                }
+                else
+                if (_spectrum_reader.FirstReader.Properties.Banwidth != new_reader.Properties.Banwidth)
+                {
+                    MessageBox.Show("Can't append spectrum with different bandwidth");
+                    new_reader.Close();
+                }
+                else if (_spectrum_reader.FirstReader.Properties.FFTSize != new_reader.Properties.FFTSize)
+                {
+                    MessageBox.Show("Can't append spectrum with different fft size");
+                    new_reader.Close();
+                }
+                else if (_spectrum_reader.FirstReader.Properties.FFTOverlapInPercents != new_reader.Properties.FFTOverlapInPercents)
+                {
+                    MessageBox.Show("Can't append spectrum with different overlap");
+                    new_reader.Close();
+                }
+                else
+                {
+                    _spectrum_reader.AddOpenedFile(new_reader);
+                    UpdateVisibleZoom();
+                    UpdateLoadedFilesLabel();
+                    // The beacon controls are disabled because the loaded data changes. If a range
+                    // was selected, it is reloaded so the new file's values are included.
+                    DisableConvolutionControls();
+                    if (comboSelectedRange.SelectedIndex >= 0)
+                    {
+                        comboSelectedRange_SelectedIndexChanged(null, null);
+                    }
+                }
+            }
+            catch
+            {
+                MessageBox.Show("something goes wrong...");
+            }
+        }
+    }
+}
