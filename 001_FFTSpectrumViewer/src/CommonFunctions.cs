@@ -62,6 +62,15 @@ namespace FFTSpectrumViewer
         }
 
         /// <summary>
+        /// Returns the REU base file: the tab-separated stations list with a header row
+        /// </summary>
+        /// <returns></returns>
+        public static string GetREUBaseFile()
+        {
+            return System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\REU_BASE.txt";
+        }
+
+        /// <summary>
         /// Checks if overnight plot mode is needed to show the scanlog
         /// </summary>
         /// <param name="overlap_in_percent"></param>

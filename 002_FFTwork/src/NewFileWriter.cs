@@ -12,100 +12,6 @@ using System.Threading.Tasks;
 namespace FFTwork
 {
     /// <summary>
-    /// Builds the directory name that holds the per-band slot files; the header file and its slot
-    /// directory always share the same base path.
-    /// </summary>
-    static class NewFileWriter2CONST
-    {
-        public static string GetDirectoryForSubfiles(string file_path)
-        {
-            return file_path + "_slots_";
-        }
-    }
-
-    /// <summary>
-    /// Writes only the header file; no slot file streams are opened here, and _slot_count_center is
-    /// written without ever being assigned, so it is always 0.
-    /// </summary>
-    class NewFileWriter2
-    {
-        string _path;
-        SpectrumFileProperties _props;
-        int _slot_count_out;
-        int _slot_count_in;
-        int _slot_count_center;
-
-        FileStream[] _fs_for_fft;
-        BinaryWriter _bw;
-        FileStream _fs;
-
-        void CreateTempBuffers()
-        {
-        }
-
-        public NewFileWriter2(int slot_count_in, int slot_count_out)
-        {
-            CreateTempBuffers();        
-            _slot_count_out = slot_count_out;
-            _slot_count_in = slot_count_in;
-        }
-
-        /// <summary>
-        /// Header layout: BinaryWriter length-prefixed strings, then ints, doubles and a bool, in a
-        /// fixed order a reader must follow field by field.
-        /// </summary>
-        public void Open(string path, SpectrumFileProperties props)
-        {
-            _props = props;
-            _path = path;
-
-            string directory_path = NewFileWriter2CONST.GetDirectoryForSubfiles(_path);
-            if (!Directory.Exists(directory_path))
-            {
-                Directory.CreateDirectory(directory_path);
-            }
-
-            _fs = new FileStream(_path, FileMode.Create, FileAccess.Write, FileShare.None);
-
-            _bw = new BinaryWriter(_fs);
-            // Numeric header values are written as strings formed with the current culture, which
-            // Program sets to ru-RU, so decimal separators follow that culture.
-            _bw.Write("NDB Spectrum File");
-
-            _bw.Write("FFTSize: "); _bw.Write(_props.FFTSize.ToString());            
-            _bw.Write("FFTOverlapInPercents: "); _bw.Write(_props.FFTOverlapInPercents.ToString());
-            _bw.Write("Central QRG: "); _bw.Write(_props.CentralQRGinHerz.ToString());
-            _bw.Write("Bandwidth: "); _bw.Write(_props.Banwidth.ToString());
-
-            // Each time is stored twice, as formatted text and as a Ticks string, so a reader can
-            // restore the exact DateTime without parsing the text form.
-            _bw.Write("StartTime: "); _bw.Write(_props.HDSDRStartTime.ToString("dd MM yyyy HH:mm:ss.fff"));
-            _bw.Write(_props.HDSDRStartTime.Ticks.ToString());
-            _bw.Write("EndTime: "); _bw.Write(_props.HDSDREndTime.ToString("dd MM yyyy HH:mm:ss.fff"));
-            _bw.Write(_props.HDSDREndTime.Ticks.ToString());
-
-            _bw.Write(_props.HDSDRFileName);
-            _bw.Write(_props.NextFileName);
-            _bw.Write(_props.PrevFileName);
-
-            _bw.Write((int)_props.SpectrumDataType);
-
-            // Format marker that separates the string part of the header from the typed fields
-            // after it; readers can tell layouts apart by it.
-            _bw.Write("VVV Records005");
-
-            _bw.Write((int)_props.FFTWindowFunction);
-            _bw.Write(_props.Param);
-            _bw.Write(_props.Param2);
-
-            _bw.Write(_slot_count_out);
-            _bw.Write(_slot_count_center);
-
-            _bw.Write(_props.IsAppended);
-        }
-    }
-
-    /// <summary>
     /// Opens one slot file per output slot plus the header file; the slot directory name here lacks
     /// the trailing underscore used by NewFileWriter2CONST.
     /// </summary>
@@ -179,24 +85,6 @@ namespace FFTwork
             _bw.Write(_props.IsAppended);
         }
                
-    }
-
-    /// <summary>
-    /// Per-sample-type strategy that converts float spectra to a stored type and hands them to the
-    /// shared NewFileWriter3; SetWriter must be called before any write.
-    /// </summary>
-    abstract class NewFileWriter3Base<T>
-    {
-
-        protected NewFileWriter3<T> _writer;
-        public void SetWriter(NewFileWriter3<T> writer)
-        {
-            _writer = writer;
-        }
-
-        public abstract void ConvertToDbAndWrite(float[] fft_frame, int spectrum_frame_index);
-
-        public abstract void Write(float[] spectrum_frame_buffer, int position, int length);
     }
 
     class NewFileWriter3Int16 : NewFileWriter3Base<Int16>
