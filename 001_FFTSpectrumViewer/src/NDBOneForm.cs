@@ -685,6 +685,16 @@ namespace FFTSpectrumViewer
         }
         private void buttonFindKnownSignals_Click(object sender, EventArgs e)
         {
+            float[] qrg_values = new float[_fft_slots_count];
+            for (int i = 0; i < _fft_slots_count; i++)
+                qrg_values[i] = (float)_spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(i + _first_slot_num);
+
+            // The passports are read when the window loads, so it is shown before SetData. Its
+            // slot numbers count from the first loaded slot.
+            PassportSearch passport_search = new PassportSearch(_reu_base);
+            passport_search.Show();
+            passport_search.SetData(qrg_values, (float)(_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000), _slot_values_in_db,
+                (slot_num, interval) => SetNewFFTFrame(slot_num + _first_slot_num, interval), _spectrum_reader.FirstReader.Properties.HDSDRStartTime);
         }
         /// <summary>
         /// A manual contrast value sets auto-contrast to indeterminate. After the redraw, the
