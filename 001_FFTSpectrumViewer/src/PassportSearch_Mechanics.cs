@@ -17,6 +17,7 @@ namespace FFTSpectrumViewer
         /// <summary>
         /// Reads the whole loggings tree, so it takes a while with many loggings; PassportSearchNew
         /// builds it on a worker thread. A logging that ReadLoggingToHashtable rejects is left out.
+        /// The last reception of a station is the newest log time among all its loggings.
         /// </summary>
         public PassportSearch_Mechanics()
         {
@@ -42,6 +43,10 @@ namespace FFTSpectrumViewer
 
             foreach (Hashtable hash in loggings)
             {
+                // A logging without SpectrumProps still counts as a reception above, but without
+                // its time resolution it can't be searched for.
+                if (hash["spectrumprops"] == null)
+                    continue;
                 NDBPassport passport = new NDBPassport(hash);
                 passport.LastReceptionDateTime = CommonFunctions.GetLogTimeForLogging((Hashtable)last_received[REU_LIST.GetHashStringForStation(hash)]);
                 // The marks are keyed the way PassportSearch saves them: the file name without
@@ -112,6 +117,7 @@ namespace FFTSpectrumViewer
 
     /// <summary>
     /// The REU base file as plain rows: tab-separated, the first line holding the column names.
+    /// Like the main window's table, it is empty without the file and skips empty lines.
     /// </summary>
     class REUReader
     {
@@ -128,6 +134,8 @@ namespace FFTSpectrumViewer
 
         public REUReader(string path)
         {
+            if (!File.Exists(path))
+                return;
             string[] lines = File.ReadAllLines(path);
             string[] names = lines[0].Split('\t');
             for (int i = 0; i < names.Length; i++)
@@ -135,6 +143,8 @@ namespace FFTSpectrumViewer
 
             for (int n = 1; n < lines.Length; n++)
             {
+                if (lines[n].Length == 0)
+                    continue;
                 string[] row = lines[n].Split('\t');
                 Hashtable station = new Hashtable();
                 station["khz"] = row[(int)_column_names_hash["khz"]];

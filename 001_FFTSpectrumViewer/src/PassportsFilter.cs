@@ -10,11 +10,18 @@ namespace FFTSpectrumViewer
     static class PassportsFilter
     {
         /// <summary>
-        /// The lowest and highest passport frequency in hertz. With no passports, min stays at
-        /// int.MaxValue and max at int.MinValue.
+        /// The lowest and highest passport frequency in hertz. With no passports they are
+        /// int.MinValue and int.MaxValue, so they narrow no range (the experimental search needs
+        /// none).
         /// </summary>
         public static void GetFrequencyBounds(List<NDBPassport> passports, out int min_qrg_in_herz, out int max_qrg_in_herz)
         {
+            if (passports.Count == 0)
+            {
+                min_qrg_in_herz = int.MinValue;
+                max_qrg_in_herz = int.MaxValue;
+                return;
+            }
             min_qrg_in_herz = int.MaxValue;
             max_qrg_in_herz = int.MinValue;
             foreach (NDBPassport passport in passports)
