@@ -618,6 +618,9 @@ namespace FFTSpectrumViewer
                                         }
                                     }
                                     prevent_from_QRGCorrel_CellStateChanged = false;
+                                    // Under Mono, Rows[i].Selected = false leaves the cell the refill
+                                    // selected, and the handler then sees two selected cells.
+                                    dataGridQRGCorrel.ClearSelection();
 
                                     for (int i = 0; i < dataGridQRGCorrel.Rows.Count; i++)
                                     {
@@ -717,6 +720,7 @@ namespace FFTSpectrumViewer
 
                     }
                     prevent_from_IntervalCorrel_CellStateChanged = false;
+                    dataGridIntervalCorrel.ClearSelection();
 
                     for (int i = 0; i < dataGridIntervalCorrel.Rows.Count; i++)
                     {
