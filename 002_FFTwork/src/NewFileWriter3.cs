@@ -89,6 +89,28 @@ namespace FFTwork
             _writer.WriteTyped(spectrum_frame_buffer, position);
         }
 
+        /// <summary>
+        /// Stores power in dB, 10*log10(re²+im²), as it is; zero power stays negative infinity.
+        /// </summary>
+        public override void ConvertToDbAndWrite(float[] fft_frame, int spectrum_frame_index)
+        {
+            for (int fc_i = 0; fc_i < _writer._fft_chunks.Count; fc_i++)
+            {
+                FFTChunk fc = _writer._fft_chunks[fc_i];
+
+                int offset = fc.SlotCount * spectrum_frame_index;
+
+                for (int slot_i = 0; slot_i < fc.SlotCount; slot_i++)
+                {
+                    int index = (fc.StartSlotIndex + slot_i) * 2;
+
+                    float value = 10.0f * (float)Math.Log10(fft_frame[index] * fft_frame[index] + fft_frame[index + 1] * fft_frame[index + 1]);
+
+                    Buffer.BlockCopy(BitConverter.GetBytes(value), 0, _writer._buffer_A._buffer[fc_i], (offset + slot_i) * 4, 4);
+                }
+            }
+        }
+
     }
 
 
