@@ -40,7 +40,7 @@ static class TestData
             WriteSystemTime(bw, start);
             WriteSystemTime(bw, start.AddSeconds(seconds));
             bw.Write(centre_hz);
-            bw.Write(new byte[124]);
+            bw.Write(new byte[128]);
 
             bw.Write("data".ToCharArray());
             bw.Write(samples * 4);

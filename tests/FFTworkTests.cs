@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using System.Linq;
+using FFTwork;
+using Xunit;
+
+public class FFTworkTests
+{
+    const int CENTRE = 500000;
+    static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 20, 30);
+
+    /// <summary>
+    /// The slot whose values sum highest, and the highest value in it.
+    /// </summary>
+    static int StrongestSlot(NewFileReader3 r, out float peak)
+    {
+        float[] values = new float[r.GetNumOfValuesInOneQRGSlot()];
+        int best = -1;
+        float best_sum = float.MinValue;
+        peak = 0;
+        for (int n = 0; n < r.GetQRGSlotsCount(); n++)
+        {
+            r.GetValuesForFrequencySlot(n, values, 0);
+            if (values.Sum() > best_sum)
+            {
+                best_sum = values.Sum();
+                best = n;
+                peak = values.Max();
+            }
+        }
+        return best;
+    }
+
+    [Fact]
+    public void RecordingBecomesSpectrumFileWithToneAboveCentre()
+    {
+        string dir = TestData.NewTempDir();
+        string wav = Path.Combine(dir, "rec.wav");
+        TestData.WriteIQWav(wav, 48000, CENTRE, 3000, 0.5, 0, T0);
+
+        string path = TestData.MakeSpectrumFile(wav, dir, 1024, 50);
+
+        Assert.Equal("2024.05.01_10-20-30_fft1024_ov50_int16_qrg476.000-524.000.vvv2", Path.GetFileName(path));
+        NewFileReader3 r = new NewFileReader3(path);
+        r.Open();
+        Assert.Equal(CENTRE + 3000, r.GetQRGInHerzForSlotNum(StrongestSlot(r, out float peak)));
+        r.Close();
+    }
+
+    /// <summary>
+    /// Two files less than 2 s apart, given out of order: sorted by start time, the second is
+    /// marked appended and takes over the first one's leftover samples, so no window is lost at
+    /// the joint.
+    /// Float output stores the power in dB: a full-bin tone of amplitude 8000 over 1024 points
+    /// with no window gives 20*log10(8000*1024) = 138.3 dB.
+    /// </summary>
+    [Fact]
+    public void BatchConvertsJoinedFilesToFloatDb()
+    {
+        string dir = TestData.NewTempDir();
+        string a = Path.Combine(dir, "a.wav");
+        string b = Path.Combine(dir, "b.wav");
+        TestData.WriteIQWav(a, 48000, CENTRE, 3000, 0.5, 0, T0);
+        TestData.WriteIQWav(b, 48000, CENTRE, 3000, 0.5, 0, T0.AddSeconds(1));
+
+        CNVWorker worker = new CNVWorker(dir, 1024, 50, SpectrumFileProperties.ESpectrumDataType.prec_float, EFFTWindowing.Rectangular, 0, 0,
+            CENTRE - 24000, CENTRE + 24000, false, 0, 0, 0, 0, "", null, null, null, 16, 2);
+        CNVReader reader = new CNVReader(new string[] { b, a }, 16, 1024, 50, (p, count, seconds) => { }, (sample) => { });
+        Assert.True(reader.Open());
+        reader.Start(worker);
+
+        string[] files = Directory.GetFiles(dir, "*.vvv2").OrderBy(f => f).ToArray();
+        Assert.Equal(new[] { "2024.05.01_10-20-30_fft1024_ov50_float_Rectangular0-0_qrg476.000-524.000.vvv2", "2024.05.01_10-20-31_fft1024_ov50_float_Rectangular0-0_qrg476.000-524.000.vvv2" },
+            files.Select(Path.GetFileName).ToArray());
+        long windows = 0;
+        for (int i = 0; i < files.Length; i++)
+        {
+            NewFileReader3 r = new NewFileReader3(files[i]);
+            r.Open();
+            Assert.Equal(i == 1, r.Properties.IsAppended);
+            Assert.Equal(CENTRE + 3000, r.GetQRGInHerzForSlotNum(StrongestSlot(r, out float peak)));
+            Assert.InRange(peak, 138.0f, 138.5f);
+            windows += r.GetNumOfValuesInOneQRGSlot();
+            r.Close();
+        }
+        // 48000 samples in steps of 512: 1 + (48000 - 1024) / 512 windows.
+        Assert.Equal(92, windows);
+    }
+
+    /// <summary>
+    /// Position counts data bytes; a short tail ends the frame reads and is handed out whole by
+    /// ReadNextFrame.
+    /// </summary>
+    [Fact]
+    public void WAVFileReaderReadsAuxiAndStopsAtDataEnd()
+    {
+        string wav = Path.Combine(TestData.NewTempDir(), "rec.wav");
+        TestData.WriteIQWav(wav, 48000, CENTRE, 3000, 0.1, 0, T0);
+
+        WAVFileReader r = new WAVFileReader(wav);
+        r.Open();
+        Assert.Equal(CENTRE, r.Properties.HDSDR_QRG_In_Herz);
+        Assert.Equal(T0, r.Properties.HDSDR_StartTime);
+        Assert.Equal(T0.AddSeconds(0.1), r.Properties.HDSDR_EndTime);
+        Assert.Equal(4800, r.Properties.SampleCount);
+
+        byte[] frame = new byte[r.GetIQFrameSizeInBytes(4096)];
+        Assert.True(r.ReadNextIQFrame(4096, frame));
+        Assert.Equal(4096 * 4, r.Position);
+        Assert.False(r.ReadNextIQFrame(1024, frame));
+        Assert.Equal(704 * 4, r.ReadNextFrame(frame, frame.Length, out bool is_end));
+        Assert.True(is_end);
+        r.Close();
+    }
+}
