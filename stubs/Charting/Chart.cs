@@ -107,6 +107,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
             max = high + padding;
         }
 
+        internal bool XIsDate(ChartArea area)
+        {
+            for (int s = 0; s < Series.Count; s++)
+            {
+                if (AreaOf(Series[s]) == area && Series[s]._x_is_date)
+                    return true;
+            }
+            return false;
+        }
+
         static double ColumnStep(DataPoint[] points)
         {
             return points.Length > 1 ? Math.Abs(points[points.Length - 1].XValue - points[0].XValue) / (points.Length - 1) : 1;
@@ -174,14 +184,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             area.AxisY.GetRange(out y_min, out y_max);
             if (!(x_max > x_min) || !(y_max > y_min))
                 return;
-            bool x_is_date = false;
-            for (int s = 0; s < Series.Count; s++)
-                x_is_date |= AreaOf(Series[s]) == area && Series[s]._x_is_date;
 
             Func<double, float> to_x = v => Clamp(plot.Left + (v - x_min) / (x_max - x_min) * plot.Width);
             Func<double, float> to_y = v => Clamp(plot.Bottom - (v - y_min) / (y_max - y_min) * plot.Height);
-            PaintGrid(g, area.AxisX, plot, x_min, x_max, to_x, x_is_date);
-            PaintGrid(g, area.AxisY, plot, y_min, y_max, to_y, false);
+            PaintGrid(g, area.AxisX, plot, x_min, x_max, to_x);
+            PaintGrid(g, area.AxisY, plot, y_min, y_max, to_y);
 
             g.SetClip(plot);
             List<double> stack = new List<double>();
@@ -237,13 +244,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>
-        /// Grid lines with their labels, at the grid's interval or at a step chosen from the range.
+        /// Grid lines with their labels.
         /// </summary>
-        void PaintGrid(Graphics g, Axis axis, Rectangle plot, double min, double max, Func<double, float> to_pixel, bool is_date)
+        void PaintGrid(Graphics g, Axis axis, Rectangle plot, double min, double max, Func<double, float> to_pixel)
         {
-            double step = axis.MajorGrid.Interval;
-            if (!(step > 0) || (max - min) / step > 100)
-                step = Axis.NiceStep(max - min);
+            double step = axis.LabelStep(min, max);
+            bool is_date = axis.IsDate;
             int digits = Math.Max(0, Math.Min(10, -(int)Math.Floor(Math.Log10(step))));
             float last_label_end = float.MinValue;
             double first = Math.Ceiling(min / step) * step;
@@ -258,7 +264,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     g.DrawLine(Pens.Gainsboro, p, plot.Top, p, plot.Bottom);
                     if (p - size.Width / 2 > last_label_end)
                     {
-                        g.DrawString(label, Font, Brushes.Black, p - size.Width / 2, plot.Bottom + 3);
+                        g.DrawString(label, Font, Brushes.Black, Math.Min(p - size.Width / 2, plot.Right + 9 - size.Width), plot.Bottom + 3);
                         last_label_end = p + size.Width / 2 + 4;
                     }
                 }

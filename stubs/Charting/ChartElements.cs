@@ -170,7 +170,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             min = double.IsNaN(_minimum) ? data_min : _minimum;
             max = double.IsNaN(_maximum) ? data_max : _maximum;
             // Automatic ends are rounded outwards to the label step.
-            double step = NiceStep(max - min);
+            double step = NiceStep(max - min, IsDate);
             if (double.IsNaN(_minimum))
                 min = Math.Floor(min / step) * step;
             if (double.IsNaN(_maximum))
@@ -182,13 +182,41 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>
-        /// 1, 2 or 5 times a power of ten, giving about five steps over the range.
+        /// An X axis whose series were given times.
         /// </summary>
-        internal static double NiceStep(double range)
+        internal bool IsDate
+        {
+            get { return _is_x && _area._chart != null && _area._chart.XIsDate(_area); }
+        }
+
+        /// <summary>
+        /// The step between grid lines and labels: the grid's interval, unless it is unset or
+        /// would draw more than 100 lines.
+        /// </summary>
+        internal double LabelStep(double min, double max)
+        {
+            double step = MajorGrid.Interval;
+            if (!(step > 0) || (max - min) / step > 100)
+                step = NiceStep(max - min, IsDate);
+            return step;
+        }
+
+        static readonly double[] _time_steps_in_seconds = { 1, 2, 5, 10, 15, 30, 60, 120, 300, 600, 900, 1800, 3600, 7200, 10800, 21600, 43200 };
+
+        /// <summary>
+        /// 1, 2 or 5 times a power of ten, giving about five steps over the range; for times
+        /// (in days) a round number of seconds, minutes or hours below a day.
+        /// </summary>
+        internal static double NiceStep(double range, bool is_date)
         {
             if (!(range > 0) || double.IsInfinity(range))
                 return 1;
             double raw = range / 5;
+            foreach (double seconds in _time_steps_in_seconds)
+            {
+                if (is_date && raw * 86400 <= seconds)
+                    return seconds / 86400;
+            }
             double magnitude = Math.Pow(10, Math.Floor(Math.Log10(raw)));
             double norm = raw / magnitude;
             return (norm <= 1 ? 1 : norm <= 2 ? 2 : norm <= 5 ? 5 : 10) * magnitude;
