@@ -160,7 +160,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal void GetRange(out double min, out double max)
         {
             double data_min = 0, data_max = 1;
-            if (_area._chart != null)
+            if (_area._chart != null && (double.IsNaN(_minimum) || double.IsNaN(_maximum)))
                 _area._chart.GetDataRange(_area, _is_x, ref data_min, ref data_max);
             if (!_is_x)
             {
