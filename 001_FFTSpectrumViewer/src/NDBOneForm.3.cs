@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Windows.Media;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Drawing;
