@@ -254,7 +254,9 @@ namespace FFTSpectrumViewer
             combinedG.DrawImage(waterfallBitmap.Bitmap, offset, qrgScaleBitmap.Height);
             combinedG.DrawImage(qrgScaleBitmap.Bitmap, 0, 0);
             combinedG.DrawImage(timeScaleBitmap.Bitmap, 0, qrgScaleBitmap.Height);
-            combinedBmp.Save(path, ImageFormat.Png);
+            // Under Mono, Bitmap.Save hands the path to libgdiplus, which does not turn '\' into '/'
+            // as MONO_IOMAP does for the other file calls.
+            combinedBmp.Save(path.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Png);
         }
 
         /// <summary>
