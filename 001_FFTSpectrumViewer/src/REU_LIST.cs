@@ -230,8 +230,11 @@ namespace FFTSpectrumViewer
 
 			this.fontCollection.AddFontFile(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\SegoeUIMono-Regular.TTF");
 			FontFamily family = fontCollection.Families[0];
-			richLoggings.Font = new Font(family, 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			triStateTreeView1.Font = new Font(family, 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			// Mono's libgdiplus cannot measure a font made on a private collection's family
+			// (FontFamilyNotFound), so the fonts are made by the family's name, which the installed
+			// font of that name answers.
+			richLoggings.Font = new Font(family.Name, 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			triStateTreeView1.Font = new Font(family.Name, 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 
 			_checkedRadioButton = radioSortByQRG;
 			radioSortByQRG.Checked = true;
