@@ -265,6 +265,14 @@ namespace FFTSpectrumViewer
                 this.Width = FFTSpectrumViewer.Properties.Settings.Default.FWidth;
                 this.Height = FFTSpectrumViewer.Properties.Settings.Default.FHeight;
 
+                int[] column_widths = CommonFunctions.GetColumnWidthProperties(FFTSpectrumViewer.Properties.Settings.Default.REUTable);
+                if (column_widths != null)
+                    if (column_widths.Length == dataGridView1.Columns.Count)
+                    {
+                        for (int i = 0; i < column_widths.Length; i++)
+                            dataGridView1.Columns[i].Width = column_widths[i];
+                    }
+
                 splitContainer1.SplitterDistance = FFTSpectrumViewer.Properties.Settings.Default.Split1;
                 splitContainer2.SplitterDistance = FFTSpectrumViewer.Properties.Settings.Default.Split2;
                 splitContainer3.SplitterDistance = FFTSpectrumViewer.Properties.Settings.Default.Split3;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -9,6 +11,98 @@ namespace FFTSpectrumViewer
 {
     public partial class NDBOneForm : Form
     {
+        private MultipleFilesReader _spectrum_reader;
+        private List<CheckBox> _levels_checkboxes;
+        private LevelStatController _levelStatController;
+        private ConvolutionFilterForm _convolution_filter_form;
+        private NDBViewController _ndb_view_controller;
+        private CorrelativeSignalsForm _correlative_form;
+        private SpectrumWindow _spectrum_window;
+        private WaitForm _wait_form;
+        private DataSet _reu_base;
+        private PassportSearchNew _passport_search_form_new;
+        private NDBClientPipe _client_pipe;
+        private NDBServerPipe _server_pipe;
+
+        private DirectBitmap _spectrum_view_bmp;
+        private int _previous_cursor_pos_left;
+        private int _previous_cursor_pos_right;
+        private System.Drawing.Color[] _previous_under_cursor_left;
+        private System.Drawing.Color[] _previous_under_cursor_right;
+
+        private bool _force_overnight_plot_mode;
+        private bool is_in_autosearch_state;
+        private bool stop_auto_search;
+        private Task _load_thread;
+
+        private int _current_slot_num;
+        private int _first_slot_num;
+        private int _last_slot_num;
+        private int _fft_slots_count;
+        private int _saved_splitter_distance;
+        private float[][] _slot_values_in_db;
+        private float[] _db_vals__for_total_max;
+        private float[] _db_vals_for_selected_slot;
+        private float[] _noise_floor_db_values;
+
+        /// <summary>
+        /// Opens paths[0] and appends the other spectrum files to it.
+        /// </summary>
+        public NDBOneForm(string[] paths)
+        {
+            InitializeComponent();
+
+            _spectrum_reader = new MultipleFilesReader();
+            _levels_checkboxes = new List<CheckBox>();
+            _levelStatController = new LevelStatController(chartLevelStat, numericResolution, hScrollNoiseLevel, hScrollLimitLow, hScrollLimitHigh);
+            _convolution_filter_form = new ConvolutionFilterForm(chartAggregate);
+            _correlative_form = new CorrelativeSignalsForm();
+            _spectrum_window = new SpectrumWindow();
+            _spectrum_window.FormClosing += Spectrum_window_FormClosing;
+            _wait_form = new WaitForm();
+
+            _reu_base = LoadREUBase(CommonFunctions.GetREUBaseFile());
+            dataGridView1.DataSource = _reu_base.Tables[0];
+            _passport_search_form_new = new PassportSearchNew(_reu_base);
+            _ndb_view_controller = new NDBViewController(pictureSonogram, pictureSonogramSum, pictureReceivedSonogram, chartAggregate, dataReceived, labelConvolutionStat, labelBestCorrelation, numericVerticalZoom, _levelStatController);
+
+            // No slot is chosen and no cursor drawn yet.
+            _current_slot_num = -1;
+            _previous_cursor_pos_left = -1;
+            _previous_cursor_pos_right = -1;
+
+            comboVerticalShrink.SelectedIndex = 0;
+            comboCorrelativeSignalsFindBandwidth.SelectedIndex = 1;
+            DisableConvolutionControls();
+
+            if (paths.Length > 0)
+                OpenFile(paths[0]);
+            for (int i = 1; i < paths.Length; i++)
+                OpenAppendFile(paths[i]);
+        }
+
+        /// <summary>
+        /// Reads the REU base: tab-separated text whose first line holds the column names; every
+        /// column is a string column. Without the file the table is empty.
+        /// </summary>
+        private static DataSet LoadREUBase(string path)
+        {
+            DataSet reu_base = new DataSet();
+            DataTable table = reu_base.Tables.Add();
+            if (!File.Exists(path))
+                return reu_base;
+
+            string[] lines = File.ReadAllLines(path);
+            foreach (string column_name in lines[0].Split('\t'))
+                table.Columns.Add(column_name);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                if (lines[i].Length > 0)
+                    table.Rows.Add(lines[i].Split('\t'));
+            }
+            return reu_base;
+        }
+
         private void DisableConvolutionControls()
         {
             DisableQRGControls();
@@ -779,6 +873,152 @@ namespace FFTSpectrumViewer
             {
                 MessageBox.Show("something goes wrong...");
             }
+        }
+
+        private void buttonAppendFile_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Spectrum files (*.vvv2)|*.vvv2";
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    OpenAppendFile(dialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Draws the loaded range into _spectrum_view_bmp and shows it. numericContrastPoint gives
+        /// the noise level, numericRedLevel the red level and comboVerticalShrink how many records
+        /// make one picture row. The loading thread calls it too, so it moves to the UI thread.
+        /// </summary>
+        private void ReDrawBitmap()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(ReDrawBitmap));
+                return;
+            }
+            if (_slot_values_in_db == null)
+                return;
+
+            DirectBitmap old_bmp = _spectrum_view_bmp;
+            _spectrum_view_bmp = NDBWaterflowDrawning.DrawWaterfall(_slot_values_in_db, (int)comboVerticalShrink.SelectedItem, (float)numericContrastPoint.Value, (float)numericRedLevel.Value,
+                System.Drawing.Color.FromArgb(0, 128, 255), System.Drawing.Color.FromArgb(255, 0, 0), System.Drawing.Color.FromArgb(255, 255, 0), false);
+            // The new picture has no cursor on it, so there is nothing to restore.
+            _previous_cursor_pos_left = -1;
+            _previous_cursor_pos_right = -1;
+            pictureWaterflow.Image = _spectrum_view_bmp.Bitmap;
+            if (old_bmp != null)
+                old_bmp.Dispose();
+        }
+
+        /// <summary>
+        /// The frequency ruler starts left of the waterfall by the width of the time ruler.
+        /// </summary>
+        private void DrawQRGScale()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(DrawQRGScale));
+                return;
+            }
+            pictureQRGScale.Image = NDBWaterflowDrawning.DrawQRGScale(_spectrum_reader, pictureWaterflow.Left, pictureQRGScale.Height, _fft_slots_count, _first_slot_num).Bitmap;
+        }
+
+        private void DrawTimeScale()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(DrawTimeScale));
+                return;
+            }
+            pictureTimeScaleLeft.Image = NDBWaterflowDrawning.DrawTimeScale(_spectrum_reader, (int)comboVerticalShrink.SelectedItem, pictureWaterflow.Left).Bitmap;
+        }
+
+        /// <summary>
+        /// Steps the selected slot down or up by one slot, by 10 with Shift, by 100 with Alt, and
+        /// stays within the loaded range.
+        /// </summary>
+        private void QRGPlusMinus(bool plus, bool shift, bool alt)
+        {
+            if (_slot_values_in_db == null)
+                return;
+
+            int step = alt ? 100 : shift ? 10 : 1;
+            int slot_num = plus ? _current_slot_num + step : _current_slot_num - step;
+            if (slot_num < _first_slot_num)
+                slot_num = _first_slot_num;
+            if (slot_num > _last_slot_num)
+                slot_num = _last_slot_num;
+
+            SetNewFFTFrame(slot_num, _ndb_view_controller.CurrentInterval);
+        }
+
+        /// <summary>
+        /// When the loaded range does not hold qrg_in_herz, picks the first listed range that does,
+        /// which loads it. Returns false when no listed range holds it.
+        /// </summary>
+        private bool CheckAndLoadAppropriateQRGRange(int qrg_in_herz)
+        {
+            if (_slot_values_in_db != null
+                && qrg_in_herz >= _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(_first_slot_num)
+                && qrg_in_herz <= _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(_last_slot_num))
+                return true;
+
+            for (int i = 0; i < comboSelectedRange.Items.Count; i++)
+            {
+                int bot, top;
+                BandwithRangeBuilder.GetQRGRangeFromComboboxItem(comboSelectedRange.Items[i], out bot, out top);
+                if (qrg_in_herz >= bot && qrg_in_herz <= top)
+                {
+                    comboSelectedRange.SelectedIndex = i;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The controls that act on the selected frequency in both display modes: its caption and
+        /// the count of nearby slots, which also sets the cursor width.
+        /// </summary>
+        private void EnableQRGControls()
+        {
+            labelQRG.Enabled = true;
+            numericLevelsIncludeNearby.Enabled = true;
+        }
+
+        private void DisableQRGControls()
+        {
+            labelQRG.Enabled = false;
+            numericLevelsIncludeNearby.Enabled = false;
+        }
+
+        /// <summary>
+        /// The controls of the levels chart panel.
+        /// </summary>
+        private void EnableLevelsControls()
+        {
+            SetLevelsControlsEnabled(true);
+        }
+
+        private void DisableLevelsControls()
+        {
+            SetLevelsControlsEnabled(false);
+        }
+
+        private void SetLevelsControlsEnabled(bool enabled)
+        {
+            numericLevelsMaxCount.Enabled = enabled;
+            numericLevelsPlusMinusHz.Enabled = enabled;
+            numericLevelsNoiseFloorPercent.Enabled = enabled;
+            numericLevelChartMax.Enabled = enabled;
+            numericLevelChartMin.Enabled = enabled;
+            checkLevelsNormalizeByNoise.Enabled = enabled;
+            checkLevelsMax.Enabled = enabled;
+            checkLevelsNoise.Enabled = enabled;
+            buttonLevelsSaveToCSV.Enabled = enabled;
+            foreach (CheckBox box in _levels_checkboxes)
+                box.Enabled = enabled;
         }
     }
 }
