@@ -3,6 +3,8 @@ namespace FFTSpectrumViewer.Properties {
     
     /// <summary>
     /// The user settings, laid out as the settings designer does; the defaults are in App.config too.
+    /// The window sizes and splitter distances default to the forms' designer values: under Mono a
+    /// width or height of 0 is not clamped as on Windows, and the docked grids then fail to draw.
     /// </summary>
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
         
@@ -112,7 +114,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1400")]
         public int FWidth {
             get {
                 return ((int)(this["FWidth"]));
@@ -124,7 +126,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("900")]
         public int FHeight {
             get {
                 return ((int)(this["FHeight"]));
@@ -136,7 +138,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("470")]
         public int Split1 {
             get {
                 return ((int)(this["Split1"]));
@@ -148,7 +150,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("660")]
         public int Split2 {
             get {
                 return ((int)(this["Split2"]));
@@ -160,7 +162,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("200")]
         public int Split3 {
             get {
                 return ((int)(this["Split3"]));
@@ -172,7 +174,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("340")]
         public int Split4 {
             get {
                 return ((int)(this["Split4"]));
@@ -208,7 +210,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1358")]
         public int SkimmerWidth {
             get {
                 return ((int)(this["SkimmerWidth"]));
@@ -220,7 +222,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("741")]
         public int SkimmerHeight {
             get {
                 return ((int)(this["SkimmerHeight"]));
@@ -232,7 +234,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("776")]
         public int SkimmerSplit1 {
             get {
                 return ((int)(this["SkimmerSplit1"]));
@@ -244,7 +246,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("336")]
         public int SkimmerSplit2 {
             get {
                 return ((int)(this["SkimmerSplit2"]));
@@ -256,7 +258,7 @@ namespace FFTSpectrumViewer.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("169")]
         public int SkimmerSplit3 {
             get {
                 return ((int)(this["SkimmerSplit3"]));
