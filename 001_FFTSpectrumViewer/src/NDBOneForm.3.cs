@@ -271,14 +271,14 @@ namespace FFTSpectrumViewer
         }
 
         /// <summary>
-        /// Logs the beacon shown with the station of the one cell selected in the REU table, or with a
-        /// new empty row of that table when the beacon is unidentified.
+        /// Logs the beacon shown with the station selected in the REU table, or with a new empty row of
+        /// that table when the beacon is unidentified.
         /// </summary>
         private void buttonLogUNID_Click(object sender, EventArgs e)
         {
             System.Data.DataRow row = _reu_base.Tables[0].NewRow();
-            if (dataGridView1.SelectedCells.Count == 1 && dataGridView1.SelectedCells[0].OwningRow.DataBoundItem != null)
-                row = ((System.Data.DataRowView)dataGridView1.SelectedCells[0].OwningRow.DataBoundItem).Row;
+            if (dataGridView1.SelectedRows.Count == 1)
+                row = ((System.Data.DataRowView)dataGridView1.SelectedRows[0].DataBoundItem).Row;
             _ndb_view_controller.ShowLog(row);
         }
     }

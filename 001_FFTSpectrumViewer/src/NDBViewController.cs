@@ -15,8 +15,7 @@ namespace FFTSpectrumViewer
     /// </summary>
     class NDBViewController
     {
-        // The interval search runs over 1 to 60 seconds, and only up to an eighth of the recording,
-        // because the Pearson search compares blocks of four intervals with the block before.
+        // The interval search runs over 1 to 60 seconds, and up to half the recording.
         private const float MIN_INTERVAL_MS = 1000;
         private const float MAX_INTERVAL_MS = 60000;
         // The pictures go from black at 10 dB below the noise level to full at 10 dB above it.
@@ -78,7 +77,6 @@ namespace FFTSpectrumViewer
             _numericVerticalZoom = numericVerticalZoom;
             _level_stat_controller = level_stat_controller;
 
-            _pictureReceivedSonogram.SizeMode = PictureBoxSizeMode.StretchImage;
             _level_stat_controller.LimitsChangedEvent += LevelStatController_LimitsChanged;
             _numericVerticalZoom.ValueChanged += NumericVerticalZoom_ValueChanged;
 
@@ -141,37 +139,45 @@ namespace FFTSpectrumViewer
         }
 
         /// <summary>
-        /// Finds the interval and redraws. Without around_current it searches the whole range one
-        /// point apart by Pearson correlation of neighbouring intervals, which copes with rows up to
-        /// half a point off, then refines the best; with around_current it only refines the interval
-        /// shown. The refinement folds every row onto one profile, so it tells apart intervals that
-        /// move the last row by a single point.
+        /// Finds the interval and redraws. Without around_current it first searches the whole range
+        /// one point apart, folding the rows onto one profile, whose score (divided by the root of the
+        /// interval) puts the period before its multiples; with around_current it starts from the
+        /// interval shown. Then the mean Pearson correlation of neighbouring rows, which favours
+        /// neither shorter nor longer intervals, places it within two points either side, in steps
+        /// that move the last row by one point.
         /// </summary>
         public void DoAutoFindInterval(bool around_current)
         {
             if (_values_in_db == null)
                 return;
-            float[] correlations, intervals;
             float max_correl_value;
 
             _palette_chart.Series[0].Points.Clear();
             if (!around_current)
             {
-                float to = Math.Max(MIN_INTERVAL_MS, Math.Min(MAX_INTERVAL_MS, _values_in_db.Length * _milliseconds_per_point / 8));
-                _interval = AutoIntervalFunctions.GetAutoIntervalByPearsonV2(_values_in_db, _milliseconds_per_point, MIN_INTERVAL_MS, GetSearchEnd(MIN_INTERVAL_MS, to, _milliseconds_per_point), _milliseconds_per_point,
+                float[] correlations, intervals;
+                float to = Math.Max(MIN_INTERVAL_MS, Math.Min(MAX_INTERVAL_MS, _values_in_db.Length * _milliseconds_per_point / 2));
+                _interval = AutoIntervalFunctions.GetAutoIntervalInMillis(_values_in_db, _milliseconds_per_point, MIN_INTERVAL_MS, GetSearchEnd(MIN_INTERVAL_MS, to, _milliseconds_per_point), _milliseconds_per_point,
                     _palette_chart, out correlations, out intervals, out max_correl_value);
+                // 0: no score above 0, as with levels that never change; there is nothing to show.
+                if (_interval == 0)
+                    return;
                 RankIntervals(intervals, correlations);
             }
 
             float step = _interval / _values_in_db.Length;
             float from = _interval - 2 * _milliseconds_per_point;
-            float refined = AutoIntervalFunctions.GetAutoIntervalInMillis(_values_in_db, _milliseconds_per_point, from, GetSearchEnd(from, _interval + 2 * _milliseconds_per_point, step), step,
-                around_current ? _palette_chart : null, out correlations, out intervals, out max_correl_value);
-            // 0 means no score above 0, as with intervals too short for the profile's quantiles.
+            float end = GetSearchEnd(from, _interval + 2 * _milliseconds_per_point, step);
+            float[] fine_intervals = Enumerable.Range(0, (int)((end - from) / step) + 1).Select(i => from + i * step).ToArray();
+            float[] fine_correlations = new float[fine_intervals.Length];
+            float refined = AutoIntervalFunctions.GetAutoIntervalByPearson(_values_in_db, _milliseconds_per_point, from, end, step, around_current ? _palette_chart : null, fine_correlations, out max_correl_value);
             if (refined > 0)
                 _interval = refined;
+            // Stepping back to the best comes back to the refined interval.
             if (around_current)
-                RankIntervals(intervals, correlations);
+                RankIntervals(fine_intervals, fine_correlations);
+            else
+                _ranked_intervals[0] = _interval;
             ReDraw();
         }
 
@@ -294,7 +300,6 @@ namespace FFTSpectrumViewer
 
             _sonogram_bmp = DrawingUtils.GetConvolutionImage(_values_in_db, _interval, _noise_level, _milliseconds_per_point, _limit_high, _limit_low, false, MAX_GRADIENT_DELTA, (int)_numericVerticalZoom.Value);
             _pictureSonogram.Image = _sonogram_bmp.Bitmap;
-            _pictureSonogram.Size = new Size(_sonogram_bmp.Width, _sonogram_bmp.Height);
 
             // The aggregate picture shows each column's mean level.
             _sum_bmp = new DirectBitmap(columns_count, _pictureSonogramSum.Height);
@@ -305,7 +310,6 @@ namespace FFTSpectrumViewer
                     _sum_bmp.SetPixel(x, y, c);
             }
             _pictureSonogramSum.Image = _sum_bmp.Bitmap;
-            _pictureSonogramSum.Width = columns_count;
 
             // The chart shows the column sums over their minimum, per row; ConvolutionFilterForm maps
             // its levels back the same way.
@@ -314,14 +318,13 @@ namespace FFTSpectrumViewer
             for (int x = 0; x < columns_count; x++)
                 _chartAggregate.Series[0].Points.AddXY(x, (_aggregate[x] - min_aggregate) / _rows_count);
 
-            _received_bmp = new DirectBitmap(_values_in_db.Length, _pictureReceivedSonogram.Height);
+            // The received levels run down the strip beside the waterfall, as time does in it.
+            _received_bmp = new DirectBitmap(1, _values_in_db.Length);
             _dataReceived.Series[0].Points.Clear();
-            for (int x = 0; x < _values_in_db.Length; x++)
+            for (int i = 0; i < _values_in_db.Length; i++)
             {
-                _dataReceived.Series[0].Points.AddXY(x, _values_in_db[x]);
-                Color c = DrawingUtils.GetColorForLevel(_values_in_db[x], _noise_level, false, MAX_GRADIENT_DELTA);
-                for (int y = 0; y < _received_bmp.Height; y++)
-                    _received_bmp.SetPixel(x, y, c);
+                _dataReceived.Series[0].Points.AddXY(i, _values_in_db[i]);
+                _received_bmp.SetPixel(0, i, DrawingUtils.GetColorForLevel(_values_in_db[i], _noise_level, false, MAX_GRADIENT_DELTA));
             }
             _pictureReceivedSonogram.Image = _received_bmp.Bitmap;
 
