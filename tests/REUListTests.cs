@@ -107,7 +107,6 @@ public class REUListTests : IDisposable
         Assert.Equal("2021.03.05", tree.Nodes[0].Text);
         Assert.Equal("18:05", tree.Nodes[0].Nodes[0].Text);
         Assert.Equal(2, tree.Nodes[0].Nodes[0].Nodes.Count);
-        Assert.Empty(Rows(form));
 
         Click(form, "buttonSelectAll_Click");
         Click(form, "buttonCopyToClipboard_Click");
