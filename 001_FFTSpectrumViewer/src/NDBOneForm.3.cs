@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Windows.Media;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Drawing;
@@ -268,6 +267,18 @@ namespace FFTSpectrumViewer
 
             _correlative_form.DrawChart(SetFrameByItsNum, 0);
             _correlative_form.Show();
+        }
+
+        /// <summary>
+        /// Logs the beacon shown with the station selected in the REU table, or with a new empty row of
+        /// that table when the beacon is unidentified.
+        /// </summary>
+        private void buttonLogUNID_Click(object sender, EventArgs e)
+        {
+            System.Data.DataRow row = _reu_base.Tables[0].NewRow();
+            if (dataGridView1.SelectedRows.Count == 1)
+                row = ((System.Data.DataRowView)dataGridView1.SelectedRows[0].DataBoundItem).Row;
+            _ndb_view_controller.ShowLog(row);
         }
     }
 }
