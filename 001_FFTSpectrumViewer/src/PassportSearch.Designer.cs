@@ -147,7 +147,6 @@ namespace FFTSpectrumViewer
             this.ITU,
             this.Azimuth,
             this.Distance,
-            this.col_dB,
             this.PassportQRG,
             this.BestCorrel,
             this.BestQRG,
