@@ -184,8 +184,10 @@ public class SkimmerTests : IDisposable
     [Fact]
     public void Filter_KeepsGoodPassportsInTheHzRangeAndAnyRangeAzimuthEntry()
     {
+        string home = FFTSpectrumViewer.Properties.Settings.Default.QTHLocator;
         FFTSpectrumViewer.Properties.Settings.Default.QTHLocator = "KO85UR";
         List<NDBPassport> passports = new List<NDBPassport> { Passport(353000, false, false), Passport(353000, true, false), Passport(353000, false, true), Passport(360000, false, false) };
+        FFTSpectrumViewer.Properties.Settings.Default.QTHLocator = home;
         Func<bool, bool, string[], List<int>> filter = (only_new, ignore_range_for_new, ranges) => PassportsFilter.FilterBySearchParams(passports, only_new, ignore_range_for_new, 350000, 355000, ranges.ToList());
 
         Assert.Equal(new[] { 0, 1 }, filter(false, false, new[] { "0-2000 km | 340-20 °; " }));
