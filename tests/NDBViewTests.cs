@@ -50,15 +50,17 @@ public class NDBViewTests
     }
 
     /// <summary>
-    /// The share of the picture's columns whose rows all agree on the tone being on or off.
+    /// The share of the picture's columns whose rows all agree on the tone being on or off, that
+    /// is brighter than the picture's mean or not.
     /// </summary>
     static double StraightColumns(Image image)
     {
         Bitmap bmp = (Bitmap)image;
+        double mean = Enumerable.Range(0, bmp.Width).SelectMany(x => Enumerable.Range(0, bmp.Height).Select(y => (double)bmp.GetPixel(x, y).R)).Average();
         int straight = 0;
         for (int x = 0; x < bmp.Width; x++)
         {
-            int on = Enumerable.Range(0, bmp.Height).Count(y => bmp.GetPixel(x, y).R > 191);
+            int on = Enumerable.Range(0, bmp.Height).Count(y => bmp.GetPixel(x, y).R > mean);
             if (on == 0 || on == bmp.Height)
                 straight++;
         }

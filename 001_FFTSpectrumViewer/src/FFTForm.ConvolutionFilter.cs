@@ -414,9 +414,10 @@ namespace FFTSpectrumViewer
 
 		private void ConvolutionFilterForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Closing through a DialogResult button reports CloseReason.None. Any other close,
-			// such as the window's close box, is treated as Cancel.
-			if (e.CloseReason != CloseReason.None)
+			// Closing through a DialogResult button reports CloseReason.None (Mono reports UserClosing,
+			// with the button's OK or Yes already set). Any other close, such as the window's close box,
+			// is treated as Cancel.
+			if (e.CloseReason != CloseReason.None && DialogResult != DialogResult.OK && DialogResult != DialogResult.Yes)
 				buttonCancel_Click(null, null);
 		}
 

@@ -548,7 +548,9 @@ namespace FFTSpectrumViewer
 
 			// The PNG is the picture already built. Because the grid and comment changes rebuild
 			// it, it matches the text log.
-			pictureScreenshot.Image.Save(png_path, ImageFormat.Png);
+			// Under Mono, Image.Save hands the path to libgdiplus, which does not turn '\' into '/'
+			// as MONO_IOMAP does for the other file calls.
+			pictureScreenshot.Image.Save(png_path.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Png);
 
 			_last_saved_path = path;
 			this.DialogResult = DialogResult.OK;

@@ -230,6 +230,9 @@ namespace FFTSpectrumViewer
         public void ShowConvolutionFilterForm(ConvolutionFilterForm form)
         {
             form.SetNewFilter(_values_in_db, _aggregate, _interval, _milliseconds_per_point, _noise_level, _aggregate.Min(), _rows_count);
+            // Mono keeps the result of the dialog shown before, which the form's closing would take
+            // for its OK.
+            form.DialogResult = DialogResult.None;
             DialogResult result = form.ShowDialog();
             if (result == DialogResult.OK || result == DialogResult.Yes)
                 TakeFilteredValues(form);
