@@ -48,7 +48,7 @@ namespace FFTSpectrumViewer
         private float _noise_level;
         private float _limit_low;
         private float _limit_high;
-        private List<ConvolutionFilter> _convolution_filters = new List<ConvolutionFilter>();
+        private List<ConvolutionFilter> _convolution_filters;
 
         private float[] _aggregate;
         private int _rows_count;
@@ -80,7 +80,8 @@ namespace FFTSpectrumViewer
             _level_stat_controller.LimitsChangedEvent += LevelStatController_LimitsChanged;
             _numericVerticalZoom.ValueChanged += NumericVerticalZoom_ValueChanged;
 
-            // The palette is a small window of its own; closing it only hides it, so it can be shown again.
+            // The palette is a small window of its own; closing it only hides it, so that it can be
+            // shown again.
             _palette_chart = new Chart();
             _palette_chart.ChartAreas.Add(new ChartArea());
             _palette_chart.Series.Add(new Series());
