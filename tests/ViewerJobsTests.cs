@@ -135,6 +135,10 @@ public class ViewerJobsTests
         Assert.Equal(-0.1250, london.X, 3);
         Assert.Equal(55.7708, moscow.Y, 3);
         Assert.Equal(37.7083, moscow.X, 3);
+        // A 4-character locator gives the centre of its square.
+        T3DPoint square = QTHLocator.QTHLocatorToCoordinates("KO85");
+        Assert.Equal(55.5, square.Y, 3);
+        Assert.Equal(37.0, square.X, 3);
 
         // London to Moscow is about 2500 km, heading north-east.
         double distance_m, azimuth_deg;

@@ -17,16 +17,30 @@ namespace SpectrumBuilder
     static class QTHLocator
     {
         /// <summary>
-        /// The centre of the square of a 6-character Maidenhead locator, e.g. "KO85us" gives
-        /// 55.7708 N, 37.7083 E. Letters may be of either case.
+        /// The centre of the square of a Maidenhead locator, e.g. "KO85us" gives 55.7708 N,
+        /// 37.7083 E. Letters may be of either case. A 4- or 2-character locator gives the centre
+        /// of its square or field, and an empty one the centre of the whole map (0, 0).
         /// </summary>
         public static T3DPoint QTHLocatorToCoordinates(string locator)
         {
             string l = locator.ToUpper();
             T3DPoint point = new T3DPoint();
+            point.X = -180.0;
+            point.Y = -90.0;
             // Field 20 x 10 degrees, square 2 x 1 degrees, subsquare 5 x 2.5 minutes.
-            point.X = (l[0] - 'A') * 20.0 - 180.0 + (l[2] - '0') * 2.0 + (l[4] - 'A') * 2.0 / 24.0 + 1.0 / 24.0;
-            point.Y = (l[1] - 'A') * 10.0 - 90.0 + (l[3] - '0') * 1.0 + (l[5] - 'A') * 1.0 / 24.0 + 1.0 / 48.0;
+            double lon_size = 360.0;
+            double lat_size = 180.0;
+            int[] divisions = { 18, 10, 24 };
+            for (int pair = 0; pair < 3 && l.Length >= pair * 2 + 2; pair++)
+            {
+                char zero = pair == 1 ? '0' : 'A';
+                lon_size /= divisions[pair];
+                lat_size /= divisions[pair];
+                point.X += (l[pair * 2] - zero) * lon_size;
+                point.Y += (l[pair * 2 + 1] - zero) * lat_size;
+            }
+            point.X += lon_size / 2;
+            point.Y += lat_size / 2;
             return point;
         }
     }
