@@ -19,9 +19,6 @@ namespace FFTSpectrumViewer
         [STAThread]
         static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-
             // The viewer parses numbers with a comma decimal separator (see
             // CommonFunctions.GetKHZValue), so the culture is fixed to ru-RU as in FFTwork.
             CultureInfo customCulture = CultureInfo.CreateSpecificCulture("ru-RU");
@@ -34,11 +31,18 @@ namespace FFTSpectrumViewer
                 args = args.Skip(1).ToArray();
             }
 
+            // The batch job draws only bitmaps, so it runs before the windowing is set up and
+            // needs no display unless its folder is missing.
             if (args.Length > 0 && args[0] == "job")
             {
                 OvernightCombine.DoJob(args);
+                return;
             }
-            else if (args.Length > 0 && args[0] == "levels")
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            if (args.Length > 0 && args[0] == "levels")
             {
                 Application.Run(new LevelsMultiSave(args));
             }
