@@ -104,7 +104,8 @@ public class SkimmerTests : IDisposable
         DataGridView grid = Get<DataGridView>(form, "dataGridView1");
         DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Path"].Value == path);
         Assert.True((float)row.Cells["Correlation"].Value >= 0.85f);
-        grid.CurrentCell = row.Cells["KHZ"];
+        // As a click does under Mono: the cell is selected before the others are cleared.
+        row.Cells["KHZ"].Selected = true;
         Assert.NotNull(Get<PictureBox>(form, "pictureSonogramPassport").Image);
         Assert.InRange(reader.FirstReader.GetQRGInHerzForSlotNum(shown_slot), 352990, 353010);
         form.Dispose();

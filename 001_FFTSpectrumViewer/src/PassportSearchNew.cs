@@ -352,6 +352,10 @@ namespace FFTSpectrumViewer
 
             // sorting
             dataGridView1.Sort(Group, ListSortDirection.Descending);
+            // Under Mono the cell selected before the refill stays selected, and the first row the
+            // user then chooses gives two selected cells, which dataGridView1_CellStateChanged
+            // ignores.
+            dataGridView1.ClearSelection();
             UpdateShowRows();
 
             _progress_frm.CloseAfterDone();
