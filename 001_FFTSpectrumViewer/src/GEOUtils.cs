@@ -5,13 +5,12 @@ namespace SpectrumBuilder
 {
     /// <summary>
     /// A point on the Earth: X is the longitude and Y the latitude, in degrees (east and north
-    /// positive); Z is the height in metres.
+    /// positive).
     /// </summary>
     struct T3DPoint
     {
         public double X;
         public double Y;
-        public double Z;
     }
 
     static class QTHLocator

@@ -60,7 +60,7 @@ namespace FFTSpectrumViewer
             foreach (KeyValuePair<int, int> point in azimuth_distance_list)
             {
                 // North is up and the azimuth runs clockwise.
-                float r = radius_in_km == 0 ? 0 : point.Value * radius_in_pixels / radius_in_km;
+                float r = point.Value * radius_in_pixels / radius_in_km;
                 double azimuth = point.Key * Math.PI / 180.0;
                 float x = bitmap.Width / 2.0f + r * (float)Math.Sin(azimuth);
                 float y = bitmap.Height / 2.0f - r * (float)Math.Cos(azimuth);

@@ -63,8 +63,6 @@ namespace FFTSpectrumViewer
             {
                 // "0-12000 km | 0-360 °; " gives the numbers 0, 12000, 0 and 360.
                 string[] numbers = entry.Split(new char[] { '-', '|', ' ', 'k', 'm', '°', ';' }, StringSplitOptions.RemoveEmptyEntries);
-                if (numbers.Length != 4)
-                    continue;
                 int km_from = Convert.ToInt32(numbers[0]);
                 int km_to = Convert.ToInt32(numbers[1]);
                 int azimuth_from = Convert.ToInt32(numbers[2]);
