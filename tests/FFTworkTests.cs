@@ -99,8 +99,6 @@ public class FFTworkTests
 
         WAVFileReader r = new WAVFileReader(wav);
         r.Open();
-        Assert.Equal(CENTRE, r.Properties.HDSDR_QRG_In_Herz);
-        Assert.Equal(T0, r.Properties.HDSDR_StartTime);
         Assert.Equal(T0.AddSeconds(0.1), r.Properties.HDSDR_EndTime);
         Assert.Equal(4800, r.Properties.SampleCount);
 

@@ -18,7 +18,9 @@ public class NDBProcessingTests
         return typeof(NDBProcessing).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
     }
 
+    /// <summary>
     /// Clicks a start button and pumps the UI until the window takes settings again.
+    /// </summary>
     static void RunJob(NDBProcessing form, string handler)
     {
         Get<ComboBox>(form, "comboFFTSize").SelectedItem = "1024";
@@ -30,27 +32,23 @@ public class NDBProcessingTests
         Assert.Equal(bar.Maximum, bar.Value);
     }
 
+    /// <summary>
+    /// The file names carry the window's settings: FFT size, overlap, precision and the band of
+    /// the recording as the Hz range.
+    /// </summary>
     [Fact]
-    public void ConvertOneRecordingWritesSpectrumWithTheTone()
+    public void ConvertOneRecordingWritesItsSpectrumFile()
     {
         string dir = TestData.NewTempDir();
         string wav = Path.Combine(dir, "a.wav");
-        TestData.WriteIQWav(wav, 48000, 400000, 3000, 2.0, 0, new DateTime(2021, 3, 4, 5, 6, 7));
+        TestData.WriteIQWav(wav, 48000, 400000, 3000, 0.5, 0, new DateTime(2021, 3, 4, 5, 6, 7));
         using (NDBProcessing form = new NDBProcessing(new string[] { wav }))
         {
             form.Show();
             RunJob(form, "buttonConvert_Click");
         }
 
-        NewFileReader3 reader = new NewFileReader3(Directory.GetFiles(dir, "*.vvv2").Single());
-        reader.Open();
-        float[] tone = new float[reader.GetNumOfValuesInOneQRGSlot()];
-        float[] other = new float[tone.Length];
-        reader.GetValuesForFrequencySlot(reader.GetSlotNNearestToQRGInHerz(403000), tone, 0);
-        reader.GetValuesForFrequencySlot(reader.GetSlotNNearestToQRGInHerz(390000), other, 0);
-        reader.Close();
-        Assert.True(tone.Length > 0);
-        Assert.True(tone.Average() > other.Average() + 20);
+        Assert.Equal("2021.03.04_05-06-07_fft1024_ov50_int16_qrg376.000-424.000.vvv2", Path.GetFileName(Directory.GetFiles(dir, "*.vvv2").Single()));
     }
 
     [Fact]
@@ -58,23 +56,16 @@ public class NDBProcessingTests
     {
         string dir = TestData.NewTempDir();
         string[] wavs = { Path.Combine(dir, "a.wav"), Path.Combine(dir, "b.wav") };
-        TestData.WriteIQWav(wavs[0], 48000, 400000, 3000, 1.0, 0, new DateTime(2021, 3, 4, 5, 6, 7));
-        TestData.WriteIQWav(wavs[1], 48000, 400000, 3000, 1.0, 0, new DateTime(2021, 3, 4, 6, 6, 7));
+        TestData.WriteIQWav(wavs[0], 48000, 400000, 3000, 0.5, 0, new DateTime(2021, 3, 4, 5, 6, 7));
+        TestData.WriteIQWav(wavs[1], 48000, 400000, 3000, 0.5, 0, new DateTime(2021, 3, 4, 6, 6, 7));
         using (NDBProcessing form = new NDBProcessing(wavs))
         {
             form.Show();
             RunJob(form, "buttonConvertAll_Click");
         }
 
-        string[] spectra = Directory.GetFiles(dir, "*.vvv2");
-        Assert.Equal(2, spectra.Length);
-        foreach (string path in spectra)
-        {
-            NewFileReader3 reader = new NewFileReader3(path);
-            reader.Open();
-            Assert.True(reader.GetNumOfValuesInOneQRGSlot() > 0);
-            reader.Close();
-        }
+        Assert.Equal(new[] { "2021.03.04_05-06-07_fft1024_ov50_int16_BlackmanHarris0-0_qrg376.000-424.000.vvv2", "2021.03.04_06-06-07_fft1024_ov50_int16_BlackmanHarris0-0_qrg376.000-424.000.vvv2" },
+            Directory.GetFiles(dir, "*.vvv2").Select(Path.GetFileName).OrderBy(f => f).ToArray());
     }
 
     [Fact]

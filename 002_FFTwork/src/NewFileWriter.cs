@@ -12,8 +12,8 @@ using System.Threading.Tasks;
 namespace FFTwork
 {
     /// <summary>
-    /// Opens one slot file per output slot plus the header file; the slot directory name here lacks
-    /// the trailing underscore used by NewFileWriter2CONST.
+    /// Opens one slot file per output slot plus the header file; the slot directory here is the
+    /// path plus "_slots", not the one NewFileWriter2CONST gives.
     /// </summary>
     class NewFileWriter
     {

@@ -16,7 +16,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public enum IntervalAutoMode
     {
-        FixedCount,
         VariableCount
     }
 
@@ -286,8 +285,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             YValues = new double[] { y };
         }
 
-        public double XValue { get; set; }
-        public double[] YValues { get; set; }
+        public double XValue { get; private set; }
+        public double[] YValues { get; private set; }
 
         /// <summary>
         /// Empty takes the series' colour.
