@@ -898,7 +898,9 @@ namespace FFTSpectrumViewer
         /// <summary>
         /// Draws the loaded range into _spectrum_view_bmp and shows it. numericContrastPoint gives
         /// the noise level, numericRedLevel the red level and comboVerticalShrink how many records
-        /// make one picture row. The loading thread calls it too, so it moves to the UI thread.
+        /// make one picture row. The received levels' strip beside it takes its height, so that
+        /// both run down in time alike. The loading thread calls it too, so it moves to the UI
+        /// thread.
         /// </summary>
         private void ReDrawBitmap()
         {
@@ -917,6 +919,7 @@ namespace FFTSpectrumViewer
             _previous_cursor_pos_left = -1;
             _previous_cursor_pos_right = -1;
             pictureWaterflow.Image = _spectrum_view_bmp.Bitmap;
+            pictureReceivedSonogram.Height = _spectrum_view_bmp.Height;
             if (old_bmp != null)
                 old_bmp.Dispose();
         }

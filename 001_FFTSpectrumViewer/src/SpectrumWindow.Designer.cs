@@ -52,7 +52,7 @@ namespace FFTSpectrumViewer
             // panelWaterflow
             // 
             this.panelWaterflow.AutoSize = true;
-            this.panelWaterflow.Location = new System.Drawing.Point(0, 60);
+            this.panelWaterflow.Location = new System.Drawing.Point(20, 60);
             this.panelWaterflow.Name = "panelWaterflow";
             this.panelWaterflow.Size = new System.Drawing.Size(170, 50);
             this.panelWaterflow.TabIndex = 0;

@@ -2,7 +2,8 @@ namespace FFTSpectrumViewer.Properties {
     
     
     /// <summary>
-    /// The user settings, laid out as the settings designer does; the defaults are in App.config too.
+    /// The user settings, laid out as the settings designer does. App.config holds none of their
+    /// defaults: with them there, Mono's Save writes the user's file without any value.
     /// The window sizes and splitter distances default to the forms' designer values: under Mono a
     /// width or height of 0 is not clamped as on Windows, and the docked grids then fail to draw.
     /// </summary>
