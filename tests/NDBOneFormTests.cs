@@ -64,6 +64,10 @@ public class NDBOneFormTests
         Assert.NotNull(Get<PictureBox>(form, "pictureQRGScale").Image);
         Assert.NotNull(Get<PictureBox>(form, "pictureTimeScaleLeft").Image);
         Assert.False(Get<Label>(form, "labelOpenedFileProperties").Visible);
+        // The received levels' strip stands beside the waterfall, as tall as it.
+        PictureBox received = Get<PictureBox>(form, "pictureReceivedSonogram");
+        Assert.Equal(waterfall.Image.Height, received.Height);
+        Assert.False(received.Bounds.IntersectsWith(Get<Panel>(form, "panelWaterflow").Bounds));
         form.Close();
     }
 

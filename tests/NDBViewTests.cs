@@ -15,13 +15,14 @@ public class NDBViewTests
     PictureBox _sonogram = new PictureBox(), _sum = new PictureBox(), _received = new PictureBox();
     Chart _aggregate = NewChart(4), _level_chart = NewChart(4);
     Label _stat = new Label();
+    HScrollBar _limit_high = new HScrollBar();
     NDBViewController _view;
 
     public NDBViewTests()
     {
         // LevelStatController draws through Invoke, which needs the handle.
         IntPtr handle = _level_chart.Handle;
-        LevelStatController levels = new LevelStatController(_level_chart, new NumericUpDown { DecimalPlaces = 1, Value = 0.5m }, new HScrollBar(), new HScrollBar(), new HScrollBar());
+        LevelStatController levels = new LevelStatController(_level_chart, new NumericUpDown { DecimalPlaces = 1, Value = 0.5m }, new HScrollBar(), new HScrollBar(), _limit_high);
         _view = new NDBViewController(_sonogram, _sum, _received, _aggregate, NewChart(1), _stat, new Label(), new NumericUpDown { Minimum = 1, Value = 1 }, levels);
     }
 
@@ -138,6 +139,22 @@ public class NDBViewTests
         Assert.Equal(Color.FromArgb(255, 255, 255), bmp.GetPixel(0, 89));
         Assert.True(bmp.GetPixel(32, 89).R < 191);
         Assert.True(StraightColumns(bmp.Bitmap) > 0.9);
+    }
+
+    /// <summary>
+    /// Moving the high limit below the tone's levels redraws the view with them cut.
+    /// </summary>
+    [Fact]
+    public void HighLimitMovedBelowTheToneRedrawsWithItsLevelsCut()
+    {
+        SetData(Keyed(2000, 2000), MS, 2000);
+        Assert.DoesNotContain("high limit", _stat.Text);
+
+        _limit_high.Value = -700;
+        typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(_limit_high, new object[] { new ScrollEventArgs(ScrollEventType.EndScroll, -700) });
+
+        Assert.Contains("high limit", _stat.Text);
     }
 
     /// <summary>
