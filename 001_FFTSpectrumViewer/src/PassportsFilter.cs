@@ -94,7 +94,7 @@ namespace FFTSpectrumViewer
         }
 
         /// <summary>
-        /// Stations are told apart as IsPassportForSameREU_NDB does: by KHZ, ITU, S/P and ID.
+        /// Stations are told apart by IsPassportForSameREU_NDB: by KHZ, ITU, S/P and ID.
         /// </summary>
         public static int GetCountOfDifferentNDBs(List<NDBPassport> passports)
         {
@@ -106,9 +106,12 @@ namespace FFTSpectrumViewer
 
         public static int GetCountOfDifferentNDBs(List<NDBPassport> passports, List<int> selected)
         {
-            HashSet<string> stations = new HashSet<string>();
+            List<NDBPassport> stations = new List<NDBPassport>();
             foreach (int i in selected)
-                stations.Add(string.Format("{0}\t{1}\t{2}\t{3}", passports[i].KHZ, passports[i].ITU, passports[i].S_P, passports[i].ID));
+            {
+                if (!stations.Exists(station => station.IsPassportForSameREU_NDB(passports[i])))
+                    stations.Add(passports[i]);
+            }
             return stations.Count;
         }
     }
