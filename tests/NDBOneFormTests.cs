@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FFTSpectrumViewer;
@@ -105,6 +107,71 @@ public class NDBOneFormTests
         Call(form, "QRGPlusMinus", false, false, true);
         Assert.Equal(first, Get<int>(form, "_current_slot_num"));
         form.Close();
+    }
+
+    /// <summary>
+    /// A steady tone's levels nearly all fall in the top bin of the levels' histogram.
+    /// </summary>
+    [Fact]
+    public void ClickOnASteadyCarrier_ShowsItsNDBView()
+    {
+        string dir = TestData.NewTempDir();
+        TestData.WriteIQWav(Path.Combine(dir, "rec.wav"), 8000, 352000, 1000, 20, 0, new DateTime(2024, 1, 10, 22, 0, 0));
+        NDBOneForm form = Open(0, TestData.MakeSpectrumFile(Path.Combine(dir, "rec.wav"), dir, 4096, 80));
+        int tone_x = Get<MultipleFilesReader>(form, "_spectrum_reader").FirstReader.GetSlotNNearestToQRGInHerz(353000) - Get<int>(form, "_first_slot_num");
+
+        Call(form, "pictureWaterflow_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, tone_x, 5, 0));
+
+        Assert.NotNull(Get<PictureBox>(form, "pictureSonogram").Image);
+        Assert.True(Get<Label>(form, "labelConvolutionStat").Visible);
+        form.Close();
+    }
+
+    /// <summary>
+    /// The REU base beside the program holds a station with a GSQ; Log, opened from the main
+    /// window on the tone, saves at once.
+    /// </summary>
+    [Fact]
+    public void LogOfAStationWithAGSQ_SavesItsDistanceAndAzimuth()
+    {
+        string reu_path = CommonFunctions.GetREUBaseFile();
+        string[] reu_lines = File.ReadAllLines(reu_path);
+        string qth = FFTSpectrumViewer.Properties.Settings.Default.QTHLocator;
+        File.WriteAllLines(reu_path, new[] { reu_lines[0], string.Join("\t", "353", "TSTLOG", "", "", "", "", "", "", "", "XYZ", "KP20LE") });
+        FFTSpectrumViewer.Properties.Settings.Default.QTHLocator = "KO85UR";
+        try
+        {
+            NDBOneForm form = Open(0, _ndb_file.Value);
+            int tone_x = Get<MultipleFilesReader>(form, "_spectrum_reader").FirstReader.GetSlotNNearestToQRGInHerz(353000) - Get<int>(form, "_first_slot_num");
+            Call(form, "pictureWaterflow_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, tone_x, 5, 0));
+            Get<DataGridView>(form, "dataGridView1").Rows[0].Selected = true;
+            EventHandler save = null;
+            save = (sender, e) =>
+            {
+                Log log = Application.OpenForms.OfType<Log>().FirstOrDefault();
+                if (log == null)
+                    return;
+                Application.Idle -= save;
+                Call(log, "buttonSave_Click", null, null);
+            };
+            Application.Idle += save;
+
+            Call(form, "buttonLogUNID_Click", null, null);
+            form.Close();
+
+            string path = Directory.GetFiles(CommonFunctions.GetLoggingsDirectory(), "*TSTLOG*.log", SearchOption.AllDirectories).Single();
+            Hashtable hash = CommonFunctions.ReadLoggingToHashtable(path);
+            foreach (string ext in new[] { ".log", ".spectrum", ".png" })
+                File.Delete(Path.ChangeExtension(path, ext));
+            // Moscow to Helsinki.
+            Assert.Equal("899", hash["distance"]);
+            Assert.Equal("309", hash["azimuth"]);
+        }
+        finally
+        {
+            File.WriteAllLines(reu_path, reu_lines);
+            FFTSpectrumViewer.Properties.Settings.Default.QTHLocator = qth;
+        }
     }
 
     [Fact]

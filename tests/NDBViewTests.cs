@@ -16,14 +16,15 @@ public class NDBViewTests
     Chart _aggregate = NewChart(4), _level_chart = NewChart(4);
     Label _stat = new Label();
     HScrollBar _limit_high = new HScrollBar();
+    LevelStatController _levels;
     NDBViewController _view;
 
     public NDBViewTests()
     {
         // LevelStatController draws through Invoke, which needs the handle.
         IntPtr handle = _level_chart.Handle;
-        LevelStatController levels = new LevelStatController(_level_chart, new NumericUpDown { DecimalPlaces = 1, Value = 0.5m }, new HScrollBar(), new HScrollBar(), _limit_high);
-        _view = new NDBViewController(_sonogram, _sum, _received, _aggregate, NewChart(1), _stat, new Label(), new NumericUpDown { Minimum = 1, Value = 1 }, levels);
+        _levels = new LevelStatController(_level_chart, new NumericUpDown { DecimalPlaces = 1, Value = 0.5m }, new HScrollBar(), new HScrollBar(), _limit_high);
+        _view = new NDBViewController(_sonogram, _sum, _received, _aggregate, NewChart(1), _stat, new Label(), new NumericUpDown { Minimum = 1, Value = 1 }, _levels);
     }
 
     static Chart NewChart(int series_count)
@@ -107,6 +108,17 @@ public class NDBViewTests
         Assert.NotEqual(best, _view.CurrentInterval);
         _view.StepPrevBestInterval();
         Assert.Equal(best, _view.CurrentInterval);
+    }
+
+    /// <summary>
+    /// All levels in one 0.5 dB bin, above its lower edge: the edge lies below the lowest level.
+    /// </summary>
+    [Fact]
+    public void LevelsWithinOneBin_KeepTheNoiseLevelInsideTheScrollRange()
+    {
+        SetData(Enumerable.Range(0, 1000).Select(i => 141.1f + i % 3 * 0.1f).ToArray(), MS, 2000);
+
+        Assert.Equal(141.1f, _levels.NoiseLevel, 1);
     }
 
     /// <summary>

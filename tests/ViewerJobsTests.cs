@@ -36,11 +36,12 @@ public class ViewerJobsTests
     {
         string dir = TestData.NewTempDir();
         string[] files = MakeTwoSpectrumFiles(dir);
-        string out_dir = Path.Combine(TestData.NewTempDir(), "out");
+        // A new folder named with capitals, and option names match in any case.
+        string out_dir = Path.Combine(TestData.NewTempDir(), "Out");
         long n1 = OpenReader(files[0]).GetNumOfValuesInOneQRGSlot();
         long total = n1 + OpenReader(files[1]).GetNumOfValuesInOneQRGSlot();
 
-        OvernightCombine.DoJob(new string[] { "job", dir, "outdir=" + out_dir, "khz1=300" });
+        OvernightCombine.DoJob(new string[] { "job", dir, "OutDir=" + out_dir, "KHZ1=300" });
 
         // One image per kHz from 996 to 1004, named after the date of the later recording.
         string[] names = Directory.GetFiles(out_dir).Select(Path.GetFileName).OrderBy(n => n).ToArray();

@@ -119,10 +119,12 @@ namespace FFTSpectrumViewer
 
         public void ResetNoiseScroll()
         {
-            // The cast truncates toward zero, so -87.36 dB becomes -873.
+            // The cast truncates toward zero, so -87.36 dB becomes -873. The fullest bin's edge
+            // can lie just outside the data, as 71.0 for a lowest level of 71.34, so it is kept
+            // within the range.
             _hScrollNoiseLevel.Minimum = (int)(_minimum_value * 10);
             _hScrollNoiseLevel.Maximum = (int)(_maximum_value * 10);
-            _hScrollNoiseLevel.Value = (int)(_most_frequent_value * 10);
+            _hScrollNoiseLevel.Value = Math.Max(_hScrollNoiseLevel.Minimum, Math.Min(_hScrollNoiseLevel.Maximum, (int)(_most_frequent_value * 10)));
         }
 
         public void ResetContrastScrolls()
@@ -256,10 +258,10 @@ namespace FFTSpectrumViewer
 
                 int max_value_from = min_key;
                 if (min_value < 0) max_value_from = 0; // если весь набор справа от ноля, то начинать вести отсчёт слева кверху
-                // Positive bins run up to, but not including, the bin of the largest value.
+                // Positive bins run up to and including the bin of the largest value.
                 // Because the test is strict, a positive bin must beat every negative bin to win,
                 // and on ties the first bin reached wins.
-                for (int i = max_value_from; i < max_key; i++)
+                for (int i = max_value_from; i <= max_key; i++)
                 {
                     if (stats[i] > most_frequent_value_frequency_item)
                     {
@@ -370,7 +372,7 @@ namespace FFTSpectrumViewer
 
                 int max_value_from = min_key;
                 if (min_value < 0) max_value_from = 0; // если весь набор справа от ноля, то начинать вести отсчёт слева кверху
-                for (int i = max_value_from; i < max_key; i++)
+                for (int i = max_value_from; i <= max_key; i++)
                 {
                     _chartLevelStat.Series[0].Points.Add(new DataPoint(i * (float)_numericResolution.Value, stats[i]));
                     if (stats[i] > most_frequent_value_frequency_item)

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using SpectrumBuilder;
 
 namespace FFTSpectrumViewer
 {
@@ -99,6 +100,23 @@ namespace FFTSpectrumViewer
             {
                 if (lines[i].Length > 0)
                     table.Rows.Add(lines[i].Split('\t'));
+            }
+
+            // Distance (km) and Azimuth (degrees) from the receiver QTH to a 6-character GSQ, as
+            // NDBPassport computes them: Log keeps them and the REU report reads them from the log.
+            table.Columns.Add("Distance");
+            table.Columns.Add("Azimuth");
+            foreach (DataRow row in table.Rows)
+            {
+                string gsq = table.Columns.Contains("GSQ") ? row["GSQ"].ToString() : "";
+                if (gsq.Length == 6)
+                {
+                    double s;
+                    double z;
+                    GEOUtils3.ReversGeoTask(QTHLocator.QTHLocatorToCoordinates(Properties.Settings.Default.QTHLocator), QTHLocator.QTHLocatorToCoordinates(gsq), out s, out z);
+                    row["Distance"] = ((int)Math.Round(s / 1000.0)).ToString();
+                    row["Azimuth"] = ((int)Math.Round(z)).ToString();
+                }
             }
             return reu_base;
         }

@@ -10,8 +10,8 @@ namespace FFTSpectrumViewer
     {
         /// <summary>
         /// Batch entry point. It runs only when the first argument is "job" and the second is an
-        /// existing folder. The other arguments are key=value options, lowercased. A bare word is
-        /// stored as present with the value 1.
+        /// existing folder. The other arguments are key=value options whose names match in any case.
+        /// A bare word is stored as present with the value 1.
         /// </summary>
         public static void DoJob(string[] args)
         {
@@ -28,9 +28,9 @@ namespace FFTSpectrumViewer
                 return;
             }
 
-            System.Collections.Hashtable hashTable = new System.Collections.Hashtable();
+            System.Collections.Hashtable hashTable = new System.Collections.Hashtable(StringComparer.OrdinalIgnoreCase);
             foreach (string arg in args) {
-                string[] parts = arg.Trim().ToLower().Split(new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] parts = arg.Trim().Split(new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
                 if (parts.Length == 2)
                 {
                     // Hashtable.Add throws on a repeated key, so a repeated option stops the job.
@@ -62,7 +62,7 @@ namespace FFTSpectrumViewer
             });
 
             // Without outdir the path is empty and Directory.CreateDirectory throws.
-            string outDir = (hashTable["outdir"] != null ? (string)hashTable["outdir"] : "").Trim().ToLower();
+            string outDir = (hashTable["outdir"] != null ? (string)hashTable["outdir"] : "").Trim();
             if (!Directory.Exists(outDir))
             {
                 Directory.CreateDirectory(outDir);
