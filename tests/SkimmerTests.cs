@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using FFTSpectrumViewer;
 using Xunit;
@@ -86,14 +87,28 @@ public class SkimmerTests : IDisposable
         return reu_base;
     }
 
+    /// <summary>
+    /// A left click on the cell, as the mouse gives it to the grid.
+    /// </summary>
+    static void MouseClick(DataGridView grid, DataGridViewCell cell)
+    {
+        Rectangle bounds = grid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 5, bounds.Y + 5, 0);
+        foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(DataGridView).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+    }
+
     [Fact]
-    public void Skimmer_ListsTheLoggedBeaconAndItsRowMovesTheMainView()
+    public void Skimmer_ListsTheLoggedBeaconsAndEachClickedRowShowsItsPassportAndMovesTheMainView()
     {
         MultipleFilesReader reader = OpenRecording();
         string path = WriteLogging("skimmertest_skimmer", "10.01.2024 22:30:00", reader);
+        string other_path = WriteLogging("skimmertest_skimmer_other", "10.01.2024 22:30:00", reader);
+        File.WriteAllText(other_path, File.ReadAllText(other_path).Replace("ID\tTST", "ID\tTSU"));
         int shown_slot = -1;
+        int shown_count = 0;
         PassportSearchNew form = new PassportSearchNew(REUBase());
-        form.SetSpectrumReader(reader, (slot_num, interval, vals, qrg) => shown_slot = slot_num);
+        form.SetSpectrumReader(reader, (slot_num, interval, vals, qrg) => { shown_slot = slot_num; shown_count++; });
         form.Show();
         Get<NumericUpDown>(form, "numericToKHZ").Value = Get<NumericUpDown>(form, "numericToKHZ").Maximum;
         // With no passport chosen the search would never close its progress window.
@@ -103,11 +118,83 @@ public class SkimmerTests : IDisposable
 
         DataGridView grid = Get<DataGridView>(form, "dataGridView1");
         DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Path"].Value == path);
+        DataGridViewRow other_row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Path"].Value == other_path);
         Assert.True((float)row.Cells["Correlation"].Value >= 0.85f);
-        // As a click does under Mono: the cell is selected before the others are cleared.
-        row.Cells["KHZ"].Selected = true;
+        // Under Mono a click on the row above the one chosen selects it before it clears the other.
+        foreach (DataGridViewRow clicked in new[] { row, other_row, row, other_row, row })
+        {
+            int count = shown_count;
+            MouseClick(grid, clicked.Cells["KHZ"]);
+            Assert.Equal(count + 1, shown_count);
+            Assert.Equal(clicked == row ? "352-TST" : "352-TSU", Get<Label>(form, "labelPassID").Text);
+        }
         Assert.NotNull(Get<PictureBox>(form, "pictureSonogramPassport").Image);
         Assert.InRange(reader.FirstReader.GetQRGInHerzForSlotNum(shown_slot), 352990, 353010);
+        form.Dispose();
+    }
+
+    /// <summary>
+    /// Cancel is answered Yes while the slots are analysed, their reads held back until then; any
+    /// other message is an error.
+    /// </summary>
+    [Fact]
+    public void CancelledSearch_ShowsNoErrorAndTheNextSearchListsThePassports()
+    {
+        MultipleFilesReader reader = OpenRecording();
+        string path = WriteLogging("skimmertest_cancel", "10.01.2024 22:30:00", reader);
+        PassportSearchNew form = new PassportSearchNew(REUBase());
+        form.SetSpectrumReader(reader, null);
+        form.Show();
+        Get<NumericUpDown>(form, "numericToKHZ").Value = Get<NumericUpDown>(form, "numericToKHZ").Maximum;
+        int selected = Get<List<int>>(form, "_selected_for_search_passports").Count;
+        List<string> messages = new List<string>();
+        bool cancel = true;
+        // A timer, since its messages keep every message loop, a message box's too, running it.
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                string text = Get<string>(box, "msgbox_text");
+                if (text != "Cancel skimmer process?")
+                    messages.Add(text);
+                box.DialogResult = DialogResult.Yes;
+            }
+            PassportSearchProgressForm progress = Get<PassportSearchProgressForm>(form, "_progress_frm");
+            if (cancel && progress != null && Get<int>(progress, "_analyze_start_counter") > 0)
+            {
+                cancel = false;
+                // Time for the search to pass its last check before it waits on the analysis.
+                Thread.Sleep(200);
+                // Posted, so that the timer ticks on in its confirmation's message loop.
+                progress.BeginInvoke(new MethodInvoker(progress.Close));
+            }
+        };
+        timer.Start();
+        try
+        {
+            // The slots are read under the reader's lock, held here until the search is cancelled.
+            Monitor.Enter(reader.FirstReader);
+            Click(form, "buttonSearch_Click");
+            Monitor.Exit(reader.FirstReader);
+            // The search's last steps run through the window's message loop.
+            for (int i = 0; i < 100; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.Empty(messages);
+            Assert.Equal(selected, Get<List<int>>(form, "_selected_for_search_passports").Count);
+
+            Click(form, "buttonSearch_Click");
+        }
+        finally
+        {
+            timer.Dispose();
+        }
+
+        Assert.Contains(Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["Path"].Value == path);
+        Assert.Empty(messages);
         form.Dispose();
     }
 

@@ -546,10 +546,13 @@ namespace FFTSpectrumViewer
         {
             if (dataGridView1.SelectedCells.Count != 1) return;
             // Row index 0 holds the passport number, and it is null on the grid's empty new row.
-            // Nothing is shown while several cells are selected.
-            if (e.Cell.Selected && e.Cell.RowIndex >= 0 && e.Cell.RowIndex < dataGridView1.Rows.Count && dataGridView1[0, e.Cell.RowIndex].Value != null)
+            // Nothing is shown while several cells are selected. Under Mono a click can select the
+            // new cell before it clears the old one, so the last change is the old cell's: the
+            // cell shown is the one left selected.
+            DataGridViewCell cell = dataGridView1.SelectedCells[0];
+            if (cell.RowIndex >= 0 && cell.RowIndex < dataGridView1.Rows.Count && dataGridView1[0, cell.RowIndex].Value != null)
             {
-                int n = (int)dataGridView1[0, e.Cell.RowIndex].Value;
+                int n = (int)dataGridView1[0, cell.RowIndex].Value;
 
                 // Leading and trailing zeros are trimmed first, then the dot. For example,
                 // "1055.500" becomes "1055.5".

@@ -486,9 +486,12 @@ namespace FFTSpectrumViewer
             // The producer task is not awaited; every analysis task waits on its own read.
             Task.WaitAll(task_list_analyze_array);
 
+            // A cancel pressed while the analysis ran skips the done callback too: the cancelled
+            // slots' results are missing.
             invoke_form.Invoke(new MethodInvoker(delegate
             {
-                done_delegate(result_data);
+                if (!cancel_obj.Cancel)
+                    done_delegate(result_data);
             }));
             logger.Log("=== END ===");
             logger.Close();
