@@ -218,6 +218,7 @@ public class SkimmerTests : IDisposable
     public void FindKnownSignals_FindsThePassportMovesTheViewAndSavesMarks()
     {
         string path = WriteLogging("skimmertest_known", "10.01.2024 22:30:00", OpenRecording());
+        string other_path = WriteLogging("skimmertest_known_other", "10.01.2024 22:30:00", OpenRecording());
         NDBOneForm main = new NDBOneForm(new[] { _recording.Value });
         main.Show();
         Get<ComboBox>(main, "comboSelectedRange").SelectedIndex = 0;
@@ -229,8 +230,15 @@ public class SkimmerTests : IDisposable
         // Columns N = 0, KHZ = 6, BestCorrel = 12, GoodPass = 19, Path = 22.
         DataGridView grid = Get<DataGridView>(search, "dataGridView1");
         DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[22].Value == path);
+        DataGridViewRow other_row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[22].Value == other_path);
         Assert.True((float)row.Cells[12].Value >= 0.85f);
-        grid.CurrentCell = row.Cells[6];
+        // Each click draws the chosen passport anew.
+        foreach (DataGridViewRow clicked in new[] { row, other_row, row })
+        {
+            Image shown = Get<PictureBox>(search, "pictureSonogramPassport").Image;
+            MouseClick(grid, clicked.Cells[6]);
+            Assert.NotSame(shown, Get<PictureBox>(search, "pictureSonogramPassport").Image);
+        }
         MultipleFilesReader reader = Get<MultipleFilesReader>(main, "_spectrum_reader");
         Assert.InRange(reader.FirstReader.GetQRGInHerzForSlotNum(Get<int>(main, "_current_slot_num")), 352975, 353025);
 

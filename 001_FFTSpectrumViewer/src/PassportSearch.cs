@@ -551,11 +551,14 @@ namespace FFTSpectrumViewer
                 return;
             }
 
-            if (e.Cell.Selected)
+            // Under Mono a click can select the new cell before it clears the old one, so the last
+            // change is the old cell's: the cell shown is the one left selected.
+            DataGridViewCell cell = dataGridView1.SelectedCells[0];
+            if (cell.Selected)
             {
-                if (e.Cell.RowIndex >= 0 && e.Cell.RowIndex < dataGridView1.Rows.Count && dataGridView1[Column_Num_N, e.Cell.RowIndex].Value != null)
+                if (cell.RowIndex >= 0 && cell.RowIndex < dataGridView1.Rows.Count && dataGridView1[Column_Num_N, cell.RowIndex].Value != null)
                 {
-                    int passport_num = (int)dataGridView1[Column_Num_N, e.Cell.RowIndex].Value;
+                    int passport_num = (int)dataGridView1[Column_Num_N, cell.RowIndex].Value;
                     ShowPassport(passport_num);
 
                     // Without a frame delegate no recording is loaded. In that case only the
@@ -671,11 +674,13 @@ namespace FFTSpectrumViewer
                 return;
             }
 
-            if (e.Cell.Selected)
+            // The cell left selected, as in dataGridView1_CellStateChanged.
+            DataGridViewCell cell = dataGridQRGCorrel.SelectedCells[0];
+            if (cell.Selected)
             {
-                if (e.Cell.RowIndex >= 0 && e.Cell.RowIndex < dataGridQRGCorrel.Rows.Count && dataGridQRGCorrel[0, e.Cell.RowIndex].Value != null)
+                if (cell.RowIndex >= 0 && cell.RowIndex < dataGridQRGCorrel.Rows.Count && dataGridQRGCorrel[0, cell.RowIndex].Value != null)
                 {
-                    int correl_by_qrg_num = (int)dataGridQRGCorrel[0, e.Cell.RowIndex].Value;
+                    int correl_by_qrg_num = (int)dataGridQRGCorrel[0, cell.RowIndex].Value;
                     NDBPassportSearchResultForQRG search_result_for_qrg = _current_selected_passport_result.ResultsForDifferentQRG[correl_by_qrg_num].Value;
 
                     _current_selected_passport_result_for_qrg = search_result_for_qrg;
@@ -759,11 +764,13 @@ namespace FFTSpectrumViewer
                 return;
             }
 
-            if (e.Cell.Selected)
+            // The cell left selected, as in dataGridView1_CellStateChanged.
+            DataGridViewCell cell = dataGridIntervalCorrel.SelectedCells[0];
+            if (cell.Selected)
             {
-                if (e.Cell.RowIndex >= 0 && e.Cell.RowIndex < dataGridIntervalCorrel.Rows.Count && dataGridIntervalCorrel[0, e.Cell.RowIndex].Value != null)
+                if (cell.RowIndex >= 0 && cell.RowIndex < dataGridIntervalCorrel.Rows.Count && dataGridIntervalCorrel[0, cell.RowIndex].Value != null)
                 {
-                    int correl_by_qrg_num = (int)dataGridIntervalCorrel[0, e.Cell.RowIndex].Value;
+                    int correl_by_qrg_num = (int)dataGridIntervalCorrel[0, cell.RowIndex].Value;
                     // The cell value is the array index written by the per-frequency handler, not
                     // the row number.
                     float interval = _current_selected_passport_result_for_qrg.intervals_for_aggregates[correl_by_qrg_num];
