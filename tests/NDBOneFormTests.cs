@@ -145,6 +145,10 @@ public class NDBOneFormTests
             int tone_x = Get<MultipleFilesReader>(form, "_spectrum_reader").FirstReader.GetSlotNNearestToQRGInHerz(353000) - Get<int>(form, "_first_slot_num");
             Call(form, "pictureWaterflow_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, tone_x, 5, 0));
             Get<DataGridView>(form, "dataGridView1").Rows[0].Selected = true;
+            // Moscow to Helsinki.
+            Assert.Equal("899", ((DataTable)Get<DataGridView>(form, "dataGridView1").DataSource).Rows[0]["Distance"]);
+            // A receiver QTH set since, as an earlier Log's Set QTH does, is the one the log measures from.
+            FFTSpectrumViewer.Properties.Settings.Default.QTHLocator = "IO91WM";
             EventHandler save = null;
             save = (sender, e) =>
             {
@@ -163,9 +167,9 @@ public class NDBOneFormTests
             Hashtable hash = CommonFunctions.ReadLoggingToHashtable(path);
             foreach (string ext in new[] { ".log", ".spectrum", ".png" })
                 File.Delete(Path.ChangeExtension(path, ext));
-            // Moscow to Helsinki.
-            Assert.Equal("899", hash["distance"]);
-            Assert.Equal("309", hash["azimuth"]);
+            // London to Helsinki.
+            Assert.Equal("1821", hash["distance"]);
+            Assert.Equal("48", hash["azimuth"]);
         }
         finally
         {

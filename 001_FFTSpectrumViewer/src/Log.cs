@@ -327,6 +327,8 @@ namespace FFTSpectrumViewer
 			UpdateNameValue("RXQTH", textQTH.Text);
 			UpdateNameValue("Antenna", textAntenna.Text);
 			UpdateNameValue("Receiver", textReceiver.Text);
+			// The REU base measured from the QTH set when it was loaded; it may have been set since.
+			RecalcDistance();
 		}
 
 		private void RecalcDistance()
