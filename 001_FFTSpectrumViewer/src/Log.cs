@@ -327,7 +327,8 @@ namespace FFTSpectrumViewer
 			UpdateNameValue("RXQTH", textQTH.Text);
 			UpdateNameValue("Antenna", textAntenna.Text);
 			UpdateNameValue("Receiver", textReceiver.Text);
-			// The REU base measured from the QTH set when it was loaded; it may have been set since.
+			// The REU base's Distance and Azimuth were measured from the QTH set when it was loaded,
+			// which an earlier Log may have changed since.
 			RecalcDistance();
 		}
 
