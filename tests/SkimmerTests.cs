@@ -111,8 +111,6 @@ public class SkimmerTests : IDisposable
         form.SetSpectrumReader(reader, (slot_num, interval, vals, qrg) => { shown_slot = slot_num; shown_count++; });
         form.Show();
         Get<NumericUpDown>(form, "numericToKHZ").Value = Get<NumericUpDown>(form, "numericToKHZ").Maximum;
-        // With no passport chosen the search would never close its progress window.
-        Assert.False(Get<Label>(form, "labelPassportsApplied").Text.StartsWith("0 "));
 
         Click(form, "buttonSearch_Click");
 
@@ -130,6 +128,24 @@ public class SkimmerTests : IDisposable
         }
         Assert.NotNull(Get<PictureBox>(form, "pictureSonogramPassport").Image);
         Assert.InRange(reader.FirstReader.GetQRGInHerzForSlotNum(shown_slot), 352990, 353010);
+        form.Dispose();
+    }
+
+    [Fact]
+    public void SearchWithNoPassportApplied_ClosesItsProgressWindow()
+    {
+        WriteLogging("skimmertest_none", "10.01.2024 22:30:00", OpenRecording());
+        PassportSearchNew form = new PassportSearchNew(REUBase());
+        form.SetSpectrumReader(OpenRecording(), null);
+        form.Show();
+        // A passport without a GSQ stands 0 km away, outside the range.
+        Get<NumericUpDown>(form, "numericKilometersRange").Value = 100;
+        Assert.StartsWith("0 ", Get<Label>(form, "labelPassportsApplied").Text);
+
+        Click(form, "buttonSearch_Click");
+
+        Assert.False(Get<PassportSearchProgressForm>(form, "_progress_frm").Visible);
+        Assert.Empty(Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Path"].Value != null));
         form.Dispose();
     }
 

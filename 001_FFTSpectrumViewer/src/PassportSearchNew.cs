@@ -167,8 +167,12 @@ namespace FFTSpectrumViewer
         {
             _results = results;
 
+            // With no passport to list, the progress window still closes.
             if (_selected_for_search_passports.Count == 0)
+            {
+                _progress_frm.CloseAfterDone();
                 return;
+            }
 
             // remove calculation errors
             int i = 0;
