@@ -106,14 +106,16 @@ namespace FFTSpectrumViewer
             // NDBPassport computes them: Log keeps them and the REU report reads them from the log.
             table.Columns.Add("Distance");
             table.Columns.Add("Azimuth");
+            bool has_gsq = table.Columns.Contains("GSQ");
+            T3DPoint receiver = QTHLocator.QTHLocatorToCoordinates(Properties.Settings.Default.QTHLocator);
             foreach (DataRow row in table.Rows)
             {
-                string gsq = table.Columns.Contains("GSQ") ? row["GSQ"].ToString() : "";
+                string gsq = has_gsq ? row["GSQ"].ToString() : "";
                 if (gsq.Length == 6)
                 {
                     double s;
                     double z;
-                    GEOUtils3.ReversGeoTask(QTHLocator.QTHLocatorToCoordinates(Properties.Settings.Default.QTHLocator), QTHLocator.QTHLocatorToCoordinates(gsq), out s, out z);
+                    GEOUtils3.ReversGeoTask(receiver, QTHLocator.QTHLocatorToCoordinates(gsq), out s, out z);
                     row["Distance"] = ((int)Math.Round(s / 1000.0)).ToString();
                     row["Azimuth"] = ((int)Math.Round(z)).ToString();
                 }
