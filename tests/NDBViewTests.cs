@@ -111,6 +111,22 @@ public class NDBViewTests
     }
 
     /// <summary>
+    /// A tenth of a millisecond is not exact in float: added up from 100 it stays below 100.6 after
+    /// six steps, and from 500 it passes 501 after nine. Each search takes the steps it counts.
+    /// </summary>
+    [Fact]
+    public void IntervalSearchesWithAFractionalStep_TakeTheCountedSteps()
+    {
+        float[] correlations, intervals;
+        float max;
+        AutoIntervalFunctions.GetAutoIntervalByPearsonV2(Keyed(2000, 2000), MS, 100, 100.6f, 0.1f, null, out correlations, out intervals, out max);
+        Assert.Equal(100.5f, intervals.Last(), 3);
+
+        AutoIntervalFunctions.GetAutoIntervalInMillis(Keyed(2000, 2000), MS, 500, 501, 0.1f, null, out correlations, out intervals, out max);
+        Assert.Equal(501f, intervals.Last(), 3);
+    }
+
+    /// <summary>
     /// All levels in one 0.5 dB bin, above its lower edge: the edge lies below the lowest level.
     /// </summary>
     [Fact]
@@ -178,9 +194,17 @@ public class NDBViewTests
         float[] values = Keyed(2000, 4000);
         SetData(values, MS, 2000);
 
-        _view.DoAutoConvolution(new ConvolutionFilterForm(_aggregate));
+        ConvolutionFilterForm form = new ConvolutionFilterForm(_aggregate);
+        _view.DoAutoConvolution(form);
 
         Assert.True(_view.GetCurrentValuesInDb().Max() < values.Max() - 10);
         Assert.Contains("filters: 1", _stat.Text);
+
+        // The form used again keeps the first filter's bounds as they were.
+        ConvolutionFilter first = form.GetFilterApplied();
+        var bounds = first.ConvolutionFilterBounds.ToList();
+        _view.DoAutoConvolution(form);
+        Assert.Equal(bounds, first.ConvolutionFilterBounds);
     }
+
 }

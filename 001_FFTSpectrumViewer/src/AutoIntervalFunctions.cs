@@ -113,14 +113,13 @@ namespace FFTSpectrumViewer
             max_correl_value = float.MinValue;
             int step_index = 0;
 
-            // Size example: a range of 500 to 1500 ms with step 100 gives 11 slots. Float
-            // accumulation in the loop can yield one candidate more or fewer than this count,
-            // which would overrun or underfill the arrays.
+            // Size example: a range of 500 to 1500 ms with step 100 gives 11 slots. Each
+            // candidate is computed from its index, so the loop fills exactly this many.
             int n_intervals = (int)((to_millis - from_millis) / step_millis) + 1;
             intervals_for_correlation_results = new float[n_intervals];
             correlation_results = new float[n_intervals];
 
-            for (float currentInterval = from_millis; currentInterval <= to_millis; currentInterval += step_millis)
+            for (float currentInterval = from_millis; step_index < n_intervals; currentInterval = from_millis + step_index * step_millis)
             {
                 float pixel_count_in_interval = (float)(currentInterval / milliseconds_per_pixel);
 
@@ -301,9 +300,9 @@ namespace FFTSpectrumViewer
             int interval_index = 0;
 
             // Intervals are precomputed on this thread, so each task captures its own copied
-            // value. The loop can yield one more value than n_intervals, which would overrun the
-            // array.
-            for (float currentInterval = from_millis; currentInterval <= to_millis; currentInterval += step_millis)
+            // value. Each is computed from its index, so there are exactly n_intervals.
+            for (float currentInterval = from_millis; interval_index < n_intervals; currentInterval = from_millis + interval_index * step_millis)
+
             {
                 intervals_for_correlation_results[interval_index] = currentInterval;
                 interval_index++;

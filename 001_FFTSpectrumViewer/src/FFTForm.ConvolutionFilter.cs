@@ -93,8 +93,9 @@ namespace FFTSpectrumViewer
             _applied_values_in_db.CopyTo(values_array, 0);
             _convolution_filter.AfterFilterValuesInDb = values_array;
 
-            // This is the same list instance that the scroll handler clears and refills.
-            _convolution_filter.ConvolutionFilterBounds = _convolution_filter_bounds;
+            // A copy, since the scroll handler clears and refills the form's list.
+            _convolution_filter.ConvolutionFilterBounds = new List<KeyValuePair<int, int>>(_convolution_filter_bounds);
+
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
@@ -346,9 +347,16 @@ namespace FFTSpectrumViewer
             float max_cut_level = (cut_level_low > cut_level_minimum ? cut_level_low : cut_level_minimum) / rowss;
             float min_cut_level = max_cut_level;
             float[] filtered_values_in_db = new float[actual_aggregate_values.Length];
+            // NaN equals nothing, so a column outside the peaks never counts as filtered, even
+            // where its aggregate is 0.
+            for (int i = 0; i < filtered_values_in_db.Length; i++)
+            {
+                filtered_values_in_db[i] = float.NaN;
+            }
 
             // Copies peak values, so in the loops below a column counts as filtered where this
             // copy equals the aggregate.
+
             foreach (KeyValuePair<int, int> pair in convolution_filter_bounds)
             {
                 int i = pair.Key;

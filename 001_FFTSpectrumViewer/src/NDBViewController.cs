@@ -183,8 +183,9 @@ namespace FFTSpectrumViewer
         }
 
         /// <summary>
-        /// The searches count their steps in float and may take one more than (to - from) / step + 1
-        /// for their arrays; an end half a step past the last whole step keeps them equal.
+        /// The Pearson search counts its steps in float and may take one more than (to - from) / step + 1
+        /// for its array; an end half a step past the last whole step keeps them equal.
+
         /// </summary>
         private static float GetSearchEnd(float from, float to, float step)
         {
