@@ -288,13 +288,14 @@ namespace FFTwork
                 int count = 0;
                 for (int j = 0; j < side_for_comapare; ++j)
                 {
-                    // For j = 0 with blind_side = 0, bin i is compared with itself. The >= then
-                    // always counts that pair.
-                    if (power_values_in_db[i] >= power_values_in_db[i - blind_side - j])
+                    // The nearest compared bins lie just past the blind ones, so bin i is never
+                    // compared with itself.
+                    if (power_values_in_db[i] >= power_values_in_db[i - blind_side - j - 1])
                     {
                         ++count;
                     }
-                    if (power_values_in_db[i] >= power_values_in_db[i + blind_side + j])
+                    if (power_values_in_db[i] >= power_values_in_db[i + blind_side + j + 1])
+
                     {
                         ++count;
                     }
@@ -374,7 +375,8 @@ namespace FFTwork
             {
                 _average_values = new double[_size];
             }
-            for (int i = side_for_comapare + blind_side; i < _size - side_for_comapare - blind_side; ++i)
+            // Every bin is stored, since the sensitive test reads neighbours down to the edges.
+            for (int i = 0; i < _size; ++i)
             {
                 _matrix_v5[_matrix_iterator,i] = power_values_in_db[i];                
             }
@@ -383,8 +385,6 @@ namespace FFTwork
             // results keep their previous values.
             if (_can_calculate_average_v5)
             {
-                // Only bins written at line 328 are refreshed in _matrix_v5. Edge bins average
-                // whatever those rows held, which is zeros unless earlier calls wrote them.
                 for (int j = 0; j < _size; ++j)
                 {
                     _average_values[j] = 0.0;
@@ -476,11 +476,13 @@ namespace FFTwork
                         _current_carrier_matrix_result[i] = (count >= total_sides_for_true);
 
                         // The sensitive flag is cleared every time. It can be true only when the
-                        // normal test fails and the wider test passes.
+                        // normal test fails and the wider test passes. Its hysteresis looks at
+                        // the flag from the previous call.
+                        bool was_sensitive = _current_carrier_matrix_result_sensitive[i];
                         _current_carrier_matrix_result_sensitive[i] = false;
                         if (!_current_carrier_matrix_result[i])
                         {
-                            bias = _current_carrier_matrix_result_sensitive[i] ? bias_for_off_sensitive : bias_for_on_sensitive;
+                            bias = was_sensitive ? bias_for_off_sensitive : bias_for_on_sensitive;
                             count = 0;
                             is_compare_past = true;
                             is_compare_future = true;
@@ -510,6 +512,12 @@ namespace FFTwork
                             _current_carrier_matrix_result_sensitive[i] = (count >= total_sides_for_true_sensitive);
                         }
 
+                    }
+                    else
+                    {
+                        // No longer a peak over its blind neighbours: neither flag stays on.
+                        _current_carrier_matrix_result[i] = false;
+                        _current_carrier_matrix_result_sensitive[i] = false;
                     }
                 }
             }
