@@ -137,7 +137,7 @@ public class NDBOneFormTests
         string reu_path = CommonFunctions.GetREUBaseFile();
         string[] reu_lines = File.ReadAllLines(reu_path);
         string qth = FFTSpectrumViewer.Properties.Settings.Default.QTHLocator;
-        File.WriteAllLines(reu_path, new[] { reu_lines[0], string.Join("\t", "353", "TSTLOG", "", "", "", "", "", "", "", "XYZ", "KP20LE") });
+        File.WriteAllLines(reu_path, new[] { reu_lines[0], string.Join("\t", "352.5", "TSTLOG", "", "", "", "", "", "", "", "XYZ", "KP20LE") });
         FFTSpectrumViewer.Properties.Settings.Default.QTHLocator = "KO85UR";
         try
         {
@@ -167,6 +167,11 @@ public class NDBOneFormTests
             Hashtable hash = CommonFunctions.ReadLoggingToHashtable(path);
             foreach (string ext in new[] { ".log", ".spectrum", ".png" })
                 File.Delete(Path.ChangeExtension(path, ext));
+            // 352.5 kHz, whatever the decimal separator: 500 Hz below the tone, in the 350 kHz folder.
+            Assert.StartsWith("352.5_U500_TSTLOG", Path.GetFileName(path));
+            Assert.Equal("350.000_360.000", Path.GetFileName(Path.GetDirectoryName(path)));
+            // The level limits are read back from the saved properties.
+            Assert.True(Log.GetLimitLowFromLoggingString((string)hash["spectrumprops"]) < Log.GetLimitHighFromLoggingString((string)hash["spectrumprops"]));
             // London to Helsinki.
             Assert.Equal("1821", hash["distance"]);
             Assert.Equal("48", hash["azimuth"]);
@@ -189,8 +194,46 @@ public class NDBOneFormTests
         Assert.Equal("maximum", series[series.Count - 2].Name);
         Assert.Equal("noise floor", series[series.Count - 1].Name);
         Assert.True(Get<Button>(form, "buttonLevelsSaveToCSV").Enabled);
+
+        // No neighbour within 4 Hz is left for the noise floor: normalizing leaves the levels as they are.
+        Get<NumericUpDown>(form, "numericLevelsPlusMinusHz").Value = 4;
+        Get<CheckBox>(form, "checkLevelsNormalizeByNoise").Checked = true;
+        for (int i = 0; i < series.Count; i++)
+            Assert.DoesNotContain(Enumerable.Range(0, series[i].Points.Count), p => float.IsNaN((float)series[i].Points[p].YValues[0]));
         form.Close();
     }
+
+    /// <summary>
+    /// The 1 kHz windows of a span that starts late in its kHz and ends early in its kHz.
+    /// </summary>
+    [Fact]
+    public void OneKHzRanges_EachRunUpward()
+    {
+        foreach (string range in BandwithRangeBuilder.GetRangesForSelected("1", 400800, 405100))
+        {
+            int from, to;
+            BandwithRangeBuilder.GetQRGRangeFromComboboxItem(range, out from, out to);
+            Assert.True(from < to, range);
+        }
+    }
+
+    /// <summary>
+    /// A file whose data files are gone: the failed load closes the wait window and hands its
+    /// error on.
+    /// </summary>
+    [Fact]
+    public void RangeOfAFileWithoutItsData_FailsAndClosesTheWaitWindow()
+    {
+        string path = MakeFile(4096, 80, new DateTime(2024, 1, 10, 21, 0, 0));
+        NDBOneForm form = new NDBOneForm(new[] { path });
+        form.Show();
+        Directory.Delete(Path.ChangeExtension(path, null), true);
+
+        Assert.ThrowsAny<Exception>(() => Get<ComboBox>(form, "comboSelectedRange").SelectedIndex = 0);
+        Assert.False(Get<WaitForm>(form, "_wait_form").Visible);
+        form.Close();
+    }
+
 
     [Fact]
     public void CorrelatedSignals_ListSlotsAndAClickedRowMovesTheView()

@@ -227,9 +227,10 @@ namespace FFTSpectrumViewer
                     {
                         to_khz--;
                     }
-                    else if (from_qrg_in_herz % 1000 >= 750)
+                    else if (to_qrg_in_herz % 1000 >= 750)
                     {
                         to_khz++;
+
                     }
 
                     for (int i = from_khz + 1; i < to_khz; i++)

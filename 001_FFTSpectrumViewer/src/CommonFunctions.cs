@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -278,9 +280,10 @@ namespace FFTSpectrumViewer
         public static bool GetSideBandInHerz(string KHZ, Int32 qrg_in_herz, out int side_band)
         {
             float qrg_in_khz = 0;
-            // Turns '.' into ',' before parsing with the current culture, so a value like "531.5"
-            // parses only where ',' is the decimal separator.
-            if (!float.TryParse(KHZ.Replace(".", ","), out qrg_in_khz))
+            // Turns ',' into '.' before parsing with the invariant culture, so "531.5" and "531,5"
+            // parse alike in any culture.
+            if (!float.TryParse(KHZ.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out qrg_in_khz))
+
             {
                 side_band = 0;
                 return false;
@@ -399,26 +402,28 @@ namespace FFTSpectrumViewer
         /// </summary>
         public static Hashtable ReadLoggingToHashtable(string path, StringBuilder sb_debug = null)
         {
-            StreamReader sr = new StreamReader(path);
             string line = "";
             Hashtable hash = new Hashtable();
-            while ((line = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(path))
             {
-                string[] s1 = line.Split(new char[] { '\t' });
-                if (s1.Length == 2)
+                while ((line = sr.ReadLine()) != null)
                 {
-                    // A four-character time like "7:30" becomes "07:30", so the time fits "HH:mm".
-                    if(s1[0].Trim().ToLower() == "time" && s1[1].Trim().Length==4)
+                    string[] s1 = line.Split(new char[] { '\t' });
+                    if (s1.Length == 2)
                     {
-                        hash.Add(s1[0].Trim().ToLower(), "0" + s1[1].Trim());
-                    }
-                    else
-                    {
-                        hash.Add(s1[0].Trim().ToLower(), s1[1].Trim());
+                        // A four-character time like "7:30" becomes "07:30", so the time fits "HH:mm".
+                        if(s1[0].Trim().ToLower() == "time" && s1[1].Trim().Length==4)
+                        {
+                            hash.Add(s1[0].Trim().ToLower(), "0" + s1[1].Trim());
+                        }
+                        else
+                        {
+                            hash.Add(s1[0].Trim().ToLower(), s1[1].Trim());
+                        }
                     }
                 }
             }
-            sr.Close();
+
 
             // Added after the file is read, so a "path" line in the file makes this Add throw.
             hash.Add("path", path);

@@ -285,7 +285,8 @@ namespace FFTSpectrumViewer
             _minimum_value = float.MaxValue;
 
             // для отрисовки прогрессбара
-            long progress_count = ((slot_values_in_db[0].Length / speeder) / 5);
+            long progress_count = slot_values_in_db.Length / 5;
+
             long progress = 0;
 
             foreach (var one_frequency_slot_values_in_db in slot_values_in_db)

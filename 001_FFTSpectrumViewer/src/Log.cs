@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using SpectrumBuilder;
@@ -164,8 +165,9 @@ namespace FFTSpectrumViewer
 		{
 			float result;
 			// float.TryParse uses the current culture, so a value written with a ',' decimal
-			// separator may not parse on a '.' machine.
-			if (float.TryParse(GetStringFromSpectrumPropertiesString(spectrum_properties_string_from_logging, key), out result))
+			// separator may not parse on a '.' machine. Only the number is parsed: the level limits
+			// are followed by " dB (filtered)" or " dB (no filter)".
+			if (float.TryParse(GetStringFromSpectrumPropertiesString(spectrum_properties_string_from_logging, key).Trim().Split(' ')[0], out result))
 				return result;
 			else
 				return float.MinValue;
@@ -313,7 +315,9 @@ namespace FFTSpectrumViewer
 			gr.DrawImage(_aggregate_chart.Bitmap, 0, start_y, width_to_draw, height_to_draw);
 
 			pictureScreenshot.Image = _screen_bmp.Bitmap;
+			gr.Dispose();
 		}
+
 
 
 		// ============= Common log window part ================================
@@ -467,9 +471,11 @@ namespace FFTSpectrumViewer
 		public static bool GetKHZValue(string KHZ, out int khz_value)
 		{
 			float result;
-			// Dots are swapped for commas before parsing. This assumes a comma-decimal culture, so
-			// "222.500" parses as 222.5 there. The fraction is then truncated: 222.5 becomes 222.
-			if (!float.TryParse(KHZ.Replace(".", ","), out result))
+			// Commas are swapped for dots before parsing with the invariant culture, so "222.500"
+			// and "222,500" parse as 222.5 in any culture. The fraction is then truncated: 222.5
+			// becomes 222.
+			if (!float.TryParse(KHZ.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out result))
+
 			{
 				khz_value = 0;
 				return false;

@@ -70,9 +70,22 @@ namespace FFTSpectrumViewer
 
             // The load runs on a pool thread while ShowDialog blocks this method with a modal
             // loop; the worker closes the wait form when done, which lets ShowDialog return and
-            // the code below run.
-            _load_thread = Task.Factory.StartNew(() => { LoadFrequencyRangeProc(from_hz_inclusive, to_hz_inclusive); });
+            // the code below run. A failed load closes it too, and Wait hands its exception on.
+            _load_thread = Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    LoadFrequencyRangeProc(from_hz_inclusive, to_hz_inclusive);
+                }
+                catch
+                {
+                    this.Invoke(new MethodInvoker(() => _wait_form.Close()));
+                    throw;
+                }
+            });
             _wait_form.ShowDialog();
+            _load_thread.Wait();
+
 
             _wait_form.progressBar1.Value = 100;
             // The label shows milliseconds per point next to the overlap percent, though the text
@@ -128,8 +141,9 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void EndLoadFile()
         {
-            // This runs on the worker thread; the callback touches the progress bar without
-            // Invoke.
+            // This runs on the worker thread; SetFileData runs the callback, which touches the
+            // progress bar, through the chart's Invoke.
+
             _levelStatController.SetFileData(_slot_values_in_db, () => _wait_form.progressBar1.Increment(1));
 
             // Controls may only be changed on the UI thread, so the contrast update is marshalled
@@ -380,15 +394,16 @@ namespace FFTSpectrumViewer
             if (saveLevelsToCSV.ShowDialog() != DialogResult.OK)
                 return;
 
-            StreamWriter sw = new StreamWriter(saveLevelsToCSV.FileName, false);
-
-            for (int i = 0; i < _db_vals_for_selected_slot.Length; i++)
+            using (StreamWriter sw = new StreamWriter(saveLevelsToCSV.FileName, false))
             {
-                // One value per line, in the selected slot's order, with no header; the decimal
-                // separator follows the current culture.
-                sw.WriteLine(_db_vals_for_selected_slot[i].ToString());
+                for (int i = 0; i < _db_vals_for_selected_slot.Length; i++)
+                {
+                    // One value per line, in the selected slot's order, with no header; the
+                    // decimal separator follows the current culture.
+                    sw.WriteLine(_db_vals_for_selected_slot[i].ToString());
+                }
             }
-            sw.Close();
+
         }
 
         private void numericLevelChartMax_ValueChanged(object sender, EventArgs e)

@@ -70,7 +70,8 @@ namespace FFTSpectrumViewer
                     frame_end_num = _spectrum_reader.FirstReader.GetSlotNNearestToQRGInHerz(qrg_herz_to_to_search);
             }
 
-            for (int i = frame_start_num; i < frame_end_num; i++)
+            for (int i = frame_start_num; i <= frame_end_num; i++)
+
             {
                 float[] passport_slot_values_in_db = _spectrum_reader.GetValuesForSlotNum(i);
 

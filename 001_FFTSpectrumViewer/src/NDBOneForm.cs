@@ -178,9 +178,11 @@ namespace FFTSpectrumViewer
             if (CommonFunctions.IsOvernightPlotMode(_spectrum_reader.FirstReader.Properties.FFTOverlapInPercents, _spectrum_reader.FirstReader.GetFFTResolutionInHerzPerFrame(), _force_overnight_plot_mode))
             {
                 double qrg_double = _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(slot_num);
-                // Formats the frequency as kHz, a three-digit Hz part and two hundredths digits.
-                // For example, 7012345.678 gives "7012 345.68 Hz".
-                labelQRG.Text = string.Format("{0} {1:D3}.{2:D2} Hz", (int)(qrg_double / 1000), (int)qrg_double % 1000, (int)Math.Round((qrg_double - (int)qrg_double) * 100));
+                // Formats the frequency as kHz, a three-digit Hz part and two hundredths digits,
+                // rounded as a whole. For example, 7012345.678 gives "7012 345.68 Hz".
+                long qrg_in_hundredths = (long)Math.Round(qrg_double * 100);
+                labelQRG.Text = string.Format("{0} {1:D3}.{2:D2} Hz", qrg_in_hundredths / 100000, qrg_in_hundredths / 100 % 1000, qrg_in_hundredths % 100);
+
                 ShowLevels(slot_num, false, true);
                 panelLevelsChart.Visible = true;
                 return;//в режиме ночного КВ уровни строем
@@ -428,9 +430,10 @@ namespace FFTSpectrumViewer
                             {
                                 s += _slot_values_in_db[item.Key - _first_slot_num][j];
                             }
-                            // Averages in dB over the weakest slots. If none were gathered, this
-                            // divides by zero and gives NaN.
-                            _noise_floor_db_values[j] = (float)(s / slots_to_calc_noise.Count);
+                            // Averages in dB over the weakest slots. If none were gathered, the
+                            // floor is 0, so normalizing leaves the levels as they are.
+                            _noise_floor_db_values[j] = slots_to_calc_noise.Count == 0 ? 0 : (float)(s / slots_to_calc_noise.Count);
+
                         }
                     });
                 }

@@ -108,6 +108,7 @@ namespace FFTSpectrumViewer
                     g.DrawString(s, caption_font, caption_brush, X, temp_bmp.Height - risk_height - caption_font.Height);
                 }
             }
+            risk_pen.Dispose();
         }
 
         /// <summary>
@@ -267,6 +268,11 @@ namespace FFTSpectrumViewer
                     DrawQRGCycle(temp_bmp, g, 1.0f / 10, 1.0 / 2, first_qrg, last_qrg, offset, qrg_per_point, risksDeefault, caption01hz, Color.White, false, risksFont, risksBrush, null);
                 }
             }
+            foreach (IDisposable d in new IDisposable[] { captionFontKiliheRZ, captionKiliheRZBrush, captionFont500hz, caption500HzBrush, captionFont100hz, caption100HzBrush,
+                captionFont10hz, caption10HzBrush, captionFont5hz, caption5HzBrush, captionFont1hz, caption1HzBrush, captionFont05hz, caption05HzBrush, captionFont01hz, caption01HzBrush, risksFont, risksBrush })
+            {
+                d.Dispose();
+            }
 
             return temp_bmp;
         }
@@ -343,7 +349,7 @@ namespace FFTSpectrumViewer
 
                 SolidBrush risksBrush = new SolidBrush(Color.Yellow);
                 SolidBrush captionBrush = new SolidBrush(Color.Cyan);
-                g.FillRectangle(new SolidBrush(Color.Black), 0, 0, temp_bmp.Width, temp_bmp.Height);
+                g.FillRectangle(Brushes.Black, 0, 0, temp_bmp.Width, temp_bmp.Height);
                 for (int i = 0; i < temp_bmp.Height; ++i)
                 {
                     DateTime cur_dt = readers.GetDateTimeForSlotValueNum(i * lines_per_line);
@@ -412,7 +418,12 @@ namespace FFTSpectrumViewer
 
                     last_dt = cur_dt;
                 }
+                foreach (IDisposable d in new IDisposable[] { caption, boldCaption, risksBrush, captionBrush })
+                {
+                    d.Dispose();
+                }
             }
+
 
             return temp_bmp;
         }

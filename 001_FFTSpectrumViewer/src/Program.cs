@@ -19,8 +19,9 @@ namespace FFTSpectrumViewer
         [STAThread]
         static void Main(string[] args)
         {
-            // The viewer parses numbers with a comma decimal separator (see
-            // CommonFunctions.GetKHZValue), so the culture is fixed to ru-RU as in FFTwork.
+            // The viewer writes and reads the numbers of its loggings with a comma decimal
+            // separator, so the culture is fixed to ru-RU as in FFTwork.
+
             CultureInfo customCulture = CultureInfo.CreateSpecificCulture("ru-RU");
             Thread.CurrentThread.CurrentCulture = customCulture;
             Thread.CurrentThread.CurrentUICulture = customCulture;
