@@ -88,6 +88,28 @@ public class SkimmerTests : IDisposable
     }
 
     /// <summary>
+    /// Answers each message box Yes, noting its text unless it is the cancel question; then runs
+    /// tick. A timer, since its messages keep every message loop, a message box's too, running it.
+    /// </summary>
+    static System.Windows.Forms.Timer AnswerMessages(List<string> messages, Action tick)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                string text = Get<string>(box, "msgbox_text");
+                if (text != "Cancel skimmer process?")
+                    messages.Add(text);
+                box.DialogResult = DialogResult.Yes;
+            }
+            tick();
+        };
+        timer.Start();
+        return timer;
+    }
+
+    /// <summary>
     /// A left click on the cell, as the mouse gives it to the grid.
     /// </summary>
     static void MouseClick(DataGridView grid, DataGridViewCell cell)
@@ -165,17 +187,8 @@ public class SkimmerTests : IDisposable
         int selected = Get<List<int>>(form, "_selected_for_search_passports").Count;
         List<string> messages = new List<string>();
         bool cancel = true;
-        // A timer, since its messages keep every message loop, a message box's too, running it.
-        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-        timer.Tick += (sender, e) =>
+        System.Windows.Forms.Timer timer = AnswerMessages(messages, () =>
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            {
-                string text = Get<string>(box, "msgbox_text");
-                if (text != "Cancel skimmer process?")
-                    messages.Add(text);
-                box.DialogResult = DialogResult.Yes;
-            }
             PassportSearchProgressForm progress = Get<PassportSearchProgressForm>(form, "_progress_frm");
             if (cancel && progress != null && Get<int>(progress, "_analyze_start_counter") > 0)
             {
@@ -185,8 +198,7 @@ public class SkimmerTests : IDisposable
                 // Posted, so that the timer ticks on in its confirmation's message loop.
                 progress.BeginInvoke(new MethodInvoker(progress.Close));
             }
-        };
-        timer.Start();
+        });
         try
         {
             // The slots are read under the reader's lock, held here until the search is cancelled.
@@ -212,6 +224,46 @@ public class SkimmerTests : IDisposable
         Assert.Contains(Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["Path"].Value == path);
         Assert.Empty(messages);
         form.Dispose();
+    }
+
+    /// <summary>
+    /// A logging of 2.5 s has no profile of its 4 s interval to match; a search whose only passport
+    /// fails lists nothing. The reader is handed over after the window is shown.
+    /// </summary>
+    [Fact]
+    public void SearchWhosePassportsAllFail_ListsNoneAndClosesItsProgressWindow()
+    {
+        string path = WriteLogging("skimmertest_short", "10.01.2024 22:30:00", OpenRecording());
+        File.WriteAllBytes(Path.ChangeExtension(path, ".spectrum"), File.ReadAllBytes(Path.ChangeExtension(path, ".spectrum")).Take(100 * 4).ToArray());
+
+        PassportSearchNew form = new PassportSearchNew(REUBase());
+        form.Show();
+        form.SetSpectrumReader(OpenRecording(), null);
+        Assert.True(Get<Button>(form, "buttonSearch").Enabled);
+        Get<NumericUpDown>(form, "numericToKHZ").Value = Get<NumericUpDown>(form, "numericToKHZ").Maximum;
+
+        List<string> messages = new List<string>();
+        using (AnswerMessages(messages, () => { }))
+            Click(form, "buttonSearch_Click");
+
+        Assert.Empty(messages);
+        Assert.False(Get<PassportSearchProgressForm>(form, "_progress_frm").Visible);
+        Assert.Empty(Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Path"].Value != null));
+        form.Dispose();
+    }
+
+    /// <summary>
+    /// Five seconds of levels hold one whole 4 s interval: no gap to spread the incline over.
+    /// </summary>
+    [Fact]
+    public void InclineWalkOverOneWholeInterval_StaysNearTheInterval()
+    {
+        IntervalIteratorIncline iter = new IntervalIteratorIncline(200, 4000, 25, 10, 30, 1, 5);
+        List<float> intervals = new List<float> { iter.StartGetFirst() };
+        float interval;
+        while (iter.GetNext(out interval))
+            intervals.Add(interval);
+        Assert.All(intervals, i => Assert.InRange(i, 3950, 4050));
     }
 
     [Fact]
@@ -281,6 +333,10 @@ public class SkimmerTests : IDisposable
         Assert.Equal(new DateTime(2024, 1, 12, 21, 0, 0), p_older.LastReceptionDateTime);
         Assert.True(p_older.PassportMarkedAsGood);
         Assert.False(passports.Single(p => p.Path == newer).PassportMarkedAsGood);
+        // The passport's profile is cut at its level: below it every value is 0.
+        float cutoff = NDBPassport.CalculateCutoffLevel(p_older.AggregateValues);
+        Assert.All(p_older.AggregateValues, v => Assert.True(v == 0 || v >= cutoff));
+
     }
 
     static NDBPassport Passport(int qrg, bool is_new, bool bad)

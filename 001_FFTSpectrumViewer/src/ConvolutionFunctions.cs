@@ -90,7 +90,7 @@ namespace FFTSpectrumViewer
         /// <summary>
         /// Splits each interval into columns of about nearest_milliseconds_per_one_out_value ms
         /// each. It sums fractional sample coverage per column over all rows, then shifts the
-        /// minimum to 0 and divides by rows_count.
+        /// minimum to 0 and divides by rows_count, taken as 1 when no whole row fits.
         /// </summary>
         public static float[] GetConvolutionByTimeDividedValuesWithNormalization(float[] values_in_db, float interval, float milliseconds_per_pixel, float nearest_milliseconds_per_one_out_value)
         {
@@ -160,7 +160,7 @@ namespace FFTSpectrumViewer
             for (int i = 0; i < columns_count; ++i)
             {
                 result_values[i] -= min;
-                result_values[i] /= rows_count;
+                result_values[i] /= Math.Max(rows_count, 1);
             }
 
             return result_values;
@@ -238,8 +238,9 @@ namespace FFTSpectrumViewer
             for (int i = 0; i < columns_count; ++i)
             {
                 result_values[i] -= min;
-                result_values[i] /= full_intervals_count;
+                result_values[i] /= Math.Max(full_intervals_count, 1);
             }
+
 
             return result_values;
         }

@@ -157,7 +157,8 @@ namespace FFTSpectrumViewer
                         _interval_in_milliseconds, 
                         _milliseconds_per_pixel,
                         MillisecondsPerFrameCONST);
-                    MeandrizePassportAggregateVals(values);
+                    MeandrizePassportAggregateVals(_passport_aggregate_values);
+
                 }
                 return _passport_aggregate_values; 
             }

@@ -114,8 +114,8 @@ namespace FFTSpectrumViewer
             checkOldStyleDeviation.Checked = false;
             UpdateSearchOptions();            
 
-            // The search button is only enabled if SetSpectrumReader was called before the form
-            // was loaded.
+            // The search button is enabled once SetSpectrumReader has given a reader, before or
+            // after the form was loaded.
             if (_spectrum_reader == null)
             {
                 buttonSearch.Enabled = false;
@@ -135,6 +135,7 @@ namespace FFTSpectrumViewer
         {
             _spectrum_reader = spectrum_reader;
             _set_frame_delegate = setNewFFTFrameAndIntervalAndValsDelegate;
+            buttonSearch.Enabled = _spectrum_reader != null;
             SetNumericsBounds();
             UpdateSearchOptions();
         }
@@ -167,13 +168,6 @@ namespace FFTSpectrumViewer
         {
             _results = results;
 
-            // With no passport to list, the progress window still closes.
-            if (_selected_for_search_passports.Count == 0)
-            {
-                _progress_frm.CloseAfterDone();
-                return;
-            }
-
             // remove calculation errors
             int i = 0;
             // Drops failed results from the selection in place. The index only advances when
@@ -191,6 +185,14 @@ namespace FFTSpectrumViewer
                     _selected_for_search_passports.RemoveAt(i);
                 else
                     i++;
+            }
+
+            // With no passport to list, none applied or none with a result, the progress window
+            // still closes.
+            if (_selected_for_search_passports.Count == 0)
+            {
+                _progress_frm.CloseAfterDone();
+                return;
             }
 
             // group results
@@ -447,6 +449,7 @@ namespace FFTSpectrumViewer
                     this.Invoke((MethodInvoker)(() =>
                     {                        
                         MessageBox.Show("Something went wrong: " + ex.Message);                        
+                        _progress_frm.CloseAfterDone();
                     }));
                 }
 
@@ -1051,7 +1054,9 @@ namespace FFTSpectrumViewer
                     this.Invoke((MethodInvoker)(() =>
                     {
                         MessageBox.Show("Something went wrong: " + ex.Message);
+                        _progress_frm.CloseAfterDone();
                     }));
+
                 }
 
             });

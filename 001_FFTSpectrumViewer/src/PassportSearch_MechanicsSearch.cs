@@ -470,7 +470,8 @@ namespace FFTSpectrumViewer
                     // SlotValues.
                     TASK_ARRAY_ReadResults[slot_num_to_analyze] = null;
                     progress_frm.SetSlotAnalyzeDone(slot_num_to_analyze);
-                    analyze_done_count++;
+                    System.Threading.Interlocked.Increment(ref analyze_done_count);
+
                 }
                                 );
             }

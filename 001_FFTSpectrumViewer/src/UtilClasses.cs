@@ -34,10 +34,11 @@ namespace FFTSpectrumViewer
             float dx;
             int count = ConvolutionFunctions.GetFullIntervalsCount(interval, milliseconds_per_pixel, values_count, out dx);
             // The incline totals are spread over the gaps between full intervals. With count 11
-            // and incline_ms 5 the step is 0.5. A count of 1 divides by zero and gives an infinite
-            // step.
-            _step = incline_ms / (count - 1);
-            _wide_step = wide_incline_ms / (count - 1);
+            // and incline_ms 5 the step is 0.5. Fewer than two full intervals leave no gap, and the
+            // whole incline is one step.
+            _step = incline_ms / System.Math.Max(count - 1, 1);
+            _wide_step = wide_incline_ms / System.Math.Max(count - 1, 1);
+
         }
 
         /// <summary>
