@@ -60,12 +60,12 @@ public class REUListTests : IDisposable
 
     /// <summary>
     /// Both constructors show the form modally: it is closed as soon as it is shown, and its
-    /// controls stay usable. The viewer reads "352.000" by turning '.' into ',', so it runs in a
-    /// comma-decimal culture.
+    /// controls stay usable. The loggings' numbers, such as "7,5", are written with a comma, so it
+    /// runs in a comma-decimal culture unless told otherwise.
     /// </summary>
-    REU_LIST Open(Func<REU_LIST> make)
+    REU_LIST Open(Func<REU_LIST> make, string culture = "ru-RU")
     {
-        Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+        Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
         EventHandler close = null;
         close = (s, e) =>
         {
@@ -107,6 +107,8 @@ public class REUListTests : IDisposable
         Assert.Equal("2021.03.05", tree.Nodes[0].Text);
         Assert.Equal("18:05", tree.Nodes[0].Nodes[0].Text);
         Assert.Equal(2, tree.Nodes[0].Nodes[0].Nodes.Count);
+        // With nothing checked the report is empty, and there is nothing to copy.
+        Click(form, "buttonCopyToClipboard_Click");
 
         Click(form, "buttonSelectAll_Click");
         Click(form, "buttonCopyToClipboard_Click");
@@ -188,7 +190,42 @@ public class REUListTests : IDisposable
         Click(form, "buttonSelectAll_Click");
 
         Assert.Equal(new[] { "  05.03.2021  1805  352.0  AB    400    400    7,50     25   1234   90 12,3    Y    3  RUS  Town " }, Rows(form));
+
+        // Where the decimal separator is '.', kHz is read the same and the sidebands still pair.
+        _form.Dispose();
+        form = Open(() => new REU_LIST(files), "");
+        Click(form, "buttonSelectAll_Click");
+        Assert.StartsWith("  05.03.2021  1805  352.0  AB    400    400 ", Rows(form).Single());
     }
+
+    /// <summary>
+    /// "Check for new" lists the lines of the box whose kHz and ID match no logging; a blank line
+    /// is passed over.
+    /// </summary>
+    [Fact]
+    public void CheckForNewListsTheLinesWithoutALogging()
+    {
+        REU_LIST form = Open(() => new REU_LIST(new[] { WriteLogging(_dir, "352.000", "AB", 352400, "05.03.2021", "18:05", "1234") }));
+        Get<TextBox>(form, "textCheckForNew").Text = "05.03.2021 1805 352.0 AB\r\n\r\n05.03.2021 1805 999.0 ZZ";
+        string shown = null;
+        EventHandler answer = null;
+        answer = (s, e) =>
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            if (box != null)
+            {
+                Application.Idle -= answer;
+                shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            }
+        };
+        Application.Idle += answer;
+
+        Click(form, "button1_Click");
+
+        Assert.Equal("05.03.2021 1805 999.0 ZZ", shown.Trim());
+    }
+
 
     /// <summary>
     /// kHz sorts as numbers (right-aligned text, so 1020 after 352), distance farthest first.

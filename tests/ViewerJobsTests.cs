@@ -56,7 +56,13 @@ public class ViewerJobsTests
             Assert.True(MaxRedInWaterfall(tone, 60 + (int)n1) > 200);
             Assert.Equal(0, MaxRedInWaterfall(quiet, 60 + (int)n1));
         }
+
+        // A folder without recordings leaves the job nothing to draw.
+        string empty_out = Path.Combine(TestData.NewTempDir(), "Empty");
+        OvernightCombine.DoJob(new string[] { "job", TestData.NewTempDir(), "outdir=" + empty_out, "khz1=300" });
+        Assert.Empty(Directory.GetFiles(empty_out));
     }
+
 
     static int MaxRedInWaterfall(Bitmap bmp, int first_row)
     {

@@ -74,6 +74,11 @@ namespace FFTSpectrumViewer
                 r.Open();
                 multipleFilesReader.AddOpenedFile(r);
             }
+            // A folder without recordings leaves nothing to draw.
+            if (multipleFilesReader.Count == 0)
+            {
+                return;
+            }
 
             int Khz10 = hashTable["am10"] != null ? Convert.ToInt32((string)hashTable["am10"]) : 0;
             int Khz9 = hashTable["eu9"] != null ? Convert.ToInt32((string)hashTable["eu9"]) : 0;
@@ -229,6 +234,11 @@ namespace FFTSpectrumViewer
                     }
                 }
             }
+
+            for (int i = 0; i < multipleFilesReader.Count; ++i)
+            {
+                multipleFilesReader.GetReader(i).Close();
+            }
         }
 
         /// <summary>
@@ -257,6 +267,12 @@ namespace FFTSpectrumViewer
             // Under Mono, Bitmap.Save hands the path to libgdiplus, which does not turn '\' into '/'
             // as MONO_IOMAP does for the other file calls.
             combinedBmp.Save(path.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Png);
+            combinedG.Dispose();
+            combinedBmp.Dispose();
+            waterfallBitmap.Dispose();
+            qrgScaleBitmap.Dispose();
+            timeScaleBitmap.Dispose();
+
         }
 
         /// <summary>

@@ -125,12 +125,13 @@ namespace FFTSpectrumViewer
 			// 
 			// openFileDialog1
 			// 
-			this.openFileDialog1.Filter = "*.txt|text files";
+			this.openFileDialog1.Filter = "text files|*.txt";
 			// 
 			// saveFileDialog1
 			// 
 			this.saveFileDialog1.FileName = "reu_log.txt";
-			this.saveFileDialog1.Filter = "*.txt|text files";
+			this.saveFileDialog1.Filter = "text files|*.txt";
+
 			// 
 			// checkITU
 			// 

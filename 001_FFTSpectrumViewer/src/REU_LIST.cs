@@ -843,7 +843,8 @@ namespace FFTSpectrumViewer
 
 		private bool IsLSB(Hashtable hash)
 		{
-			float khz = Convert.ToSingle(((string)hash["khz"]).Trim().Replace('.', ',')) * 1000.0f;
+			float khz = Convert.ToSingle(((string)hash["khz"]).Trim().Replace(',', '.'), CultureInfo.InvariantCulture) * 1000.0f;
+
 			float qrg = Convert.ToSingle(((string)hash["qrg"]).Trim());
 			if (qrg < khz)
 			{
@@ -1405,7 +1406,10 @@ namespace FFTSpectrumViewer
 			ms.Seek(0, SeekOrigin.Begin);
 			// Plain text is decoded as Windows-1251 before it goes to the clipboard.
 			StreamReader sr = new StreamReader(ms, Encoding.GetEncoding(1251));
-			Clipboard.SetText(sr.ReadToEnd());
+			// An empty report, with no logging checked, has nothing to copy.
+			string report = sr.ReadToEnd();
+			if (report.Length > 0)
+				Clipboard.SetText(report);
 			sr.Close();
 			ms.Close();
 		}
@@ -1712,9 +1716,9 @@ namespace FFTSpectrumViewer
 							DirectBitmap pix2 = new DirectBitmap(w, h);
 							Graphics g = Graphics.FromImage(pix2.Bitmap);
 							g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-							g.FillRectangle(new SolidBrush(Color.White), 0, 0, pix2.Width, pix2.Height);
+							g.FillRectangle(Brushes.White, 0, 0, pix2.Width, pix2.Height);
 							Font font = new Font("Franklin Gothic Medium", 11.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(204)));
-							g.DrawString(ss, font, new SolidBrush(Color.RoyalBlue), 3, 3, string_format);
+							g.DrawString(ss, font, Brushes.RoyalBlue, 3, 3, string_format);
 							// A sonogram wider than 800 px is scaled to fit. Narrower ones are
 							// drawn at their own size.
 							if (pix.Width > pix2.Width)
@@ -1727,6 +1731,11 @@ namespace FFTSpectrumViewer
 							}
 							string file = Path.Combine(dir, f);
 							pix2.Bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+							g.Dispose();
+							font.Dispose();
+							pix.Dispose();
+							pix2.Dispose();
+
 
 							num++;
 						}
@@ -1743,9 +1752,11 @@ namespace FFTSpectrumViewer
 			foreach (string str in lines)
 			{
 				// Each line needs at least four space-separated fields, with kHz third and ID
-				// fourth. "00" is appended to match the stored three-decimal kHz. Lines with no
-				// matching logging are listed.
+				// fourth; shorter lines, such as a blank one, are skipped. "00" is appended to
+				// match the stored three-decimal kHz. Lines with no matching logging are listed.
 				string[] parts = str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				if (parts.Length < 4)
+					continue;
 				string khz = parts[2].Trim() + "00";
 				string id = parts[3].Trim().ToLower();
 
