@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using FFTwork;
 using Xunit;
 
@@ -85,6 +86,17 @@ public class FFTworkTests
         }
         // 48000 samples in steps of 512: 1 + (48000 - 1024) / 512 windows.
         Assert.Equal(92, windows);
+    }
+
+    /// <summary>
+    /// At 192 kHz, float and FFT 256 one bin takes about 21 MB per hour, more than a chunk's 10.
+    /// </summary>
+    [Fact]
+    public void ChunksCoverTheChosenHz()
+    {
+        var ndb = Task.Run(() => FFTChunksFabric.GetChunksForNDBs(SpectrumFileProperties.ESpectrumDataType.prec_float, 256, CENTRE, 192000, CENTRE - 96000, CENTRE + 96000, 50, 1));
+        Assert.True(ndb.Wait(1000));
+        Assert.Equal(256, ndb.Result.Sum(c => c.SlotCount));
     }
 
     /// <summary>

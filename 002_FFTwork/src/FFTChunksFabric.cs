@@ -36,10 +36,9 @@ namespace FFTwork
 
          double mb_per_hour = GetSlotSizeInMbPerHour(spectrum_type, fft_size, bandwidth_in_herz, overlap_percent, averaged_records);
 
-         // Each chunk holds as many bins as fit in 10 MB per hour of recording. If one bin already
-         // takes more than 10 MB per hour, this gives 0 and the loop below would never move
-         // forward.
-         int chunk_size = (int)(10.0 / mb_per_hour);
+         // Each chunk holds as many bins as fit in 10 MB per hour of recording, and one bin when
+         // a single bin already takes more than 10 MB per hour.
+         int chunk_size = Math.Max(1, (int)(10.0 / mb_per_hour));
 
          for (int fft_bin = fft_begin; fft_bin < fft_end; )
          {
