@@ -90,6 +90,8 @@ public class FFTworkTests
 
     /// <summary>
     /// At 192 kHz, float and FFT 256 one bin takes about 21 MB per hour, more than a chunk's 10.
+    /// The areas' limits are bins 96..928 at 46.875 Hz a bin: the 480 kHz area ends below the
+    /// lower one, and the special frequencies' areas lie below the lower and above the upper one.
     /// </summary>
     [Fact]
     public void ChunksCoverTheChosenHz()
@@ -97,6 +99,10 @@ public class FFTworkTests
         var ndb = Task.Run(() => FFTChunksFabric.GetChunksForNDBs(SpectrumFileProperties.ESpectrumDataType.prec_float, 256, CENTRE, 192000, CENTRE - 96000, CENTRE + 96000, 50, 1));
         Assert.True(ndb.Wait(1000));
         Assert.Equal(256, ndb.Result.Sum(c => c.SlotCount));
+
+        var areas = FFTChunksFabric.GetChunksForAreas(1024, CENTRE, 48000, CENTRE - 19500, CENTRE + 19500, false, false, true, 100)
+            .Concat(FFTChunksFabric.GetChunksForAreas(1024, CENTRE, 48000, CENTRE - 19500, CENTRE + 19500, 0, 0, 100, 100, "479500,519700"));
+        Assert.All(areas, c => Assert.True(c.SlotCount > 0 && c.StartSlotIndex >= 96 && c.StartSlotIndex + c.SlotCount <= 928));
     }
 
     /// <summary>

@@ -96,6 +96,11 @@ namespace FFTwork
             {
                to_hz = upper_hz;
             }
+            // An area that ends at or below the raised from_hz adds nothing.
+            if (to_hz <= from_hz)
+            {
+               continue;
+            }
 
             chunks.Add(GetChunk(from_hz, to_hz, central_qrg_in_herz, bandwidth_in_herz, fft_size));
          }
@@ -152,7 +157,13 @@ namespace FFTwork
 
                if (to_hz_spec < from_hz)
                {
-                  chunks.Add(GetChunk(from_hz_spec, to_hz_spec, central_qrg_in_herz, bandwidth_in_herz, fft_size));
+                  // Clipped to the limits as the kHz areas are; one wholly outside them adds nothing.
+                  from_hz_spec = Math.Max(from_hz_spec, lower_hz);
+                  to_hz_spec = Math.Min(to_hz_spec, upper_hz);
+                  if (from_hz_spec < to_hz_spec)
+                  {
+                     chunks.Add(GetChunk(from_hz_spec, to_hz_spec, central_qrg_in_herz, bandwidth_in_herz, fft_size));
+                  }
                }
                else
                {
