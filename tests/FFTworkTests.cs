@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using FFTwork;
 using Xunit;
@@ -9,6 +10,8 @@ public class FFTworkTests
 {
     const int CENTRE = 500000;
     static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 20, 30);
+    static readonly SpectrumFileProperties BYTE8 = new SpectrumFileProperties("rec.wav", "", "", CENTRE, 48000, T0, T0.AddSeconds(1), 256, EFFTWindowing.Hann, 0, 0, 1, 50, 1,
+        EAveragingMode.average, 0, 0, SpectrumFileProperties.ESpectrumDataType.prec_byte8, false);
 
     /// <summary>
     /// The slot whose values sum highest, and the highest value in it.
@@ -103,6 +106,16 @@ public class FFTworkTests
         var areas = FFTChunksFabric.GetChunksForAreas(1024, CENTRE, 48000, CENTRE - 19500, CENTRE + 19500, false, false, true, 100)
             .Concat(FFTChunksFabric.GetChunksForAreas(1024, CENTRE, 48000, CENTRE - 19500, CENTRE + 19500, 0, 0, 100, 100, "479500,519700"));
         Assert.All(areas, c => Assert.True(c.SlotCount > 0 && c.StartSlotIndex >= 96 && c.StartSlotIndex + c.SlotCount <= 928));
+    }
+
+    /// <summary>
+    /// What the garbage collector runs for a reader or writer never opened.
+    /// </summary>
+    [Fact]
+    public void UnopenedReadersAndWriterFinalizeQuietly()
+    {
+        foreach (object o in new object[] { new NewFileReader3("none.vvv2"), new NewFileReader2("none.vvv2"), new NewFileWriter2<sbyte>(BYTE8, "none.vvv2", 1) })
+            o.GetType().GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, null);
     }
 
     /// <summary>

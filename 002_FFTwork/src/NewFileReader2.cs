@@ -148,10 +148,6 @@ namespace FFTwork
             _br.Close();
             _fs.Close();
         }
-        ~NewFileReader2()
-        {
-            Close();
-        }
         public SpectrumFileProperties Properties
         {
             get

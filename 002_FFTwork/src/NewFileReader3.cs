@@ -221,10 +221,6 @@ namespace FFTwork
             _br.Close();
             _fs.Close();
         }
-        ~NewFileReader3()
-        {
-            Close();
-        }
         public SpectrumFileProperties Properties
         {
             get

@@ -405,15 +405,6 @@ namespace FFTwork
                 v.Close();
             }
         }
-
-        /// <summary>
-        /// The finalizer calls Close, which touches other managed objects that may already be
-        /// finalized.
-        /// </summary>
-        ~NewFileWriter3()
-        {
-            Close();
-        }
     }
 
     /// <summary>

@@ -254,14 +254,6 @@ namespace FFTwork
             }
         }
 
-        /// <summary>
-        /// The finalizer calls Close again, so Close can run twice.
-        /// </summary>
-        ~NewFileWriter2()
-        {
-            Close();
-        }
-
     }
     /// <summary>
     /// Holds frames as one array per subfile. Each array stores frame 0's slice, then frame 1's
