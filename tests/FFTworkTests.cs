@@ -109,6 +109,25 @@ public class FFTworkTests
     }
 
     /// <summary>
+    /// Byte precision stores half a dB a unit, clamped to -128..127: the recording's silent second
+    /// half has zero power, whose minus infinite dB reads back as the bottom, -256.
+    /// </summary>
+    [Fact]
+    public void ByteSpectrumKeepsSilenceAtTheBottom()
+    {
+        string dir = TestData.NewTempDir();
+        string wav = Path.Combine(dir, "rec.wav");
+        TestData.WriteIQWav(wav, 48000, CENTRE, 3000, 1, 1000, T0);
+
+        NewFileReader3 r = new NewFileReader3(TestData.MakeSpectrumFile(wav, dir, 1024, 50, SpectrumFileProperties.ESpectrumDataType.prec_byte8));
+        r.Open();
+        float[] values = new float[r.GetNumOfValuesInOneQRGSlot()];
+        r.GetValuesForFrequencySlot(0, values, 0);
+        Assert.Equal(-256, values.Last());
+        r.Close();
+    }
+
+    /// <summary>
     /// What the garbage collector runs for a reader or writer never opened.
     /// </summary>
     [Fact]

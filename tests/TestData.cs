@@ -64,10 +64,11 @@ static class TestData
     }
 
     /// <summary>
-    /// Converts the recording through IQFileProcessingProcNDB (StartSync, int16, whole band) into
-    /// out_dir and returns the .vvv2 path.
+    /// Converts the recording through IQFileProcessingProcNDB (StartSync, int16 unless told, whole
+    /// band) into out_dir and returns the .vvv2 path.
     /// </summary>
-    public static string MakeSpectrumFile(string wav_path, string out_dir, int fft_size, int overlap_in_percents)
+    public static string MakeSpectrumFile(string wav_path, string out_dir, int fft_size, int overlap_in_percents,
+        SpectrumFileProperties.ESpectrumDataType type = SpectrumFileProperties.ESpectrumDataType.prec_int16)
     {
         WAVFileReader r = new WAVFileReader(wav_path);
         r.Open();
@@ -79,7 +80,7 @@ static class TestData
         Control invoke_control = new Control();
         IntPtr handle = invoke_control.Handle;
         IQFileProcessingProcNDB p = new IQFileProcessingProcNDB(wav_path, out_dir, fft_size, overlap_in_percents,
-            SpectrumFileProperties.ESpectrumDataType.prec_int16, EFFTWindowing.BlackmanHarris, 0, 0, centre - half, centre + half, 1,
+            type, EFFTWindowing.BlackmanHarris, 0, 0, centre - half, centre + half, 1,
             invoke_control, (text, values, qrg, hz, max_db) => { }, (sample) => { });
         p.StartSync();
         invoke_control.Dispose();

@@ -213,8 +213,9 @@ namespace FFTwork
             sbyte[] buffer = new sbyte[length];
             for (int a = 0; a < length; a++)
             {
-                // Dividing dB by 2 gives the same half-dB-per-unit scale as ConvertToDbAndWrite.
-                buffer[a] = (sbyte)Math.Round((spectrum_frame_buffer[position + a] / 2));
+                // Dividing dB by 2 gives the same half-dB-per-unit scale as ConvertToDbAndWrite,
+                // clamped to -128..127 as there.
+                buffer[a] = (sbyte)Math.Max(-128, Math.Min(127, Math.Round((spectrum_frame_buffer[position + a] / 2))));
             }
 
             _writer.WriteTyped(buffer, 0);

@@ -80,13 +80,13 @@ namespace FFTwork
             }
             else if (_byte8 != null)
             {
-                // The 8-bit form stores value/2, and readers multiply by 2. This cast is
-                // unchecked, so values outside about -256..254 wrap instead of clamping.
+                // The 8-bit form stores value/2, and readers multiply by 2. Values outside about
+                // -256..254, infinities too, are clamped to the sbyte range before the cast.
                 sbyte[] TARGET = new sbyte[spectrum_frame.Length];
 
                 for (int ii = 0; ii < spectrum_frame.Length; ii++)
                 {
-                    TARGET[ii] = (sbyte)Math.Round(spectrum_frame[ii] / 2);
+                    TARGET[ii] = (sbyte)Math.Max(-128, Math.Min(127, Math.Round(spectrum_frame[ii] / 2)));
                 }
 
                 _byte8.Write(TARGET);
