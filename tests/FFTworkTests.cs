@@ -128,6 +128,34 @@ public class FFTworkTests
     }
 
     /// <summary>
+    /// A header of the format's first release ends after the data type, 19 bytes before
+    /// NewFileWriter2's. Another reader has it open, which only reading goes with. The subfile
+    /// holds sbyte halves of dB; Close releases it.
+    /// </summary>
+    [Fact]
+    public void NewFileReader2ReadsFirstReleaseByteFile()
+    {
+        string path = Path.Combine(TestData.NewTempDir(), "old.vvv2");
+        NewFileWriter2 w = new NewFileWriter2(BYTE8, path, 1);
+        w.Open();
+        w.Write(new float[256].Select((v, i) => i == 0 ? -20 : float.NegativeInfinity).ToArray());
+        w.Close();
+        using (FileStream fs = File.Open(path, FileMode.Open))
+            fs.SetLength(fs.Length - 19);
+
+        NewFileReader2 r = new NewFileReader2(path);
+        using (File.OpenRead(path))
+            r.Open();
+        Assert.Equal(EFFTWindowing.BlackmanHarris, r.Properties.FFTWindowFunction);
+        float[] values = new float[2];
+        r.GetValuesForFrequencySlot(0, values, 0);
+        r.GetValuesForFrequencySlot(1, values, 1);
+        Assert.Equal(new float[] { -20, -256 }, values);
+        r.Close();
+        File.Open(Path.Combine(NewFileWriter2CONST.GetDirectoryForSubfiles(path), "000"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+    }
+
+    /// <summary>
     /// What the garbage collector runs for a reader or writer never opened.
     /// </summary>
     [Fact]

@@ -35,7 +35,7 @@ namespace FFTwork
         /// </summary>
         public void Open()
         {
-            _fs = new System.IO.FileStream(_path, System.IO.FileMode.Open);
+            _fs = new System.IO.FileStream(_path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             _br = new System.IO.BinaryReader(_fs);
 
             string ss;
@@ -63,7 +63,7 @@ namespace FFTwork
 
             // Files that have no version tag fall back to BlackmanHarris.
             EFFTWindowing fft_w_func = EFFTWindowing.BlackmanHarris;
-            string version_string = _br.ReadString();
+            string version_string = _fs.Position < _fs.Length ? _br.ReadString() : "";
             if (version_string == "VVV Records001")
             {
                 fft_w_func = (EFFTWindowing)_br.ReadInt32();
@@ -147,6 +147,13 @@ namespace FFTwork
         {
             _br.Close();
             _fs.Close();
+            foreach (System.IO.FileStream fs in _fs_for_fft)
+            {
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+            }
         }
         public SpectrumFileProperties Properties
         {
@@ -285,9 +292,8 @@ namespace FFTwork
                     {
                         for (int jj = 0; jj < by.Length; jj++)
                         {
-                            // This reads the unsigned byte rather than the sbyte the writer
-                            // stored, so negative values come out as large positive ones.
-                            _buffer[ii][jj] = ((float)by[jj]) * 2;
+                            // The byte is read back as the sbyte the writer stored.
+                            _buffer[ii][jj] = ((float)(sbyte)by[jj]) * 2;
                         }
                     }
                 }
