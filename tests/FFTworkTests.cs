@@ -156,6 +156,34 @@ public class FFTworkTests
     }
 
     /// <summary>
+    /// With only the 1 kHz areas (±100 Hz) slot 10 lies between those of 498 and 499 kHz: read
+    /// into the second half of a buffer, it leaves the first half alone. Close releases the
+    /// subfiles.
+    /// </summary>
+    [Fact]
+    public void NewFileReader3ReadsGapSlotInItsPlace()
+    {
+        string dir = TestData.NewTempDir();
+        string wav = Path.Combine(dir, "rec.wav");
+        TestData.WriteIQWav(wav, 48000, CENTRE, 3000, 0.5, 0, T0);
+        CNVWorker worker = new CNVWorker(dir, 1024, 50, SpectrumFileProperties.ESpectrumDataType.prec_int16, EFFTWindowing.Rectangular, 0, 0,
+            CENTRE - 2000, CENTRE + 2000, true, 0, 0, 100, 0, "", null, null, null, 16, 2);
+        CNVReader reader = new CNVReader(new string[] { wav }, 16, 1024, 50, (p, count, seconds) => { }, (sample) => { });
+        Assert.True(reader.Open());
+        reader.Start(worker);
+
+        string path = Directory.GetFiles(dir, "*.vvv2").Single();
+        NewFileReader3 r = new NewFileReader3(path);
+        r.Open();
+        int n = (int)r.GetNumOfValuesInOneQRGSlot();
+        float[] values = Enumerable.Repeat(1f, 2 * n).ToArray();
+        r.GetValuesForFrequencySlot(10, values, n);
+        Assert.Equal(Enumerable.Repeat(1f, n).Concat(new float[n]), values);
+        r.Close();
+        File.Open(Path.Combine(NewFileWriter2CONST.GetDirectoryForSubfiles(path), "000"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+    }
+
+    /// <summary>
     /// What the garbage collector runs for a reader or writer never opened.
     /// </summary>
     [Fact]

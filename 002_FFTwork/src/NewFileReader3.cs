@@ -220,6 +220,13 @@ namespace FFTwork
         {
             _br.Close();
             _fs.Close();
+            foreach (System.IO.FileStream fs in _fs_for_fft)
+            {
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+            }
         }
         public SpectrumFileProperties Properties
         {
@@ -343,7 +350,8 @@ namespace FFTwork
             int file_num = GetNumberOfChunk(n + GetSlotNumOffset());
             if (file_num == -1)
             {
-                for (int ii = 0; ii < buffer_to_write_to.Length; ii++)
+                // A slot in a gap reads as zeros, written over its own values only.
+                for (long ii = start_position_to_write; ii < start_position_to_write + _total_fft_blocks_count; ii++)
                 {
                     buffer_to_write_to[ii] = 0;
                 }
