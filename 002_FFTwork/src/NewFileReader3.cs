@@ -157,7 +157,7 @@ namespace FFTwork
             }
             else
             {
-                fft_w_func = EFFTWindowing.BlackmanHarris;
+                throw new Exception("Unknown spectrum file version: " + version_string);
             }
 
             bool show_in_horizwaterfall = false;
