@@ -184,6 +184,16 @@ public class FFTworkTests
     }
 
     /// <summary>
+    /// With alpha 1 the polynomials are U: U2(2) = 15 and U2(1) = 3, so point 1 of the N = 2
+    /// window is (15 + 2 * 3 * cos(2π/3)) / 3 = 4.
+    /// </summary>
+    [Fact]
+    public void UltrasphericalWeightsEachTermByItsCosine()
+    {
+        Assert.Equal(4, FFTW_var1.ultraspherical(1, 2, 1, 2), 9);
+    }
+
+    /// <summary>
     /// What the garbage collector runs for a reader or writer never opened.
     /// </summary>
     [Fact]

@@ -261,11 +261,11 @@ namespace FFTwork
                 // just written for the current argument.
                 for (var i = 0; i <= N; i++)
                 {
-                    precalculated_polynoms[i] = ultraspherical_polynom(i, alpha, x_0 * Math.Cos(k * Math.PI / (N + 1)) * Math.Cos(2 * Math.PI * n * k / (N + 1)), precalculated_polynoms);
+                    precalculated_polynoms[i] = ultraspherical_polynom(i, alpha, x_0 * Math.Cos(k * Math.PI / (N + 1)), precalculated_polynoms);
                 }
-                // Only the top order N enters the sum; the lower entries are scratch space that is
-                // overwritten for the next k.
-                sum += precalculated_polynoms[(int)N];
+                // Only the top order N enters the sum, weighted by the cosine of n; the lower
+                // entries are scratch space that is overwritten for the next k.
+                sum += precalculated_polynoms[(int)N] * Math.Cos(2 * Math.PI * n * k / (N + 1));
             }
             for (var i = 0; i <= N; i++)
             {
