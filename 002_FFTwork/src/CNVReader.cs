@@ -33,8 +33,8 @@ namespace FFTwork
          _update_progress_delegate = update_progress_delegate;
       }
       /// <summary>
-      /// Opening a second time does nothing once readers exist. A single missing path clears every
-      /// reader and returns false, so no partial set is ever kept.
+      /// Opening a second time does nothing once readers exist. A single missing path closes and
+      /// clears every reader and returns false, so no partial set is ever kept.
       /// </summary>
       public bool Open()
       {
@@ -44,6 +44,10 @@ namespace FFTwork
             if (System.IO.File.Exists(path_to_file) == false)
             {
                System.Windows.Forms.MessageBox.Show("File does not exists: " + path_to_file);
+               foreach (WAVFileReader opened in _readers)
+               {
+                  opened.Close();
+               }
                _readers.Clear();
                return false;
             }
@@ -80,9 +84,9 @@ namespace FFTwork
             // 4608 samples.
             int bytes_to_do = overlap * (_buffer_size_in_ffts - 1) + _fft_size;
 
-            // Both buffers are sized once, from the bit depth of the first file. A later file with
-            // a larger bit depth would need a larger buffer than this.
-            if (_buffer_A == null)
+            // Both buffers are sized from the bit depth of the first file, and sized again for a
+            // later file with a larger bit depth.
+            if (_buffer_A == null || _buffer_A.Length < bytes_to_do * (_readers[i].Properties.BitsPerSample / 4))
             {
                int mul = _readers[i].Properties.BitsPerSample / 4;
                _buffer_A = new byte[bytes_to_do * mul];
