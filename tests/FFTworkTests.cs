@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
 using FFTwork;
 using Xunit;
 
@@ -8,6 +10,8 @@ public class FFTworkTests
 {
     const int CENTRE = 500000;
     static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 20, 30);
+    static readonly SpectrumFileProperties BYTE8 = new SpectrumFileProperties("rec.wav", "", "", CENTRE, 48000, T0, T0.AddSeconds(1), 256, EFFTWindowing.Hann, 0, 0, 1, 50, 1,
+        EAveragingMode.average, 0, 0, SpectrumFileProperties.ESpectrumDataType.prec_byte8, false);
 
     /// <summary>
     /// The slot whose values sum highest, and the highest value in it.
@@ -85,6 +89,118 @@ public class FFTworkTests
         }
         // 48000 samples in steps of 512: 1 + (48000 - 1024) / 512 windows.
         Assert.Equal(92, windows);
+    }
+
+    /// <summary>
+    /// At 192 kHz, float and FFT 256 one bin takes about 21 MB per hour, more than a chunk's 10.
+    /// The areas' limits are bins 96..928 at 46.875 Hz a bin: the 480 kHz area ends below the
+    /// lower one, and the special frequencies' areas lie below the lower and above the upper one.
+    /// </summary>
+    [Fact]
+    public void ChunksCoverTheChosenHz()
+    {
+        var ndb = Task.Run(() => FFTChunksFabric.GetChunksForNDBs(SpectrumFileProperties.ESpectrumDataType.prec_float, 256, CENTRE, 192000, CENTRE - 96000, CENTRE + 96000, 50, 1));
+        Assert.True(ndb.Wait(1000));
+        Assert.Equal(256, ndb.Result.Sum(c => c.SlotCount));
+
+        var areas = FFTChunksFabric.GetChunksForAreas(1024, CENTRE, 48000, CENTRE - 19500, CENTRE + 19500, false, false, true, 100)
+            .Concat(FFTChunksFabric.GetChunksForAreas(1024, CENTRE, 48000, CENTRE - 19500, CENTRE + 19500, 0, 0, 100, 100, "479500,519700"));
+        Assert.All(areas, c => Assert.True(c.SlotCount > 0 && c.StartSlotIndex >= 96 && c.StartSlotIndex + c.SlotCount <= 928));
+    }
+
+    /// <summary>
+    /// Byte precision stores half a dB a unit, clamped to -128..127: the recording's silent second
+    /// half has zero power, whose minus infinite dB reads back as the bottom, -256.
+    /// </summary>
+    [Fact]
+    public void ByteSpectrumKeepsSilenceAtTheBottom()
+    {
+        string dir = TestData.NewTempDir();
+        string wav = Path.Combine(dir, "rec.wav");
+        TestData.WriteIQWav(wav, 48000, CENTRE, 3000, 1, 1000, T0);
+
+        NewFileReader3 r = new NewFileReader3(TestData.MakeSpectrumFile(wav, dir, 1024, 50, SpectrumFileProperties.ESpectrumDataType.prec_byte8));
+        r.Open();
+        float[] values = new float[r.GetNumOfValuesInOneQRGSlot()];
+        r.GetValuesForFrequencySlot(0, values, 0);
+        Assert.Equal(-256, values.Last());
+        r.Close();
+    }
+
+    /// <summary>
+    /// A header of the format's first release ends after the data type, 19 bytes before
+    /// NewFileWriter2's. Another reader has it open, which only reading goes with. The subfile
+    /// holds sbyte halves of dB; Close releases it.
+    /// </summary>
+    [Fact]
+    public void NewFileReader2ReadsFirstReleaseByteFile()
+    {
+        string path = Path.Combine(TestData.NewTempDir(), "old.vvv2");
+        NewFileWriter2 w = new NewFileWriter2(BYTE8, path, 1);
+        w.Open();
+        w.Write(new float[256].Select((v, i) => i == 0 ? -20 : float.NegativeInfinity).ToArray());
+        w.Close();
+        using (FileStream fs = File.Open(path, FileMode.Open))
+            fs.SetLength(fs.Length - 19);
+
+        NewFileReader2 r = new NewFileReader2(path);
+        using (File.OpenRead(path))
+            r.Open();
+        Assert.Equal(EFFTWindowing.BlackmanHarris, r.Properties.FFTWindowFunction);
+        float[] values = new float[2];
+        r.GetValuesForFrequencySlot(0, values, 0);
+        r.GetValuesForFrequencySlot(1, values, 1);
+        Assert.Equal(new float[] { -20, -256 }, values);
+        r.Close();
+        File.Open(Path.Combine(NewFileWriter2CONST.GetDirectoryForSubfiles(path), "000"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+    }
+
+    /// <summary>
+    /// With only the 1 kHz areas (±100 Hz) slot 10 lies between those of 498 and 499 kHz: read
+    /// into the second half of a buffer, it leaves the first half alone. Close releases the
+    /// subfiles.
+    /// </summary>
+    [Fact]
+    public void NewFileReader3ReadsGapSlotInItsPlace()
+    {
+        string dir = TestData.NewTempDir();
+        string wav = Path.Combine(dir, "rec.wav");
+        TestData.WriteIQWav(wav, 48000, CENTRE, 3000, 0.5, 0, T0);
+        CNVWorker worker = new CNVWorker(dir, 1024, 50, SpectrumFileProperties.ESpectrumDataType.prec_int16, EFFTWindowing.Rectangular, 0, 0,
+            CENTRE - 2000, CENTRE + 2000, true, 0, 0, 100, 0, "", null, null, null, 16, 2);
+        CNVReader reader = new CNVReader(new string[] { wav }, 16, 1024, 50, (p, count, seconds) => { }, (sample) => { });
+        Assert.True(reader.Open());
+        reader.Start(worker);
+
+        string path = Directory.GetFiles(dir, "*.vvv2").Single();
+        NewFileReader3 r = new NewFileReader3(path);
+        r.Open();
+        int n = (int)r.GetNumOfValuesInOneQRGSlot();
+        float[] values = Enumerable.Repeat(1f, 2 * n).ToArray();
+        r.GetValuesForFrequencySlot(10, values, n);
+        Assert.Equal(Enumerable.Repeat(1f, n).Concat(new float[n]), values);
+        r.Close();
+        File.Open(Path.Combine(NewFileWriter2CONST.GetDirectoryForSubfiles(path), "000"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+    }
+
+    /// <summary>
+    /// With alpha 1 the polynomials are U: U2(2) = 15 and U2(1) = 3, so point 1 of the N = 2
+    /// window is (15 + 2 * 3 * cos(2π/3)) / 3 = 4.
+    /// </summary>
+    [Fact]
+    public void UltrasphericalWeightsEachTermByItsCosine()
+    {
+        Assert.Equal(4, FFTW_var1.ultraspherical(1, 2, 1, 2), 9);
+    }
+
+    /// <summary>
+    /// What the garbage collector runs for a reader or writer never opened.
+    /// </summary>
+    [Fact]
+    public void UnopenedReadersAndWriterFinalizeQuietly()
+    {
+        foreach (object o in new object[] { new NewFileReader3("none.vvv2"), new NewFileReader2("none.vvv2"), new NewFileWriter2<sbyte>(BYTE8, "none.vvv2", 1) })
+            o.GetType().GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, null);
     }
 
     /// <summary>

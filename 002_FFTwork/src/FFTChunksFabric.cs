@@ -36,10 +36,9 @@ namespace FFTwork
 
          double mb_per_hour = GetSlotSizeInMbPerHour(spectrum_type, fft_size, bandwidth_in_herz, overlap_percent, averaged_records);
 
-         // Each chunk holds as many bins as fit in 10 MB per hour of recording. If one bin already
-         // takes more than 10 MB per hour, this gives 0 and the loop below would never move
-         // forward.
-         int chunk_size = (int)(10.0 / mb_per_hour);
+         // Each chunk holds as many bins as fit in 10 MB per hour of recording, and one bin when
+         // a single bin already takes more than 10 MB per hour.
+         int chunk_size = Math.Max(1, (int)(10.0 / mb_per_hour));
 
          for (int fft_bin = fft_begin; fft_bin < fft_end; )
          {
@@ -97,6 +96,11 @@ namespace FFTwork
             {
                to_hz = upper_hz;
             }
+            // An area that ends at or below the raised from_hz adds nothing.
+            if (to_hz <= from_hz)
+            {
+               continue;
+            }
 
             chunks.Add(GetChunk(from_hz, to_hz, central_qrg_in_herz, bandwidth_in_herz, fft_size));
          }
@@ -153,7 +157,13 @@ namespace FFTwork
 
                if (to_hz_spec < from_hz)
                {
-                  chunks.Add(GetChunk(from_hz_spec, to_hz_spec, central_qrg_in_herz, bandwidth_in_herz, fft_size));
+                  // Clipped to the limits as the kHz areas are; one wholly outside them adds nothing.
+                  from_hz_spec = Math.Max(from_hz_spec, lower_hz);
+                  to_hz_spec = Math.Min(to_hz_spec, upper_hz);
+                  if (from_hz_spec < to_hz_spec)
+                  {
+                     chunks.Add(GetChunk(from_hz_spec, to_hz_spec, central_qrg_in_herz, bandwidth_in_herz, fft_size));
+                  }
                }
                else
                {
