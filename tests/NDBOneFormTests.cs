@@ -218,21 +218,37 @@ public class NDBOneFormTests
     }
 
     /// <summary>
-    /// A file whose data files are gone: the failed load closes the wait window and hands its
-    /// error on.
+    /// A file whose data files are gone: the failed load closes the wait window and shows its
+    /// error.
     /// </summary>
     [Fact]
-    public void RangeOfAFileWithoutItsData_FailsAndClosesTheWaitWindow()
+    public void RangeOfAFileWithoutItsData_ShowsTheErrorAndClosesTheWaitWindow()
     {
         string path = MakeFile(4096, 80, new DateTime(2024, 1, 10, 21, 0, 0));
         NDBOneForm form = new NDBOneForm(new[] { path });
         form.Show();
         Directory.Delete(Path.ChangeExtension(path, null), true);
+        string shown = null;
+        EventHandler answer = null;
+        answer = (s, e) =>
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            if (box != null)
+            {
+                Application.Idle -= answer;
+                shown = Get<string>(box, "msgbox_text");
+                box.Close();
+            }
+        };
+        Application.Idle += answer;
 
-        Assert.ThrowsAny<Exception>(() => Get<ComboBox>(form, "comboSelectedRange").SelectedIndex = 0);
+        Get<ComboBox>(form, "comboSelectedRange").SelectedIndex = 0;
+
+        Assert.StartsWith("Can't load the range: ", shown);
         Assert.False(Get<WaitForm>(form, "_wait_form").Visible);
         form.Close();
     }
+
 
 
     [Fact]

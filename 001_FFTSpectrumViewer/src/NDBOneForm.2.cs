@@ -70,7 +70,7 @@ namespace FFTSpectrumViewer
 
             // The load runs on a pool thread while ShowDialog blocks this method with a modal
             // loop; the worker closes the wait form when done, which lets ShowDialog return and
-            // the code below run. A failed load closes it too, and Wait hands its exception on.
+            // the code below run. A failed load closes it too, and its error is shown instead.
             _load_thread = Task.Factory.StartNew(() =>
             {
                 try
@@ -84,7 +84,12 @@ namespace FFTSpectrumViewer
                 }
             });
             _wait_form.ShowDialog();
-            _load_thread.Wait();
+            if (_load_thread.IsFaulted)
+            {
+                MessageBox.Show("Can't load the range: " + _load_thread.Exception.InnerException.Message);
+                return;
+            }
+
 
 
             _wait_form.progressBar1.Value = 100;
