@@ -229,18 +229,8 @@ public class NDBOneFormTests
         form.Show();
         Directory.Delete(Path.ChangeExtension(path, null), true);
         string shown = null;
-        EventHandler answer = null;
-        answer = (s, e) =>
-        {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-            if (box != null)
-            {
-                Application.Idle -= answer;
-                shown = Get<string>(box, "msgbox_text");
-                box.Close();
-            }
-        };
-        Application.Idle += answer;
+        TestData.CloseNextMessageBox(text => shown = text);
+
 
         Get<ComboBox>(form, "comboSelectedRange").SelectedIndex = 0;
 

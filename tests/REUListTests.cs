@@ -208,18 +208,8 @@ public class REUListTests : IDisposable
         REU_LIST form = Open(() => new REU_LIST(new[] { WriteLogging(_dir, "352.000", "AB", 352400, "05.03.2021", "18:05", "1234") }));
         Get<TextBox>(form, "textCheckForNew").Text = "05.03.2021 1805 352.0 AB\r\n\r\n05.03.2021 1805 999.0 ZZ";
         string shown = null;
-        EventHandler answer = null;
-        answer = (s, e) =>
-        {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-            if (box != null)
-            {
-                Application.Idle -= answer;
-                shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                box.Close();
-            }
-        };
-        Application.Idle += answer;
+        TestData.CloseNextMessageBox(text => shown = text);
+
 
         Click(form, "button1_Click");
 

@@ -89,8 +89,28 @@ static class TestData
     }
 
     /// <summary>
+    /// Closes the next message box shown, once the message loop is idle, and hands on its text.
+    /// </summary>
+    public static void CloseNextMessageBox(Action<string> shown)
+    {
+        EventHandler close = null;
+        close = (s, e) =>
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            if (box != null)
+            {
+                Application.Idle -= close;
+                shown((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                box.Close();
+            }
+        };
+        Application.Idle += close;
+    }
+
+    /// <summary>
     /// A fresh empty temporary folder.
     /// </summary>
+
     public static string NewTempDir()
     {
         string dir = Path.Combine(Path.GetTempPath(), "fftwork_tests_" + Guid.NewGuid().ToString("N"));
