@@ -231,15 +231,12 @@ public class NDBOneFormTests
         string shown = null;
         TestData.CloseNextMessageBox(text => shown = text);
 
-
         Get<ComboBox>(form, "comboSelectedRange").SelectedIndex = 0;
 
         Assert.StartsWith("Can't load the range: ", shown);
         Assert.False(Get<WaitForm>(form, "_wait_form").Visible);
         form.Close();
     }
-
-
 
     [Fact]
     public void CorrelatedSignals_ListSlotsAndAClickedRowMovesTheView()

@@ -206,5 +206,4 @@ public class NDBViewTests
         _view.DoAutoConvolution(form);
         Assert.Equal(bounds, first.ConvolutionFilterBounds);
     }
-
 }

@@ -210,12 +210,10 @@ public class REUListTests : IDisposable
         string shown = null;
         TestData.CloseNextMessageBox(text => shown = text);
 
-
         Click(form, "button1_Click");
 
         Assert.Equal("05.03.2021 1805 999.0 ZZ", shown.Trim());
     }
-
 
     /// <summary>
     /// kHz sorts as numbers (right-aligned text, so 1020 after 352), distance farthest first.

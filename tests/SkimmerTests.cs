@@ -336,7 +336,6 @@ public class SkimmerTests : IDisposable
         // The passport's profile is cut at its level: below it every value is 0.
         float cutoff = NDBPassport.CalculateCutoffLevel(p_older.AggregateValues);
         Assert.All(p_older.AggregateValues, v => Assert.True(v == 0 || v >= cutoff));
-
     }
 
     static NDBPassport Passport(int qrg, bool is_new, bool bad)

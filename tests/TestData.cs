@@ -110,7 +110,6 @@ static class TestData
     /// <summary>
     /// A fresh empty temporary folder.
     /// </summary>
-
     public static string NewTempDir()
     {
         string dir = Path.Combine(Path.GetTempPath(), "fftwork_tests_" + Guid.NewGuid().ToString("N"));

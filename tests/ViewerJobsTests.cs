@@ -63,7 +63,6 @@ public class ViewerJobsTests
         Assert.Empty(Directory.GetFiles(empty_out));
     }
 
-
     static int MaxRedInWaterfall(Bitmap bmp, int first_row)
     {
         int max = 0;

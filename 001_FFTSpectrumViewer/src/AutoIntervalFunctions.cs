@@ -302,7 +302,6 @@ namespace FFTSpectrumViewer
             // Intervals are precomputed on this thread, so each task captures its own copied
             // value. Each is computed from its index, so there are exactly n_intervals.
             for (float currentInterval = from_millis; interval_index < n_intervals; currentInterval = from_millis + interval_index * step_millis)
-
             {
                 intervals_for_correlation_results[interval_index] = currentInterval;
                 interval_index++;

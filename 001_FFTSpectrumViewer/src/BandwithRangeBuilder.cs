@@ -230,7 +230,6 @@ namespace FFTSpectrumViewer
                     else if (to_qrg_in_herz % 1000 >= 750)
                     {
                         to_khz++;
-
                     }
 
                     for (int i = from_khz + 1; i < to_khz; i++)

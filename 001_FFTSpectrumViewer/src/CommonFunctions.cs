@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -283,7 +282,6 @@ namespace FFTSpectrumViewer
             // Turns ',' into '.' before parsing with the invariant culture, so "531.5" and "531,5"
             // parse alike in any culture.
             if (!float.TryParse(KHZ.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out qrg_in_khz))
-
             {
                 side_band = 0;
                 return false;
@@ -423,7 +421,6 @@ namespace FFTSpectrumViewer
                     }
                 }
             }
-
 
             // Added after the file is read, so a "path" line in the file makes this Add throw.
             hash.Add("path", path);

@@ -241,7 +241,6 @@ namespace FFTSpectrumViewer
                 result_values[i] /= Math.Max(full_intervals_count, 1);
             }
 
-
             return result_values;
         }
 

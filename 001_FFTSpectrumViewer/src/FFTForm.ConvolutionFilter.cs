@@ -95,7 +95,6 @@ namespace FFTSpectrumViewer
 
             // A copy, since the scroll handler clears and refills the form's list.
             _convolution_filter.ConvolutionFilterBounds = new List<KeyValuePair<int, int>>(_convolution_filter_bounds);
-
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
@@ -356,7 +355,6 @@ namespace FFTSpectrumViewer
 
             // Copies peak values, so in the loops below a column counts as filtered where this
             // copy equals the aggregate.
-
             foreach (KeyValuePair<int, int> pair in convolution_filter_bounds)
             {
                 int i = pair.Key;

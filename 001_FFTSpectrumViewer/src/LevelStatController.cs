@@ -286,7 +286,6 @@ namespace FFTSpectrumViewer
 
             // для отрисовки прогрессбара
             long progress_count = slot_values_in_db.Length / 5;
-
             long progress = 0;
 
             foreach (var one_frequency_slot_values_in_db in slot_values_in_db)

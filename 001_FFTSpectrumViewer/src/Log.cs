@@ -319,7 +319,6 @@ namespace FFTSpectrumViewer
 		}
 
 
-
 		// ============= Common log window part ================================
 
 		private void Log_Load(object sender, EventArgs e)
@@ -475,7 +474,6 @@ namespace FFTSpectrumViewer
 			// and "222,500" parse as 222.5 in any culture. The fraction is then truncated: 222.5
 			// becomes 222.
 			if (!float.TryParse(KHZ.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out result))
-
 			{
 				khz_value = 0;
 				return false;

@@ -90,8 +90,6 @@ namespace FFTSpectrumViewer
                 return;
             }
 
-
-
             _wait_form.progressBar1.Value = 100;
             // The label shows milliseconds per point next to the overlap percent, though the text
             // says Hz.
@@ -148,7 +146,6 @@ namespace FFTSpectrumViewer
         {
             // This runs on the worker thread; SetFileData runs the callback, which touches the
             // progress bar, through the chart's Invoke.
-
             _levelStatController.SetFileData(_slot_values_in_db, () => _wait_form.progressBar1.Increment(1));
 
             // Controls may only be changed on the UI thread, so the contrast update is marshalled
@@ -408,7 +405,6 @@ namespace FFTSpectrumViewer
                     sw.WriteLine(_db_vals_for_selected_slot[i].ToString());
                 }
             }
-
         }
 
         private void numericLevelChartMax_ValueChanged(object sender, EventArgs e)

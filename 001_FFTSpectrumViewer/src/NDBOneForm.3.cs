@@ -71,7 +71,6 @@ namespace FFTSpectrumViewer
             }
 
             for (int i = frame_start_num; i <= frame_end_num; i++)
-
             {
                 float[] passport_slot_values_in_db = _spectrum_reader.GetValuesForSlotNum(i);
 

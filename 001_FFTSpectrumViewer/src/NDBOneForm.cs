@@ -182,7 +182,6 @@ namespace FFTSpectrumViewer
                 // rounded as a whole. For example, 7012345.678 gives "7012 345.68 Hz".
                 long qrg_in_hundredths = (long)Math.Round(qrg_double * 100);
                 labelQRG.Text = string.Format("{0} {1:D3}.{2:D2} Hz", qrg_in_hundredths / 100000, qrg_in_hundredths / 100 % 1000, qrg_in_hundredths % 100);
-
                 ShowLevels(slot_num, false, true);
                 panelLevelsChart.Visible = true;
                 return;//в режиме ночного КВ уровни строем
@@ -433,7 +432,6 @@ namespace FFTSpectrumViewer
                             // Averages in dB over the weakest slots. If none were gathered, the
                             // floor is 0, so normalizing leaves the levels as they are.
                             _noise_floor_db_values[j] = slots_to_calc_noise.Count == 0 ? 0 : (float)(s / slots_to_calc_noise.Count);
-
                         }
                     });
                 }

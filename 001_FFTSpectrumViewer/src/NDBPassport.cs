@@ -158,7 +158,6 @@ namespace FFTSpectrumViewer
                         _milliseconds_per_pixel,
                         MillisecondsPerFrameCONST);
                     MeandrizePassportAggregateVals(_passport_aggregate_values);
-
                 }
                 return _passport_aggregate_values; 
             }

@@ -185,7 +185,6 @@ namespace FFTSpectrumViewer
         /// <summary>
         /// The Pearson search counts its steps in float and may take one more than (to - from) / step + 1
         /// for its array; an end half a step past the last whole step keeps them equal.
-
         /// </summary>
         private static float GetSearchEnd(float from, float to, float step)
         {

@@ -424,7 +424,6 @@ namespace FFTSpectrumViewer
                 }
             }
 
-
             return temp_bmp;
         }
 

@@ -272,7 +272,6 @@ namespace FFTSpectrumViewer
             waterfallBitmap.Dispose();
             qrgScaleBitmap.Dispose();
             timeScaleBitmap.Dispose();
-
         }
 
         /// <summary>

@@ -1056,7 +1056,6 @@ namespace FFTSpectrumViewer
                         MessageBox.Show("Something went wrong: " + ex.Message);
                         _progress_frm.CloseAfterDone();
                     }));
-
                 }
 
             });

@@ -471,7 +471,6 @@ namespace FFTSpectrumViewer
                     TASK_ARRAY_ReadResults[slot_num_to_analyze] = null;
                     progress_frm.SetSlotAnalyzeDone(slot_num_to_analyze);
                     System.Threading.Interlocked.Increment(ref analyze_done_count);
-
                 }
                                 );
             }

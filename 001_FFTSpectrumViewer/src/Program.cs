@@ -21,7 +21,6 @@ namespace FFTSpectrumViewer
         {
             // The viewer writes and reads the numbers of its loggings with a comma decimal
             // separator, so the culture is fixed to ru-RU as in FFTwork.
-
             CultureInfo customCulture = CultureInfo.CreateSpecificCulture("ru-RU");
             Thread.CurrentThread.CurrentCulture = customCulture;
             Thread.CurrentThread.CurrentUICulture = customCulture;

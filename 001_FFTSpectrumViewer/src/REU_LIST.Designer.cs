@@ -131,7 +131,6 @@ namespace FFTSpectrumViewer
 			// 
 			this.saveFileDialog1.FileName = "reu_log.txt";
 			this.saveFileDialog1.Filter = "text files|*.txt";
-
 			// 
 			// checkITU
 			// 

@@ -844,7 +844,6 @@ namespace FFTSpectrumViewer
 		private bool IsLSB(Hashtable hash)
 		{
 			float khz = Convert.ToSingle(((string)hash["khz"]).Trim().Replace(',', '.'), CultureInfo.InvariantCulture) * 1000.0f;
-
 			float qrg = Convert.ToSingle(((string)hash["qrg"]).Trim());
 			if (qrg < khz)
 			{
@@ -1735,7 +1734,6 @@ namespace FFTSpectrumViewer
 							font.Dispose();
 							pix.Dispose();
 							pix2.Dispose();
-
 
 							num++;
 						}

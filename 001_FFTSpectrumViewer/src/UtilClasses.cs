@@ -38,7 +38,6 @@ namespace FFTSpectrumViewer
             // whole incline is one step.
             _step = incline_ms / System.Math.Max(count - 1, 1);
             _wide_step = wide_incline_ms / System.Math.Max(count - 1, 1);
-
         }
 
         /// <summary>

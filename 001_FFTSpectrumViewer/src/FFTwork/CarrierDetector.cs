@@ -295,7 +295,6 @@ namespace FFTwork
                         ++count;
                     }
                     if (power_values_in_db[i] >= power_values_in_db[i + blind_side + j + 1])
-
                     {
                         ++count;
                     }
