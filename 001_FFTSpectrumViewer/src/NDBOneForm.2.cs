@@ -84,9 +84,14 @@ namespace FFTSpectrumViewer
                 }
             });
             _wait_form.ShowDialog();
-            if (_load_thread.IsFaulted)
+            // The worker may still be between closing the wait form and ending.
+            try
             {
-                MessageBox.Show("Can't load the range: " + _load_thread.Exception.InnerException.Message);
+                _load_thread.Wait();
+            }
+            catch (AggregateException ex)
+            {
+                MessageBox.Show("Can't load the range: " + ex.InnerException.Message);
                 return;
             }
 
