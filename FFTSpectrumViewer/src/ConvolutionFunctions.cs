@@ -137,7 +137,7 @@ namespace FFTSpectrumViewer
                     }
                     else
                     {
-                        float first_k = (float)((int)start + 1) - start;
+                        float first_k = (int)start + 1 - start;
                         float last_k = stop - (int)stop;
                         result_values[col] += values_in_db[(int)start] * first_k;
                         if ((int)stop < values_in_db.Length)
@@ -216,7 +216,7 @@ namespace FFTSpectrumViewer
                     }
                     else
                     {
-                        float first_k = (float)((int)start + 1) - start;
+                        float first_k = (int)start + 1 - start;
                         float last_k = stop - (int)stop;
                         result_values[col] += values_in_db[(int)start] * first_k;
                         if ((int)stop < values_in_db.Length)

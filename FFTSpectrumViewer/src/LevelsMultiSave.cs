@@ -47,8 +47,8 @@ namespace FFTSpectrumViewer
 
             int slots_count = _sfr1.GetQRGSlotsCount();
             // With the first slot at 150 000 Hz, the lowest selectable channel is 151 kHz.
-            this.numericFromKhz.Minimum = (decimal)(_sfr1.GetQRGInHerzForSlotNum(0) / 1000 + 1);
-            this.numericFromKhz.Maximum = (decimal)(_sfr1.GetQRGInHerzForSlotNum(slots_count - 1) / 1000);
+            this.numericFromKhz.Minimum = _sfr1.GetQRGInHerzForSlotNum(0) / 1000 + 1;
+            this.numericFromKhz.Maximum = _sfr1.GetQRGInHerzForSlotNum(slots_count - 1) / 1000;
 
             this.numericToKhz.Minimum = this.numericFromKhz.Minimum;
             this.numericToKhz.Maximum = this.numericFromKhz.Maximum;
@@ -74,7 +74,7 @@ namespace FFTSpectrumViewer
 
             // This is the spacing between slots and the search step, so each slot in the window is
             // visited about once. For example, 100 000 Hz over 20 000 slots gives 5 Hz.
-            double freqWidthHz = (double)_sfr1.Properties.Banwidth / (double)slots_count;
+            double freqWidthHz = _sfr1.Properties.Banwidth / (double)slots_count;
 
             int count = slot_levels1.Length;
             if (slot_levels2.Length < count) count = slot_levels2.Length;
@@ -147,9 +147,9 @@ namespace FFTSpectrumViewer
                         }
 
 
-                        summTest = summ1 / (double)count;
-                        summ2 = summ2 / (double)count;
-                        summDif = summDif / (double)count;
+                        summTest = summ1 / count;
+                        summ2 = summ2 / count;
+                        summDif = summDif / count;
 
                         // The slot with the highest mean in file 1 is kept, together with its mean
                         // of file 2 minus file 1. On ties the first slot wins, and an empty window

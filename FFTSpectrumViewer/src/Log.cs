@@ -201,8 +201,8 @@ namespace FFTSpectrumViewer
 			string result = string.Format("MsPerPix: {0}; DotsInConvolution: {1}; HerzPerFrame: {2}; Overlap: {3}; QRG: {5}; Total: {6} secs; Intervals: {7}; NoiseLevel: {8};" +
 				" LevelLimitL: {9}; LevelLimitH: {10}; ConvolutionFilter: {11}; WindowFunc: {4}; WFParam1: {12}; WFParam2: {13}",
 				_milliseconds_per_pixel, _values_in_db == null ? "(null)" : _values_in_db.Length.ToString(), _fft_size_in_herz_per_frame, _overlap, _window_function,
-				_qrg_in_herz, _values_in_db == null ? 0 : ((float)_values_in_db.Length * _milliseconds_per_pixel / 1000.0f), _values_in_db == null ? 0 :
-				(int)((float)_values_in_db.Length * _milliseconds_per_pixel / _period_in_milliseconds), _noise_level,
+				_qrg_in_herz, _values_in_db == null ? 0 : (_values_in_db.Length * _milliseconds_per_pixel / 1000.0f), _values_in_db == null ? 0 :
+				(int)(_values_in_db.Length * _milliseconds_per_pixel / _period_in_milliseconds), _noise_level,
 				string.Format("{0} dB {1}", _level_limit_low, _level_filter_applied_low ? "(filtered)" : "(no filter)"),
 				string.Format("{0} dB {1}", _level_limit_high, _level_filter_applied_high ? "(filtered)" : "(no filter)"),
 				_convolution_filters.Count > 0 ? string.Format("YES ({0})", _convolution_filters.Count) : "NO",

@@ -309,7 +309,7 @@ namespace FFTSpectrumViewer
             // Walks outward, alternating sides: with nearby = 2 the offsets are 3, -3, 4, -4, and
             // so on. The slots within ±nearby are skipped, because they belong to the selected
             // signal itself. The loop stops once the offset reaches _fft_slots_count.
-            for (int i = (int)numericLevelsIncludeNearby.Value + 1; i < (int)_fft_slots_count; i = i >= 0 ? -i : -i + 1)
+            for (int i = (int)numericLevelsIncludeNearby.Value + 1; i < _fft_slots_count; i = i >= 0 ? -i : -i + 1)
             {
                 int cur_slot = slot_num + i;
                 if (cur_slot >= _first_slot_num && cur_slot <= _last_slot_num)

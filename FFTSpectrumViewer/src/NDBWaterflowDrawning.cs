@@ -581,12 +581,12 @@ namespace FFTSpectrumViewer
                                     // Beyond max_gradient_delta the colour fades from orange
                                     // toward white, with green and blue rising over the next
                                     // max_delta - max_gradient_delta dB and then capped at 255.
-                                    v2 = (int)((255.0 - (double)v2) / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta)) + v2;
+                                    v2 = (int)((255.0 - v2) / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta)) + v2;
                                     if (v2 > 255)
                                     {
                                         v2 = 255;
                                     }
-                                    v3 = (int)(1.0 * 255.0 / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta));
+                                    v3 = (int)(255.0 / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta));
                                     if (v3 > 255)
                                     {
                                         v3 = 255;

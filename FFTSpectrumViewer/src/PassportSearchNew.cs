@@ -639,7 +639,7 @@ namespace FFTSpectrumViewer
                 float[] pa = _results[n].PassportAggregate;
                 // Scales the stored passport sonogram by the match bias. For example, bias 25 over
                 // 100 aggregate points gives 0.25.
-                float multiplier = (float)bias / (float)pa.Length;
+                float multiplier = bias / (float)pa.Length;
                 DirectBitmap bit_map = DrawingUtils.GetConvolutionSonogramForLoadedLogging(_PassportSearch_Mechanics.NDBPassports[n].Hash, true, 0, 0, multiplier);
                 pictureSonogramPassport.Image = bit_map.Bitmap;
                 chartAggregatePassport.Series[0].Points.Clear();
@@ -655,7 +655,7 @@ namespace FFTSpectrumViewer
 
                 }
 
-                float interval_ms = (float)_results[n].IntervalMs;
+                float interval_ms = _results[n].IntervalMs;
                 int slot = _results[n].SlotNum;
                 float[] slot_values = _results[n].SlotValues;
                 float noise_level = LevelStatController.GetNoiseLevelFromLevels(slot_values);
@@ -1003,7 +1003,7 @@ namespace FFTSpectrumViewer
                     h.Add("logtime", logdate);
                     // Milliseconds are converted to seconds, for example 30500 ms gives "30.5".
                     // ToString uses the current culture.
-                    h.Add("measuredinterval", ((float)result.IntervalMs / 1000f).ToString());
+                    h.Add("measuredinterval", (result.IntervalMs / 1000f).ToString());
                     h.Add("comment", "");
                     h.Add("qrg", result.QRG_In_Herz.ToString());
                     h.Add("signaldb", signal_delta.ToString("F2"));

@@ -233,8 +233,8 @@ namespace FFTSpectrumViewer
 			// Mono's libgdiplus cannot measure a font made on a private collection's family
 			// (FontFamilyNotFound), so the fonts are made by the family's name, which the installed
 			// font of that name answers.
-			richLoggings.Font = new Font(family.Name, 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			triStateTreeView1.Font = new Font(family.Name, 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+			richLoggings.Font = new Font(family.Name, 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			triStateTreeView1.Font = new Font(family.Name, 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 
 			_checkedRadioButton = radioSortByQRG;
 			radioSortByQRG.Checked = true;
@@ -1716,7 +1716,7 @@ namespace FFTSpectrumViewer
 							Graphics g = Graphics.FromImage(pix2.Bitmap);
 							g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 							g.FillRectangle(Brushes.White, 0, 0, pix2.Width, pix2.Height);
-							Font font = new Font("Franklin Gothic Medium", 11.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(204)));
+							Font font = new Font("Franklin Gothic Medium", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 204);
 							g.DrawString(ss, font, Brushes.RoyalBlue, 3, 3, string_format);
 							// A sonogram wider than 800 px is scaled to fit. Narrower ones are
 							// drawn at their own size.

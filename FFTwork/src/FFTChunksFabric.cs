@@ -27,7 +27,7 @@ namespace FFTwork
       {
          List<FFTChunk> chunks = new List<FFTChunk>();
 
-         double hz_per_sample = (double)bandwidth_in_herz / (double)fft_size;
+         double hz_per_sample = bandwidth_in_herz / (double)fft_size;
          // Bin 0 sits at the lower band edge, centre minus bandwidth/2. Bins below lower_hz and
          // above upper_hz are left out.
          int fft_begin = (int)((lower_hz - (central_qrg_in_herz - bandwidth_in_herz / 2)) / hz_per_sample);
@@ -198,7 +198,7 @@ namespace FFTwork
       /// </summary>
       private static FFTChunk GetChunk(int from_hz, int to_hz, int central_qrg_in_herz, int bandwidth_in_herz, int fft_size)
       {
-         double hz_per_sample = (double)bandwidth_in_herz / (double)fft_size;
+         double hz_per_sample = bandwidth_in_herz / (double)fft_size;
          int fft_begin = (int)((from_hz - (central_qrg_in_herz - bandwidth_in_herz / 2)) / hz_per_sample);
          int fft_end = fft_size - (int)((central_qrg_in_herz + bandwidth_in_herz / 2 - to_hz) / hz_per_sample);
 

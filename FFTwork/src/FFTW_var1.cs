@@ -343,7 +343,7 @@ namespace FFTwork
                 // The exponent runs from large positive near i = 0 to large negative near sigma·N,
                 // so the logistic climbs from 0 to 1. The denominator cannot be zero because i <
                 // sigma·N strictly here.
-                var z_plus_eps = sigma * ((double)N / (double)(i)) - (sigma * N / ((sigma * (double)N) - (double)i));
+                var z_plus_eps = sigma * (N / (double)(i)) - (sigma * N / ((sigma * N) - i));
                 return (1 / (1 + Math.Exp(z_plus_eps)));
             }
             else if (i >= sigma * N && i <= N / 2)
@@ -391,7 +391,7 @@ namespace FFTwork
         public static double kaiser_2(int i, int N, double alpha)
         {
             var denom = modified_bessel_first_kind_zero_order(Math.PI * alpha, 12);
-            var k = (double)2 * i / (double)N - 1;
+            var k = 2.0 * i / N - 1;
             k = 1 - k * k;
 
             var argument = Math.PI * alpha;

@@ -254,7 +254,7 @@ namespace FFTwork
                         sw_frame.Elapsed.TotalMilliseconds);
                     sw_frame.Reset();
 
-                    double herz_in_point = (double)_reader.Properties.BandwidthInHerz / (double)_fft_size;
+                    double herz_in_point = _reader.Properties.BandwidthInHerz / (double)_fft_size;
                     // Invoke blocks this worker until the UI thread has run the delegate, so the
                     // values array handed over is not changed during the drawing.
                     _invoke_control.Invoke(new MethodInvoker(delegate
@@ -331,7 +331,7 @@ namespace FFTwork
                         sw_frame.Elapsed.TotalMilliseconds);
                     sw_frame.Reset();
 
-                    double herz_in_point = (double)_reader.Properties.BandwidthInHerz / (double)_fft_size;
+                    double herz_in_point = _reader.Properties.BandwidthInHerz / (double)_fft_size;
                     _invoke_control.Invoke(new MethodInvoker(delegate
                     {
                         _invoke_update_progress_delegate(_reader.Position / (_reader.Properties.BitsPerSample / 4));

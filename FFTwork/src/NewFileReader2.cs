@@ -117,7 +117,7 @@ namespace FFTwork
             // odd bandwidth down.
             _qrg_scale_firs_qrg = _props.CentralQRGinHerz - _props.Banwidth / 2;
 
-            float qrg_correction = (float)_props.Banwidth / (float)_props.FFTSize;
+            float qrg_correction = _props.Banwidth / (float)_props.FFTSize;
 
             // There is one entry per whole hertz from 0 to Banwidth inclusive, giving the nearest
             // slot. For example, with Banwidth 48000 and FFTSize 4096, 24000 Hz maps to slot 2048.
@@ -132,7 +132,7 @@ namespace FFTwork
                 _qrg_scale_qrg_in_herz_for_slot_num[ii] = _qrg_scale_firs_qrg + (int)Math.Round(ii * qrg_correction);
             }
 
-            var scale_k = (double)(_props.FFTSize) / (double)_props.Banwidth;
+            var scale_k = _props.FFTSize / (double)_props.Banwidth;
             for (int ii = 0; ii < _qrg_scale_slotnum_by_qrg_in_herz_step_1herz.Length; ii++)
             {
                 _qrg_scale_slotnum_by_qrg_in_herz_step_1herz[ii] = (int)Math.Round(scale_k * ii);
@@ -171,7 +171,7 @@ namespace FFTwork
         }
         public float GetFFTResolutionInHerzPerFrame()
         {
-            return (float)_props.Banwidth / (float)_props.FFTSize;
+            return _props.Banwidth / (float)_props.FFTSize;
         }
         public double GetTimeResolutionInSecondsPerPoint()
         {
@@ -180,7 +180,7 @@ namespace FFTwork
             // The seconds per stored frame: the frames averaged per record times the hop in
             // samples, divided by the sample rate, where the bandwidth stands in as the sample
             // rate.
-            return (double)_props.FFTFramesInRecord * real_overlap_size_in_bins / (double)_props.Banwidth;
+            return _props.FFTFramesInRecord * real_overlap_size_in_bins / _props.Banwidth;
         }
         public float GetTimeResolutionInPointsPerSecond()
         {
@@ -214,7 +214,7 @@ namespace FFTwork
             }
 
             _qrg_scale_firs_qrg = _props.CentralQRGinHerz - _props.Banwidth / 2;
-            float qrg_correction = (float)_props.Banwidth / (float)_props.FFTSize;
+            float qrg_correction = _props.Banwidth / (float)_props.FFTSize;
             return _qrg_scale_firs_qrg + qrg_correction * n;
         }
         public long GetNumOfValuesInOneQRGSlot()
@@ -284,7 +284,7 @@ namespace FFTwork
                         Buffer.BlockCopy(by, 0, temp16, 0, by.Length);
                         for (int jj = 0; jj < temp16.Length; jj++)
                         {
-                            float val = (float)temp16[jj] / (float)128;
+                            float val = temp16[jj] / 128f;
                             _buffer[ii][jj] = val;
                         }
                     }

@@ -207,7 +207,7 @@ namespace FFTwork
 
         private void InitQRGScales()
         {
-            _qrg_step = (double)_props.Banwidth / (double)_props.FFTSize;
+            _qrg_step = _props.Banwidth / (double)_props.FFTSize;
 
             int min_qrg_slot = _fft_chunks[0].StartSlotIndex;
             // The slot span runs from the first chunk's start to the last chunk's end. Any gaps
@@ -244,13 +244,13 @@ namespace FFTwork
         }
         public float GetFFTResolutionInHerzPerFrame()
         {
-            return (float)_props.Banwidth / (float)_props.FFTSize;
+            return _props.Banwidth / (float)_props.FFTSize;
         }
         public static double GetTimeResolutionInSecondsPerPoint(int fft_size, int overlap_in_percents, int bandwidth_hz, int averaged_frames_in_record = 1)
         {
             int foverlap;
             double real_overlap_size_in_bins = CommonFunctions.GetOverlapSizeInFFTBins(fft_size, overlap_in_percents, out foverlap);
-            return (double)averaged_frames_in_record * real_overlap_size_in_bins / (double)bandwidth_hz;
+            return averaged_frames_in_record * real_overlap_size_in_bins / bandwidth_hz;
         }
         public double GetTimeResolutionInSecondsPerPoint()
         {
@@ -411,7 +411,7 @@ namespace FFTwork
             {
                 for (long ii = data_offset; ii < _buffer_int16.Length; ii += _fft_chunks[file_num].SlotCount)
                 {
-                    buffer_to_write_to[start_position_to_write2++] = (float)_buffer_int16[ii] / (float)128;
+                    buffer_to_write_to[start_position_to_write2++] = _buffer_int16[ii] / 128f;
                 }
             }
             else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_byte8)

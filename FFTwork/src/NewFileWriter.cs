@@ -200,7 +200,7 @@ namespace FFTwork
 
                     // Only the low byte of the Int16 form is stored, which for -128..127 equals
                     // the sbyte's two's-complement byte.
-                    byte[] temp = BitConverter.GetBytes((Int16)value); 
+                    byte[] temp = BitConverter.GetBytes(value); 
 
                     _writer._buffer_A._buffer[fc_i][offset + slot_i] = temp[0];
                     

@@ -52,7 +52,7 @@ namespace FFTwork
         {
             _current_sample = sample_num;
             // Float division keeps the fraction; a sample_count of 0 yields NaN or infinity.
-            _curent_second = _total_seconds * ((float)_current_sample / (float)_sample_count);
+            _curent_second = _total_seconds * (_current_sample / (float)_sample_count);
 
             Update();
         }
@@ -61,7 +61,7 @@ namespace FFTwork
         {
             // Width minus 2 is taken as the usable bar width; e.g. a click at X=149 on a 300-pixel
             // bar gives 149/298 = 0.5.
-            double percent = (double)(e.X) / (double)(_bar.Width - 2);
+            double percent = e.X / (double)(_bar.Width - 2);
 
             _current_sample = (long)Math.Round(_sample_count * percent);
                        

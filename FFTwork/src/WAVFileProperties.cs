@@ -141,7 +141,7 @@ namespace FFTwork
             get
             {
                 // Duration = data bytes / bytes per second; e.g. 96,000,000 / 768,000 = 125 s.
-                return TimeSpan.FromSeconds((double)_data_chunk_length / (double)this.AverageBytesPerSecond);
+                return TimeSpan.FromSeconds(_data_chunk_length / (double)this.AverageBytesPerSecond);
             }
         }
 

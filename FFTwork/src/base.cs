@@ -271,7 +271,7 @@ namespace FFTwork
             // The number of frames per buffer is the byte budget divided by fft_size. For example,
             // 16 MB with an fft_size of 4096 gives 4096 frames. This count ignores the element
             // size, so the real bytes used are that figure times sizeof(T).
-            long number_of_ffts = (long)size_in_mb * 1024 * 1024 / ((long)fft_size);
+            long number_of_ffts = (long)size_in_mb * 1024 * 1024 / fft_size;
             if (number_of_ffts > int.MaxValue)
             {
                 throw new Exception();

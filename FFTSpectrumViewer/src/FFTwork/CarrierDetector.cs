@@ -418,7 +418,7 @@ namespace FFTwork
                         ++count;
                     }
 
-                    _average_values[i] = _average_values[i] / (float)count;
+                    _average_values[i] = _average_values[i] / count;
                 }
                 // The margin uses the sensitive width because it is the larger one (6 versus 3).
                 // This keeps both tests inside the array.
