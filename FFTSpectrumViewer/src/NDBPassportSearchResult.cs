@@ -11,7 +11,7 @@ namespace FFTSpectrumViewer
         /// negative one.
         /// </summary>
         public float overall_max_correlation = float.MinValue;
-        public int iterator_for_result_for_qrg;
+        public int best_interval_index;
         public NDBPassportSearchResultForQRG best_result;
         public List<KeyValuePair<float, NDBPassportSearchResultForQRG>> ResultsForDifferentQRG =
             new List<KeyValuePair<float, NDBPassportSearchResultForQRG>>();

@@ -152,7 +152,7 @@ namespace FFTSpectrumViewer
                     // therefore share the same report columns.
                     string rey_searching_string = string.Format("{0}_{1}_{2}", p.KHZ.Trim(), p.ID.Trim(), p.ITU.Trim());
 
-                    object obj = _PassportSearch_Mechanics.REUReader._hash[rey_searching_string.ToLower()];
+                    object obj = _PassportSearch_Mechanics.REUReader._row_index_by_station[rey_searching_string.ToLower()];
                     if (obj != null)
                     {
                         var row = _PassportSearch_Mechanics.REUReader._reu_list[(int)obj];
@@ -355,7 +355,7 @@ namespace FFTSpectrumViewer
                                     result_for_qrg.interval_deltas_for_aggregates[result_for_qrg_iterator] = interval_deviation_iterator;
 
                                     result_for_qrg.aggregates_for_different_intervals[result_for_qrg_iterator] =
-                                        ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(_slot_values[qrg_iterator], interval_to_try, _milliseconds_per_pixel, 50, interval_ms_current, out result_for_qrg.intervals_count_for_aggregates[result_for_qrg_iterator], out time_per_pixel);
+                                        ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(_slot_values[qrg_iterator], interval_to_try, _milliseconds_per_pixel, NDBPassport.MillisecondsPerFrameCONST, interval_ms_current, out result_for_qrg.intervals_count_for_aggregates[result_for_qrg_iterator], out time_per_pixel);
 
                                     result_for_qrg.level5_95_for_different_intervals[result_for_qrg_iterator] =
                                         ConvolutionFunctions.GetDBLevelFor5_95_Quantile(
@@ -432,7 +432,7 @@ namespace FFTSpectrumViewer
                                         search_result.overall_max_correlation = result_for_qrg.correlation_for_different_intervals[interval_iterator];
                                         search_result.overall_max_qrg = _qrg_values[qrg_iterator];
                                         search_result.overall_max_interval = result_for_qrg.intervals_for_aggregates[interval_iterator];
-                                        search_result.iterator_for_result_for_qrg = interval_iterator;
+                                        search_result.best_interval_index = interval_iterator;
                                         search_result.best_result = result_for_qrg;
                                     }
                                 }
@@ -781,7 +781,7 @@ namespace FFTSpectrumViewer
                     float[] bigger_levels = CommonFunctions.GetBiasedLevels(values, bias_for_levels);
                     float noise_level = LevelStatController.GetNoiseLevelFromLevels(bigger_levels);
 
-                    DirectBitmap dbmp = DrawingUtils.GetConvolutionImage(bigger_levels, interval, noise_level, _milliseconds_per_pixel, float.MaxValue, float.MinValue, true, Column_Num_Distance, 5);
+                    DirectBitmap dbmp = DrawingUtils.GetConvolutionImage(bigger_levels, interval, noise_level, _milliseconds_per_pixel, float.MaxValue, float.MinValue, true, 10, 5);
 
                     // The picture height is capped so the image never extends past the bottom of
                     // the upper split panel.
@@ -818,7 +818,7 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void ShowPassport(int n)
         {
-            DirectBitmap dbmp = DrawingUtils.GetConvolutionSonogramForLoadedLogging(_PassportSearch_Mechanics.NDBPassports[n].Hash, true, Column_Num_DoublePass, 5, 0f);
+            DirectBitmap dbmp = DrawingUtils.GetConvolutionSonogramForLoadedLogging(_PassportSearch_Mechanics.NDBPassports[n].Hash, true, 20, 5, 0f);
             pictureSonogramPassport.Image = dbmp.Bitmap;
 
             float[] aggregate_values = _PassportSearch_Mechanics.NDBPassports[n].AggregateValues;
@@ -929,7 +929,7 @@ namespace FFTSpectrumViewer
 
                     NDBPassportSearchResultForQRG search_result_for_qrg = search_result.best_result;
 
-                    int interval_iter = search_result.iterator_for_result_for_qrg;
+                    int interval_iter = search_result.best_interval_index;
 
                     var row = FindREU_ROW(ndb.KHZ, ndb.ID, ndb.ITU, ndb.S_P);
 

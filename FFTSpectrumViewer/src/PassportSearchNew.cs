@@ -307,7 +307,7 @@ namespace FFTSpectrumViewer
                 string NDB_Name_For_Check = string.Format("{0}_{1}_{2}", passport.KHZ.Trim(), passport.ID.Trim(), passport.ITU.Trim());
                 // The lookup key is KHZ_ID_ITU in lower case, without the offset that NDB_Name
                 // carries. If no entry is found, the three REU columns stay empty.
-                object obj_index = _PassportSearch_Mechanics.REUReader._hash[NDB_Name_For_Check.ToLower()];
+                object obj_index = _PassportSearch_Mechanics.REUReader._row_index_by_station[NDB_Name_For_Check.ToLower()];
                 if (obj_index != null)
                 {
                     string[] row = _PassportSearch_Mechanics.REUReader._reu_list[(int)obj_index];

@@ -125,7 +125,7 @@ namespace FFTSpectrumViewer
         /// Station key, as REU_LIST.GetHashStringForStation builds it, to the row's index in
         /// _reu_list. Of rows with the same key the last one is kept.
         /// </summary>
-        public Hashtable _hash = new Hashtable();
+        public Hashtable _row_index_by_station = new Hashtable();
         public List<string[]> _reu_list = new List<string[]>();
         /// <summary>
         /// Lower-case column name to the column's index in a row.
@@ -150,7 +150,7 @@ namespace FFTSpectrumViewer
                 station["khz"] = row[(int)_column_names_hash["khz"]];
                 station["id"] = row[(int)_column_names_hash["id"]];
                 station["itu"] = row[(int)_column_names_hash["itu"]];
-                _hash[REU_LIST.GetHashStringForStation(station)] = _reu_list.Count;
+                _row_index_by_station[REU_LIST.GetHashStringForStation(station)] = _reu_list.Count;
                 _reu_list.Add(row);
             }
         }

@@ -292,7 +292,7 @@ namespace FFTSpectrumViewer
                                     {
                                         float[] vals = null;
                                             vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(TASK_ARRAY_ReadResults[slot_num_to_analyze].Result,
-                                                interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, 50);
+                                                interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, NDBPassport.MillisecondsPerFrameCONST);
                                         stretched_aggregates.Add(interval, vals);
                                     }
                                     if (stretch_interval_ms <= -deviation_ms - wide_deviation_step || stretch_interval_ms >= deviation_ms)
@@ -318,7 +318,7 @@ namespace FFTSpectrumViewer
                                         float[] vals = null;
 
                                         vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(TASK_ARRAY_ReadResults[slot_num_to_analyze].Result,
-                                            interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, 50);
+                                            interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, NDBPassport.MillisecondsPerFrameCONST);
 
                                         stretched_aggregates.Add(interval, vals);
                                     }

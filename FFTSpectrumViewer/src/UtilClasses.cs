@@ -139,7 +139,7 @@ namespace FFTSpectrumViewer
                     int time_bias;
                     float time_bias_value;
                     float[] vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(notstore_values, _passport.Interval_Ms,
-                        _passport.MsPerPix, 50, interval, out time_bias, out time_bias_value);
+                        _passport.MsPerPix, NDBPassport.MillisecondsPerFrameCONST, interval, out time_bias, out time_bias_value);
                     NDBPassport.MeandrizePassportAggregateVals(vals);
                     // The float interval is the key. A repeated interval throws on the add, and
                     // lookups must produce bit-identical floats.
@@ -166,7 +166,7 @@ namespace FFTSpectrumViewer
                 int time_bias;
                 float time_bias_value;
                 float[] vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(notstore_values, _passport.Interval_Ms,
-                        _passport.MsPerPix, 50, interval_temp, out time_bias, out time_bias_value);
+                        _passport.MsPerPix, NDBPassport.MillisecondsPerFrameCONST, interval_temp, out time_bias, out time_bias_value);
                 NDBPassport.MeandrizePassportAggregateVals(vals);
                 _passport_stretched_aggregate_values.Add(interval_temp, vals);
             }

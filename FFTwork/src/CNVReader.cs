@@ -77,7 +77,7 @@ namespace FFTwork
             }
             long rest_mod = worker.SetNewOutFile(_readers[i], append);
 
-            int overlap = CommonFunctions.GetOverlapSizeInFFTBins(_fft_size, _overlap_in_percents, out int overlap_to_replace);
+            int overlap = CommonFunctions.GetStepSizeInFFTBins(_fft_size, _overlap_in_percents, out int overlap_to_replace);
 
             // This is the span covered by buffer_size_in_ffts windows, each one step apart. For
             // example, fft 1024 at 50% overlap gives a step of 512, so 8 FFTs span 512*7+1024 =

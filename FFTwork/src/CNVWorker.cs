@@ -114,7 +114,7 @@ namespace FFTwork
             int total_samples = total_length_of_raw_data / bytes_on_one_sample;
 
             int size_to_replace;
-            int in_step = CommonFunctions.GetOverlapSizeInFFTBins(_fft_size, _overlap_in_percents, out size_to_replace);
+            int in_step = CommonFunctions.GetStepSizeInFFTBins(_fft_size, _overlap_in_percents, out size_to_replace);
 
             // When the data is shorter than one FFT, nothing is computed and _prev_rest is left
             // unchanged, so these bytes are dropped.
@@ -192,7 +192,7 @@ namespace FFTwork
                   {
                       int index_begin = taskInfo.in_buffer_index_from + taskInfo.in_step_in_bytes * ii;
                       float[] f_arr = _fft.FFT_with_window_func_multith_mem_economy(_fft_plans[taskInfo.task_index], taskInfo.in_buffer, index_begin, bits_per_sample, is_float);
-                      FastFourierTransform.nfft(f_arr);
+                      FastFourierTransform.fftshift(f_arr);
                      _file_writer.ConvertToDbAndWrite(f_arr, taskInfo.out_buffer_index + ii);
                   }
                }, opt);

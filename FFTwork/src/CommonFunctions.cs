@@ -7,7 +7,7 @@ namespace FFTwork
       /// example, fft 1024 at 25% gives a step of 768 with 256 overlapping. Zero or negative
       /// percent gives no overlap.
       /// </summary>
-      public static int GetOverlapSizeInFFTBins(long fft_size, long overlap_in_percents, out int size_to_replace)
+      public static int GetStepSizeInFFTBins(long fft_size, long overlap_in_percents, out int size_to_replace)
       {
          size_to_replace = 0;
          if (overlap_in_percents > 0)

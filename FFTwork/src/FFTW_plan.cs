@@ -16,7 +16,7 @@ namespace FFTwork
       public GCHandle hdin;
       public GCHandle hdout;
       public IntPtr fplan2;
-      public fftwf_plan mplan2;
+      public fftwf_plan mplan;
       public fftwf_complexarray mfin;
       public fftwf_complexarray mfout;
       public fftw_complexarray mdin;
@@ -45,7 +45,7 @@ namespace FFTwork
 
          mfin = new fftwf_complexarray(fft_size);
          mfout = new fftwf_complexarray(fft_size);
-         mplan2 = fftwf_plan.dft_1d(fft_size, mfin, mfout, fftw_direction.Forward, fftw_flags.Estimate);
+         mplan = fftwf_plan.dft_1d(fft_size, mfin, mfout, fftw_direction.Forward, fftw_flags.Estimate);
       }
 
       public void ZeroOUT()

@@ -11,7 +11,7 @@ namespace FFTwork
    {
       #region definitions
 
-      public fftwf_plan mplan2;
+      public fftwf_plan mplan;
       public fftwf_complexarray mfin;
       public fftwf_complexarray mfout;
       public float[] fin;
@@ -33,7 +33,7 @@ namespace FFTwork
          fin = new float[fft_size * 2];
          mfin = new fftwf_complexarray(fft_size);
          mfout = new fftwf_complexarray(fft_size);
-         mplan2 = fftwf_plan.dft_1d(fft_size, mfin, mfout, fftw_direction.Forward, fftw_flags.Estimate);
+         mplan = fftwf_plan.dft_1d(fft_size, mfin, mfout, fftw_direction.Forward, fftw_flags.Estimate);
       }
 
       /// <summary>

@@ -476,7 +476,7 @@ namespace FFTwork
             
             _plan.ZeroOUT();
             _plan.mfin.SetData(_plan.fin);
-            _plan.mplan2.Execute();
+            _plan.mplan.Execute();
             return _plan.mfout.GetData_Float();
         }
         /// <summary>
@@ -491,7 +491,7 @@ namespace FFTwork
 
             plan.ZeroOUT();
             plan.mfin.SetData(plan.fin);
-            plan.mplan2.Execute();
+            plan.mplan.Execute();
             return plan.mfout.GetData_Float();
         }
 
@@ -506,7 +506,7 @@ namespace FFTwork
             plan.DoPrepareWithWindowFunc(read_array, offset, bits_per_sample, is_float, _multith_window_func);
 
             plan.mfin.SetData(plan.fin);
-            plan.mplan2.Execute();
+            plan.mplan.Execute();
             return plan.mfout.GetData_Float();
         }
 

@@ -200,7 +200,7 @@ namespace FFTwork
             FFTCalculationThread cur_thrd = new FFTCalculationThread(_fft_size);
 
             // The first read fills a whole frame of fft_size points; later reads take only the
-            // count returned by GetOverlapSizeInFFTBins, and the rest of the frame is reused as
+            // count returned by GetStepSizeInFFTBins, and the rest of the frame is reused as
             // overlap.
             var frames_left = _fft_size;
 
@@ -209,7 +209,7 @@ namespace FFTwork
                 sw_frame.Start();
 
                 Int32 overlap_size_in_points;
-                frames_left = CommonFunctions.GetOverlapSizeInFFTBins(
+                frames_left = CommonFunctions.GetStepSizeInFFTBins(
                     _fft_size,
                     _overlap_in_percents,
                     out overlap_size_in_points);
@@ -236,9 +236,9 @@ namespace FFTwork
 
                 sw_frame.Stop();
 
-                // nfft runs after sw_frame stops, so its time and the time of the file write are
+                // fftshift runs after sw_frame stops, so its time and the time of the file write are
                 // not counted in the frame time.
-                FastFourierTransform.nfft(values);
+                FastFourierTransform.fftshift(values);
                 _sfw.Write(values);
 
                 if (sw_msg_show.Elapsed.TotalMilliseconds >= 1000)

@@ -176,7 +176,7 @@ namespace FFTwork
         public double GetTimeResolutionInSecondsPerPoint()
         {
             int foverlap;
-            double real_overlap_size_in_bins = CommonFunctions.GetOverlapSizeInFFTBins(_props.FFTSize, _props.FFTOverlapInPercents, out foverlap);
+            double real_overlap_size_in_bins = CommonFunctions.GetStepSizeInFFTBins(_props.FFTSize, _props.FFTOverlapInPercents, out foverlap);
             // The seconds per stored frame: the frames averaged per record times the hop in
             // samples, divided by the sample rate, where the bandwidth stands in as the sample
             // rate.

@@ -249,7 +249,7 @@ namespace FFTwork
         public static double GetTimeResolutionInSecondsPerPoint(int fft_size, int overlap_in_percents, int bandwidth_hz, int averaged_frames_in_record = 1)
         {
             int foverlap;
-            double real_overlap_size_in_bins = CommonFunctions.GetOverlapSizeInFFTBins(fft_size, overlap_in_percents, out foverlap);
+            double real_overlap_size_in_bins = CommonFunctions.GetStepSizeInFFTBins(fft_size, overlap_in_percents, out foverlap);
             return averaged_frames_in_record * real_overlap_size_in_bins / bandwidth_hz;
         }
         public double GetTimeResolutionInSecondsPerPoint()

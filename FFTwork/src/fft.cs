@@ -64,7 +64,7 @@ namespace FFTwork
         /// <summary>
         /// Swaps the two halves so bin 0 moves to the middle, e.g. [a b c d] becomes [c d a b].
         /// </summary>
-        public static Complex[] nfft(Complex[] X)
+        public static Complex[] fftshift(Complex[] X)
         {
             var N = X.Length;
             Complex[] erg = new Complex[N];
@@ -76,7 +76,7 @@ namespace FFTwork
             return erg;
         }
 
-        public static double[] nfft(double[] X)
+        public static double[] fftshift(double[] X)
         {
             var N = X.Length;
             double[] erg = new double[N];
