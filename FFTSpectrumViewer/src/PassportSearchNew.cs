@@ -95,10 +95,9 @@ namespace FFTSpectrumViewer
             comboRangeAzimuth.Items.Clear();
             try
             {
-                string s = Settings.Default.SkimmerRangeAzimuth;
-                string[] ss = s.Split(new char[]{'/'}, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string s1 in ss)
-                    comboRangeAzimuth.Items.Add(s1);
+                string[] saved_entries = Settings.Default.SkimmerRangeAzimuth.Split(new char[]{'/'}, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string entry in saved_entries)
+                    comboRangeAzimuth.Items.Add(entry);
             }
             catch { }
 
@@ -201,19 +200,19 @@ namespace FFTSpectrumViewer
             // The grouping loop below depends on that: it only compares each entry with its left
             // neighbour.
             _selected_for_search_passports.Sort(comparer);
-            int qrg_calc;
+            int side_band;
             // Seeds the first group from entry 0. The sign of the computed side band picks which
-            // best-index slot it fills: zero or positive goes to LSB, negative goes to USB.
-            CommonFunctions.GetSideBandInHerz(_PassportSearch_Mechanics.NDBPassports[_selected_for_search_passports[0]].KHZ, _results[_selected_for_search_passports[0]].QRG_In_Herz, out qrg_calc);
-            float currentMax = _results[_selected_for_search_passports[0]].Correlation;
-            int best_LSB_index = -1;
+            // best-index slot it fills: zero or positive goes to USB, negative goes to LSB.
+            CommonFunctions.GetSideBandInHerz(_PassportSearch_Mechanics.NDBPassports[_selected_for_search_passports[0]].KHZ, _results[_selected_for_search_passports[0]].QRG_In_Herz, out side_band);
+            float group_max_correlation = _results[_selected_for_search_passports[0]].Correlation;
             int best_USB_index = -1;
-            if (qrg_calc >= 0)
-                best_LSB_index = 0;
-            else
+            int best_LSB_index = -1;
+            if (side_band >= 0)
                 best_USB_index = 0;
-            int start = 0;
-            int group = 0;
+            else
+                best_LSB_index = 0;
+            int group_start = 0;
+            int group_num = 0;
             // Walks one step past the end of the sorted list so that the last group is closed by
             // the same code that closes the earlier ones. At i == Count nothing is compared and
             // the loop falls straight through to the group write-back, then breaks.
@@ -222,23 +221,23 @@ namespace FFTSpectrumViewer
                 if (i < _selected_for_search_passports.Count)
                 {
                     // compare neighbours
-                    CommonFunctions.GetSideBandInHerz(_PassportSearch_Mechanics.NDBPassports[_selected_for_search_passports[i]].KHZ, _results[_selected_for_search_passports[i]].QRG_In_Herz, out qrg_calc);
+                    CommonFunctions.GetSideBandInHerz(_PassportSearch_Mechanics.NDBPassports[_selected_for_search_passports[i]].KHZ, _results[_selected_for_search_passports[i]].QRG_In_Herz, out side_band);
                     // Same group as the previous entry. The group's maximum correlation is
                     // updated, along with the best index for this entry's side band. The other
                     // side band's best index is left alone, so a group can mark up to two rows as
                     // best.
                     if (comparer.Compare(_selected_for_search_passports[i], _selected_for_search_passports[i - 1]) == 0)
                     {
-                        if (_results[_selected_for_search_passports[i]].Correlation > currentMax)
-                            currentMax = _results[_selected_for_search_passports[i]].Correlation;
-                        if (qrg_calc >= 0)
+                        if (_results[_selected_for_search_passports[i]].Correlation > group_max_correlation)
+                            group_max_correlation = _results[_selected_for_search_passports[i]].Correlation;
+                        if (side_band >= 0)
                         {
-                            if (best_LSB_index == -1 || _results[_selected_for_search_passports[i]].Correlation > _results[_selected_for_search_passports[best_LSB_index]].Correlation)
-                                best_LSB_index = i;
+                            if (best_USB_index == -1 || _results[_selected_for_search_passports[i]].Correlation > _results[_selected_for_search_passports[best_USB_index]].Correlation)
+                                best_USB_index = i;
                         }
                         else
-                            if (best_USB_index == -1 || _results[_selected_for_search_passports[i]].Correlation > _results[_selected_for_search_passports[best_USB_index]].Correlation)
-                            best_USB_index = i;
+                            if (best_LSB_index == -1 || _results[_selected_for_search_passports[i]].Correlation > _results[_selected_for_search_passports[best_LSB_index]].Correlation)
+                            best_LSB_index = i;
 
                         // The loop guard already makes this condition true here, so a matching
                         // neighbour always skips the group write-back.
@@ -247,19 +246,19 @@ namespace FFTSpectrumViewer
                     }
                 }
 
-                // Closes the group [start, i). Every member gets the group maximum and the group
+                // Closes the group [group_start, i). Every member gets the group maximum and the group
                 // number. For example, correlations 0.9, 0.7, 0.8 in one group all get
                 // MaxCorrelationForThisNDB = 0.9.
-                for (int z = start; z < i; z++)
+                for (int z = group_start; z < i; z++)
                 {
-                    _results[_selected_for_search_passports[z]].MaxCorrelationForThisNDB = currentMax;
-                    _results[_selected_for_search_passports[z]].NDBGroupNum = group;
+                    _results[_selected_for_search_passports[z]].MaxCorrelationForThisNDB = group_max_correlation;
+                    _results[_selected_for_search_passports[z]].NDBGroupNum = group_num;
                 }
-                if (best_LSB_index >= 0)
-                    _results[_selected_for_search_passports[best_LSB_index]].IsBestLSBUSBValue = true;
-
                 if (best_USB_index >= 0)
                     _results[_selected_for_search_passports[best_USB_index]].IsBestLSBUSBValue = true;
+
+                if (best_LSB_index >= 0)
+                    _results[_selected_for_search_passports[best_LSB_index]].IsBestLSBUSBValue = true;
 
                 if (i >= _selected_for_search_passports.Count)
                     break;
@@ -267,62 +266,62 @@ namespace FFTSpectrumViewer
                 // Entry i starts a new group. Its correlation becomes the new maximum, and only
                 // the best index for its own side band is set. The other is reset to -1 so the
                 // previous group's best row is not carried over.
-                currentMax = _results[_selected_for_search_passports[i]].Correlation;
-                if (qrg_calc >= 0)
+                group_max_correlation = _results[_selected_for_search_passports[i]].Correlation;
+                if (side_band >= 0)
                 {
-                    best_LSB_index = i;
-                    best_USB_index = -1;
+                    best_USB_index = i;
+                    best_LSB_index = -1;
                 }
                 else
                 {
-                    best_LSB_index = -1;
-                    best_USB_index = i;
+                    best_USB_index = -1;
+                    best_LSB_index = i;
                 }
 
-                start = i;
-                group++;
+                group_start = i;
+                group_num++;
             }
 
 
             // sort list by group
             ResultGroupComparer group_comparer = new ResultGroupComparer(_results);
-            // Re-sorts by the group fields just written. The row order and the running counter j
+            // Re-sorts by the group fields just written. The row order and the running counter group_order
             // below then follow the group order, not the order of the passport comparer.
             _selected_for_search_passports.Sort(group_comparer);
 
 
             // update the result in the main table
-            int j = 0;
+            int group_order = 0;
             // Looked up by name so that moving grid columns in the designer does not break the
             // colour lookup below.
             int col_corre_index = dataGridView1.Columns["Correlation"].Index;
-            foreach (int itemIndex in _selected_for_search_passports)
+            foreach (int passport_num in _selected_for_search_passports)
             {
-                NDBPassport passport = _PassportSearch_Mechanics.NDBPassports[itemIndex];
+                NDBPassport passport = _PassportSearch_Mechanics.NDBPassports[passport_num];
                 string NDB_Name = string.Format("{0}_{1}_{2}_{3}", passport.KHZ.Trim(), passport.ID.Trim(), passport.ITU.Trim(), passport.Offset);
 
                 string reu_last = "";
                 string reu_logs = "";
                 string heard = "";
-                string NDB_Name_For_Check = string.Format("{0}_{1}_{2}", passport.KHZ.Trim(), passport.ID.Trim(), passport.ITU.Trim());
+                string reu_key = string.Format("{0}_{1}_{2}", passport.KHZ.Trim(), passport.ID.Trim(), passport.ITU.Trim());
                 // The lookup key is KHZ_ID_ITU in lower case, without the offset that NDB_Name
                 // carries. If no entry is found, the three REU columns stay empty.
-                object obj_index = _PassportSearch_Mechanics.REUReader._row_index_by_station[NDB_Name_For_Check.ToLower()];
-                if (obj_index != null)
+                object reu_row_index = _PassportSearch_Mechanics.REUReader._row_index_by_station[reu_key.ToLower()];
+                if (reu_row_index != null)
                 {
-                    string[] row = _PassportSearch_Mechanics.REUReader._reu_list[(int)obj_index];
+                    string[] row = _PassportSearch_Mechanics.REUReader._reu_list[(int)reu_row_index];
                     reu_last = row[(int)_PassportSearch_Mechanics.REUReader._column_names_hash["last logged"]];
                     reu_logs = row[(int)_PassportSearch_Mechanics.REUReader._column_names_hash["logs"]];
                     heard = row[(int)_PassportSearch_Mechanics.REUReader._column_names_hash["heard in"]];
                 }
 
                 float signal_delta, signal_delta_5_95;
-                GetDbValues(_results[itemIndex], out signal_delta, out signal_delta_5_95);
+                GetDbValues(_results[passport_num], out signal_delta, out signal_delta_5_95);
 
                 // The argument order must match the designer column order exactly, from N through
                 // Path. Adding or moving a column means changing this list too.
                 int row_ind = dataGridView1.Rows.Add(
-                    itemIndex,
+                    passport_num,
                     passport.KHZ,
                     passport.ID,
                     passport.ITU,
@@ -330,13 +329,13 @@ namespace FFTSpectrumViewer
                     passport.Distance,
                     passport.Azimuth,
                     signal_delta_5_95,
-                    (_results[itemIndex].QRG_In_Herz / 1000) + "." + string.Format("{0:D3}", _results[itemIndex].QRG_In_Herz % 1000),
-                    CommonFunctions.GetOffset(passport.KHZ, _results[itemIndex].QRG_In_Herz) + " / " + passport.Offset,
-                    _results[itemIndex].QRG_In_Herz - (passport.QRG_Hertz),
-                    (_results[itemIndex].IntervalMs / 1000f) + " / " + (passport.Interval_Ms / 1000f),
-                    (int)(_results[itemIndex].IntervalMs - passport.Interval_Ms),
-                    j,
-                    (float)Math.Round(_results[itemIndex].Correlation, 2),
+                    (_results[passport_num].QRG_In_Herz / 1000) + "." + string.Format("{0:D3}", _results[passport_num].QRG_In_Herz % 1000),
+                    CommonFunctions.GetOffset(passport.KHZ, _results[passport_num].QRG_In_Herz) + " / " + passport.Offset,
+                    _results[passport_num].QRG_In_Herz - (passport.QRG_Hertz),
+                    (_results[passport_num].IntervalMs / 1000f) + " / " + (passport.Interval_Ms / 1000f),
+                    (int)(_results[passport_num].IntervalMs - passport.Interval_Ms),
+                    group_order,
+                    (float)Math.Round(_results[passport_num].Correlation, 2),
                     passport.LastReceptionDateTime,
                     false,
                     passport.PassportMarkedAsGood,
@@ -353,7 +352,7 @@ namespace FFTSpectrumViewer
                 // Reads the correlation back from the grid cell, so the colour bands use the same
                 // rounded value that the select buttons compare against.
                 UpdateRowColor(((float)dataGridView1[col_corre_index, row_ind].Value), dataGridView1.Rows[row_ind]);
-                j++;
+                group_order++;
             }
 
             // sorting
@@ -559,30 +558,30 @@ namespace FFTSpectrumViewer
             DataGridViewCell cell = dataGridView1.SelectedCells[0];
             if (cell.RowIndex >= 0 && cell.RowIndex < dataGridView1.Rows.Count && dataGridView1[0, cell.RowIndex].Value != null)
             {
-                int n = (int)dataGridView1[0, cell.RowIndex].Value;
+                int passport_num = (int)dataGridView1[0, cell.RowIndex].Value;
 
                 // Leading and trailing zeros are trimmed first, then the dot. For example,
                 // "1055.500" becomes "1055.5".
-                labelPassID.Text = _PassportSearch_Mechanics.NDBPassports[n].KHZ.Trim(new char[] { '0' }).Trim(new char[] { '.' }) + "-" + _PassportSearch_Mechanics.NDBPassports[n].ID;
-                labelPassITU.Text = (_PassportSearch_Mechanics.NDBPassports[n].ITU);
-                if (_PassportSearch_Mechanics.NDBPassports[n].S_P != "")
-                    labelPassITU.Text = labelPassITU.Text + "-" + _PassportSearch_Mechanics.NDBPassports[n].S_P;
-                labelPassKM.Text = (_PassportSearch_Mechanics.NDBPassports[n].Distance) + " km";
+                labelPassID.Text = _PassportSearch_Mechanics.NDBPassports[passport_num].KHZ.Trim(new char[] { '0' }).Trim(new char[] { '.' }) + "-" + _PassportSearch_Mechanics.NDBPassports[passport_num].ID;
+                labelPassITU.Text = (_PassportSearch_Mechanics.NDBPassports[passport_num].ITU);
+                if (_PassportSearch_Mechanics.NDBPassports[passport_num].S_P != "")
+                    labelPassITU.Text = labelPassITU.Text + "-" + _PassportSearch_Mechanics.NDBPassports[passport_num].S_P;
+                labelPassKM.Text = (_PassportSearch_Mechanics.NDBPassports[passport_num].Distance) + " km";
                 // Distance bands in km, highest first: above 5000, above 3700, above 2500, above
                 // 1800, and the rest.
-                if (_PassportSearch_Mechanics.NDBPassports[n].Distance > 5000)
+                if (_PassportSearch_Mechanics.NDBPassports[passport_num].Distance > 5000)
                 {
                     labelPassKM.ForeColor = Color.Red;
                 }
-                else if (_PassportSearch_Mechanics.NDBPassports[n].Distance > 3700)
+                else if (_PassportSearch_Mechanics.NDBPassports[passport_num].Distance > 3700)
                 {
                     labelPassKM.ForeColor = Color.PaleVioletRed;
                 }
-                else if (_PassportSearch_Mechanics.NDBPassports[n].Distance > 2500)
+                else if (_PassportSearch_Mechanics.NDBPassports[passport_num].Distance > 2500)
                 {
                     labelPassKM.ForeColor = Color.Orange;
                 }
-                else if (_PassportSearch_Mechanics.NDBPassports[n].Distance > 1800)
+                else if (_PassportSearch_Mechanics.NDBPassports[passport_num].Distance > 1800)
                 {
                     labelPassKM.ForeColor = Color.Teal;
                 }
@@ -591,9 +590,9 @@ namespace FFTSpectrumViewer
                     labelPassKM.ForeColor = Color.MidnightBlue;
                 }
 
-                labelPassAzi.Text = (_PassportSearch_Mechanics.NDBPassports[n].Azimuth) + "°";
+                labelPassAzi.Text = (_PassportSearch_Mechanics.NDBPassports[passport_num].Azimuth) + "°";
 
-                float corr = (_results[n].Correlation);
+                float corr = (_results[passport_num].Correlation);
                 labelPassCorr.Text = corr.ToString("F2");
                 if (corr >= 0.85f)
                 {                    
@@ -617,7 +616,7 @@ namespace FFTSpectrumViewer
                 }
 
                 int side_band;
-                CommonFunctions.GetSideBandInHerz(_PassportSearch_Mechanics.NDBPassports[n].KHZ, _results[n].QRG_In_Herz, out side_band);
+                CommonFunctions.GetSideBandInHerz(_PassportSearch_Mechanics.NDBPassports[passport_num].KHZ, _results[passport_num].QRG_In_Herz, out side_band);
                 if (side_band > 0)
                 {                    
                     labelPassLSBUSB.Text = "+" + side_band;
@@ -635,41 +634,40 @@ namespace FFTSpectrumViewer
                 }
 
 
-                int bias = _results[n].Bias;
-                float[] pa = _results[n].PassportAggregate;
+                int bias = _results[passport_num].Bias;
+                float[] passport_aggregate = _results[passport_num].PassportAggregate;
                 // Scales the stored passport sonogram by the match bias. For example, bias 25 over
                 // 100 aggregate points gives 0.25.
-                float multiplier = bias / (float)pa.Length;
-                DirectBitmap bit_map = DrawingUtils.GetConvolutionSonogramForLoadedLogging(_PassportSearch_Mechanics.NDBPassports[n].Hash, true, 0, 0, multiplier);
-                pictureSonogramPassport.Image = bit_map.Bitmap;
+                float multiplier = bias / (float)passport_aggregate.Length;
+                DirectBitmap passport_sonogram = DrawingUtils.GetConvolutionSonogramForLoadedLogging(_PassportSearch_Mechanics.NDBPassports[passport_num].Hash, true, 0, 0, multiplier);
+                pictureSonogramPassport.Image = passport_sonogram.Bitmap;
                 chartAggregatePassport.Series[0].Points.Clear();
-                for (int i = 0; i < pa.Length; i++)
+                for (int i = 0; i < passport_aggregate.Length; i++)
                 {
                     // Rotates the passport aggregate right by bias, wrapping negative indices.
-                    // With 100 points and bias 25, point 0 shows pa[75]. This needs 0 <= bias <
-                    // pa.Length.
+                    // With 100 points and bias 25, point 0 shows passport_aggregate[75]. This needs 0 <= bias <
+                    // passport_aggregate.Length.
                     int index = i - bias;
                     if (index < 0)
-                        index += pa.Length;
-                    chartAggregatePassport.Series[0].Points.AddXY(i, pa[index]);
+                        index += passport_aggregate.Length;
+                    chartAggregatePassport.Series[0].Points.AddXY(i, passport_aggregate[index]);
 
                 }
 
-                float interval_ms = _results[n].IntervalMs;
-                int slot = _results[n].SlotNum;
-                float[] slot_values = _results[n].SlotValues;
+                float interval_ms = _results[passport_num].IntervalMs;
+                float[] slot_values = _results[passport_num].SlotValues;
                 float noise_level = LevelStatController.GetNoiseLevelFromLevels(slot_values);
-                DirectBitmap convolut_bit_map = DrawingUtils.GetConvolutionImage(slot_values, interval_ms, noise_level, (float)_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint()*1000f, float.MaxValue, float.MinValue, true, 10, 5);
+                DirectBitmap ndb_sonogram = DrawingUtils.GetConvolutionImage(slot_values, interval_ms, noise_level, (float)_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint()*1000f, float.MaxValue, float.MinValue, true, 10, 5);
                 // The sonogram picture is shrunk to fit the panel when the bitmap would extend
                 // past its bottom. Otherwise it takes the bitmap's own height.
-                int h= pictureSonogramNDB.Top + convolut_bit_map.Height;
-                if (h > splitContainer3.Panel1.Height)
+                int sonogram_bottom= pictureSonogramNDB.Top + ndb_sonogram.Height;
+                if (sonogram_bottom > splitContainer3.Panel1.Height)
                     pictureSonogramNDB.Height = splitContainer3.Panel1.Height - pictureSonogramNDB.Top;
                 else
-                    pictureSonogramNDB.Height = convolut_bit_map.Height;
-                pictureSonogramNDB.Image = convolut_bit_map.Bitmap;
+                    pictureSonogramNDB.Height = ndb_sonogram.Height;
+                pictureSonogramNDB.Image = ndb_sonogram.Bitmap;
 
-                float[] slot_aggregate_values = _results[n].SlotAggregate;
+                float[] slot_aggregate_values = _results[passport_num].SlotAggregate;
                 
                 chartAggregateNDB.Series[0].Points.Clear();
                 
@@ -681,7 +679,7 @@ namespace FFTSpectrumViewer
                 // Moves the main spectrum view to the matched slot, interval and frequency when a
                 // handler was supplied.
                 if (_set_frame_delegate != null)
-                    _set_frame_delegate(_results[n].SlotNum, interval_ms, _results[n].SlotValues, _results[n].QRG_In_Herz);
+                    _set_frame_delegate(_results[passport_num].SlotNum, interval_ms, _results[passport_num].SlotValues, _results[passport_num].QRG_In_Herz);
             }
         }
 
@@ -836,7 +834,7 @@ namespace FFTSpectrumViewer
         {
             // Default DateTime (01.01.0001) marks a passport that has never been logged. Rows with
             // that Last_Log value count as new.
-            DateTime dt = new DateTime();
+            DateTime never_logged = new DateTime();
             int select_col_index = dataGridView1.Columns["Select"].Index;
             int num_col_index = dataGridView1.Columns["N"].Index;
             int date_col_index = dataGridView1.Columns["Last_Log"].Index;
@@ -845,7 +843,7 @@ namespace FFTSpectrumViewer
             {
                 if (dataGridView1[num_col_index, i].Value != null)
                 {
-                    if ((DateTime)dataGridView1[date_col_index, i].Value == dt)
+                    if ((DateTime)dataGridView1[date_col_index, i].Value == never_logged)
                     {
                         dataGridView1[select_col_index, i].Value = true;
                     }
@@ -876,15 +874,15 @@ namespace FFTSpectrumViewer
             // is not its group's best LSB or USB match.
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
-                if (dataGridView1[0, i].Value != null)
+                if (dataGridView1[num_col_index, i].Value != null)
                 {
-                    int index = (int)dataGridView1[num_col_index, i].Value;
-                    bool s = ((bool)dataGridView1[select_col_index, i].Value);
-                    if ((checkShowOnlySelected.Checked && !s))
+                    int passport_num = (int)dataGridView1[num_col_index, i].Value;
+                    bool is_selected = ((bool)dataGridView1[select_col_index, i].Value);
+                    if ((checkShowOnlySelected.Checked && !is_selected))
                         dataGridView1.Rows[i].Visible = false;
                     else
                         dataGridView1.Rows[i].Visible = true;
-                    if (radioShowModeOneBest.Checked && dataGridView1.Rows[i].Visible && !_results[index].IsBestLSBUSBValue)
+                    if (radioShowModeOneBest.Checked && dataGridView1.Rows[i].Visible && !_results[passport_num].IsBestLSBUSBValue)
                         dataGridView1.Rows[i].Visible = false;
                 }
             }
@@ -898,14 +896,13 @@ namespace FFTSpectrumViewer
 
         private System.Data.DataRow FindREU_ROW(string khz, string id, string itu, string s_p)
         {
-            string check_khz = khz;
             string check_id = id.ToLower();
             string check_itu = itu.ToLower();
             foreach (System.Data.DataRow row in _REU_BASE.Tables[0].Rows)
             {
                 // Only KHZ is compared without lower-casing the argument, and s_p is not used. The
                 // first row matching on KHZ, ID and ITU is returned.
-                if(row["KHZ"].ToString().ToLower()!=check_khz)
+                if(row["KHZ"].ToString().ToLower()!=khz)
                     continue;
                 if (row["ID"].ToString().ToLower() != check_id)
                     continue;
@@ -923,17 +920,17 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void GetDbValues(NDBPassportSearchResultData result, out float signal_delta_in_db, out float signal_delta_5_95_in_db)
         {
-            float signal_delta;
-            float noise_delta;
-            bool arithmetic_is_prefered;
-            bool selected_value_applied;
-            int selected_value_count;
-            int average_count;
-            float[] sortedagg = ConvolutionFunctions.GetConvolution(result.SlotValues, (float)_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000f, result.IntervalMs, 0f, float.MinValue, float.MaxValue, 0f, null, null, out arithmetic_is_prefered, out selected_value_applied, out selected_value_count, out average_count);
-            float[] sortedagg_clone = new float[sortedagg.Length];
-            sortedagg.CopyTo(sortedagg_clone, 0);
-            Array.Sort(sortedagg_clone);
-            CommonFunctions.GetLevelsForSortedAggregateValues(sortedagg_clone, average_count, out signal_delta_in_db, out signal_delta_5_95_in_db, out signal_delta, out noise_delta);
+            float min_5percent_quantile;
+            float max_95percent_quantile;
+            bool level_filter_applied_low;
+            bool level_filter_applied_high;
+            int columns_count;
+            int rows_count;
+            float[] aggregate = ConvolutionFunctions.GetConvolution(result.SlotValues, (float)_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000f, result.IntervalMs, 0f, float.MinValue, float.MaxValue, 0f, null, null, out level_filter_applied_low, out level_filter_applied_high, out columns_count, out rows_count);
+            float[] sorted_aggregate = new float[aggregate.Length];
+            aggregate.CopyTo(sorted_aggregate, 0);
+            Array.Sort(sorted_aggregate);
+            CommonFunctions.GetLevelsForSortedAggregateValues(sorted_aggregate, rows_count, out signal_delta_in_db, out signal_delta_5_95_in_db, out min_5percent_quantile, out max_95percent_quantile);
         }
 
         private void buttonMakeREU_Click(object sender, EventArgs e)
@@ -947,25 +944,24 @@ namespace FFTSpectrumViewer
             string receiver = Settings.Default.Receiver;
             string antenna = Settings.Default.Antenna;
             string qth = Settings.Default.QTHLocator;
-            string logdate = DateTime.UtcNow.ToString("dd.MM.yyyy HH:mm:ss");
-            string logstart = _spectrum_reader.FirstReader.Properties.HDSDRStartTime.ToString("dd.MM.yyyy HH:mm:ss.fff");
-            string logdate2 = _spectrum_reader.FirstReader.Properties.HDSDRStartTime.ToString("dd.MM.yyyy");
-            string logtime = _spectrum_reader.FirstReader.Properties.HDSDRStartTime.ToString("HH:mm");
-            string tres = (_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000).ToString();
+            string log_created_time = DateTime.UtcNow.ToString("dd.MM.yyyy HH:mm:ss");
+            string iq_start_time = _spectrum_reader.FirstReader.Properties.HDSDRStartTime.ToString("dd.MM.yyyy HH:mm:ss.fff");
+            string start_date = _spectrum_reader.FirstReader.Properties.HDSDRStartTime.ToString("dd.MM.yyyy");
+            string start_time = _spectrum_reader.FirstReader.Properties.HDSDRStartTime.ToString("HH:mm");
 
-            int colIndex0 = dataGridView1.Columns["N"].Index;
-            int colSelectIndex = dataGridView1.Columns["Select"].Index;            
+            int num_col_index = dataGridView1.Columns["N"].Index;
+            int select_col_index = dataGridView1.Columns["Select"].Index;            
 
-            List<Hashtable> hashs = new List<Hashtable>();
+            List<Hashtable> loggings = new List<Hashtable>();
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 // Only rows that are visible and ticked are exported, so the display filters
                 // narrow the log too.
-                if (dataGridView1[colIndex0, i].Value != null && dataGridView1[colIndex0, i].Visible==true && (bool)dataGridView1[colSelectIndex, i].Value)
+                if (dataGridView1[num_col_index, i].Value != null && dataGridView1[num_col_index, i].Visible==true && (bool)dataGridView1[select_col_index, i].Value)
                 {
-                    int index0 = (int)dataGridView1[colIndex0, i].Value;
-                    NDBPassport passport = _PassportSearch_Mechanics.NDBPassports[index0];
-                    NDBPassportSearchResultData result = _results[index0];
+                    int passport_num = (int)dataGridView1[num_col_index, i].Value;
+                    NDBPassport passport = _PassportSearch_Mechanics.NDBPassports[passport_num];
+                    NDBPassportSearchResultData result = _results[passport_num];
 
 
                     // find in reu_base
@@ -981,12 +977,12 @@ namespace FFTSpectrumViewer
                         row["ID"] = passport.ID;
                     }
 
-                    Hashtable h = new Hashtable();
+                    Hashtable logging = new Hashtable();
                     // Hash keys are the base column names in lower case. The fixed keys added
                     // below must not repeat any of them, or Hashtable.Add throws.
                     foreach (DataColumn c in row.Table.Columns)
                     {
-                        h.Add(c.ColumnName.ToLower(), row[c.ColumnName].ToString());
+                        logging.Add(c.ColumnName.ToLower(), row[c.ColumnName].ToString());
                     }
 
                     // calculate signaldb values
@@ -994,26 +990,26 @@ namespace FFTSpectrumViewer
                     float signal_delta_5_95;
                     GetDbValues(result, out signal_delta, out signal_delta_5_95);
 
-                    h.Add("rxqth", qth);
-                    h.Add("antenna", antenna);
-                    h.Add("receiver", receiver);
-                    h.Add("date", logdate2);
-                    h.Add("time", logtime);
-                    h.Add("iqtimestart", logstart);
-                    h.Add("logtime", logdate);
+                    logging.Add("rxqth", qth);
+                    logging.Add("antenna", antenna);
+                    logging.Add("receiver", receiver);
+                    logging.Add("date", start_date);
+                    logging.Add("time", start_time);
+                    logging.Add("iqtimestart", iq_start_time);
+                    logging.Add("logtime", log_created_time);
                     // Milliseconds are converted to seconds, for example 30500 ms gives "30.5".
                     // ToString uses the current culture.
-                    h.Add("measuredinterval", (result.IntervalMs / 1000f).ToString());
-                    h.Add("comment", "");
-                    h.Add("qrg", result.QRG_In_Herz.ToString());
-                    h.Add("signaldb", signal_delta.ToString("F2"));
-                    h.Add("signaldb_5_95", signal_delta_5_95.ToString("F2"));
+                    logging.Add("measuredinterval", (result.IntervalMs / 1000f).ToString());
+                    logging.Add("comment", "");
+                    logging.Add("qrg", result.QRG_In_Herz.ToString());
+                    logging.Add("signaldb", signal_delta.ToString("F2"));
+                    logging.Add("signaldb_5_95", signal_delta_5_95.ToString("F2"));
                     
-                    hashs.Add(h);
+                    loggings.Add(logging);
                 }
             }
 
-            REU_LIST full_list = new REU_LIST(hashs);
+            new REU_LIST(loggings);
         }
 
 
