@@ -19,8 +19,8 @@ namespace FFTSpectrumViewer
         /// </summary>
         public static float GetAutoIntervalByPearson(float[] values_in_db, float milliseconds_per_pixel, float from_millis, float to_millis, float step_millis, Chart chart, float[] correlation_results, out float max_correl_value)
         {
-            float max_middle_correlation = 0.0f;
-            float return_value = 0.0f;
+            float max_mean_correlation = 0.0f;
+            float best_interval = 0.0f;
             max_correl_value = 0.0f;
             int step_index = 0;
             for (float currentInterval = from_millis; currentInterval <= to_millis; currentInterval += step_millis)
@@ -35,10 +35,10 @@ namespace FFTSpectrumViewer
 
                 float biasFactor = pixel_count_in_interval - (float)Math.Truncate(pixel_count_in_interval);
 
-                float[] substring_earlier = new float[pixel_count];
-                float[] substring_later = new float[pixel_count];
+                float[] slice_earlier = new float[pixel_count];
+                float[] slice_later = new float[pixel_count];
 
-                float middle = 0.0f;
+                float mean_correlation = 0.0f;
 
                 // Slices alternate between the two buffers, so from j = 1 on, the buffers hold
                 // slice j and slice j - 1, and each pass correlates a neighbouring pair.
@@ -51,7 +51,7 @@ namespace FFTSpectrumViewer
                     float factor_for_earlier = 1.0f - bias;
                     int start_left_index = (int)(j * pixel_count_in_interval);
 
-                    float[] substring = (j % 2 == 0) ? substring_earlier : substring_later;
+                    float[] slice = (j % 2 == 0) ? slice_earlier : slice_later;
 
                     for (int k = 0; k < pixel_count; k++) //--категория AVR
                     {
@@ -63,42 +63,42 @@ namespace FFTSpectrumViewer
                             // must leave room for it.
                             accumulate += values_in_db[start_left_index + k + 1] * bias;
                         }
-                        substring[k] = accumulate;
+                        slice[k] = accumulate;
                     }
 
                     if (j > 0)
                     {
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier, substring_later); ;
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier, slice_later); ;
                     }
                 }
                 // Divides by the number of neighbouring pairs, intervals_count - 1. With a single
                 // slice this is a division by zero in float, and the score becomes NaN or
                 // infinity.
-                middle = (middle / (intervals_count - 1)) * 100f;
+                mean_correlation = (mean_correlation / (intervals_count - 1)) * 100f;
                 if (chart != null)
                 {
-                    chart.Series[0].Points.Add(new DataPoint(currentInterval, middle));
+                    chart.Series[0].Points.Add(new DataPoint(currentInterval, mean_correlation));
                 }
 
                 // correlation_results is filled only while it has room. A shorter array silently
                 // drops the later candidates.
                 if (correlation_results != null && step_index < correlation_results.Length)
                 {
-                    correlation_results[step_index] = middle;
+                    correlation_results[step_index] = mean_correlation;
                 }
 
                 // The comparison is strict, so on equal scores the earliest interval wins. A NaN
                 // score never wins.
-                if (middle > max_middle_correlation)
+                if (mean_correlation > max_mean_correlation)
                 {
-                    max_middle_correlation = middle;
-                    return_value = currentInterval;
-                    max_correl_value = middle;
+                    max_mean_correlation = mean_correlation;
+                    best_interval = currentInterval;
+                    max_correl_value = mean_correlation;
                 }
 
                 step_index++;
             }
-            return return_value;
+            return best_interval;
         }
 
         /// <summary>
@@ -108,8 +108,8 @@ namespace FFTSpectrumViewer
         /// </summary>
         public static float GetAutoIntervalByPearsonV2(float[] values_in_db, float milliseconds_per_pixel, float from_millis, float to_millis, float step_millis, Chart chart, out float[] correlation_results, out float[] intervals_for_correlation_results, out float max_correl_value)
         {
-            float max_middle_correlation = float.MinValue;
-            float return_value = 0.0f;
+            float max_mean_correlation = float.MinValue;
+            float best_interval = 0.0f;
             max_correl_value = float.MinValue;
             int step_index = 0;
 
@@ -128,23 +128,23 @@ namespace FFTSpectrumViewer
 
                 float biasFactor = pixel_count_in_interval - (float)Math.Truncate(pixel_count_in_interval);
 
-                float[][] substring_earlier = new float[4][];
-                float[][] substring_later = new float[4][];
+                float[][] slice_earlier = new float[4][];
+                float[][] slice_later = new float[4][];
 
                 for (int i = 0; i < 4; i++)
                 {
-                    substring_earlier[i] = new float[pixel_count];
-                    substring_later[i] = new float[pixel_count];
+                    slice_earlier[i] = new float[pixel_count];
+                    slice_later[i] = new float[pixel_count];
                 }
 
-                float middle = 0.0f;
-                int increm = 0;
+                float mean_correlation = 0.0f;
+                int pairs_count = 0;
 
                 // Only whole blocks of four slices are used. Any remaining one to three slices are
                 // ignored.
                 for (int j = 0; j < intervals_count / 4; j++)//--категория SLC
                 {
-                    float[][] substring = (j % 2 == 0) ? substring_earlier : substring_later;
+                    float[][] slice = (j % 2 == 0) ? slice_earlier : slice_later;
 
                     for (int q = j * 4; q < j * 4 + 4; q++)
                     {
@@ -153,7 +153,7 @@ namespace FFTSpectrumViewer
                         float factor_for_earlier = 1.0f - bias;
                         int start_left_index = (int)(q * pixel_count_in_interval);
 
-                        float[] substring_local = substring[q - j * 4];
+                        float[] slice_values = slice[q - j * 4];
 
                         for (int k = 0; k < pixel_count; k++) //--категория AVR
                         {
@@ -162,58 +162,58 @@ namespace FFTSpectrumViewer
                             {
                                 accumulate += values_in_db[start_left_index + k + 1] * bias;
                             }
-                            substring_local[k] = accumulate;
+                            slice_values[k] = accumulate;
                         }
                     }
 
                     if (j > 0)
                     {
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[0], substring_later[0]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[0], substring_later[1]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[0], substring_later[2]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[0], substring_later[3]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[0], slice_later[0]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[0], slice_later[1]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[0], slice_later[2]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[0], slice_later[3]);
 
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[1], substring_later[0]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[1], substring_later[1]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[1], substring_later[2]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[1], substring_later[3]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[1], slice_later[0]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[1], slice_later[1]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[1], slice_later[2]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[1], slice_later[3]);
 
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[2], substring_later[0]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[2], substring_later[1]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[2], substring_later[2]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[2], substring_later[3]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[2], slice_later[0]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[2], slice_later[1]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[2], slice_later[2]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[2], slice_later[3]);
 
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[3], substring_later[0]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[3], substring_later[1]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[3], substring_later[2]);
-                        middle += Correlation.GetPearsonCorrelation(substring_earlier[3], substring_later[3]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[3], slice_later[0]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[3], slice_later[1]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[3], slice_later[2]);
+                        mean_correlation += Correlation.GetPearsonCorrelation(slice_earlier[3], slice_later[3]);
 
-                        increm += 16;
+                        pairs_count += 16;
                     }
                 }
 
-                // The sum over 16 pairs per block is divided by intervals_count, not by increm.
+                // The sum over 16 pairs per block is divided by intervals_count, not by pairs_count.
                 // The scale therefore differs from a plain mean of the pairs. Scores are
                 // comparable only between candidates of this method.
-                middle = (increm > 0) ? (middle / intervals_count * 100f) : middle;
+                mean_correlation = (pairs_count > 0) ? (mean_correlation / intervals_count * 100f) : mean_correlation;
                 if (chart != null)
                 {
-                    chart.Series[0].Points.Add(new DataPoint(currentInterval, middle));
+                    chart.Series[0].Points.Add(new DataPoint(currentInterval, mean_correlation));
                 }
 
                 intervals_for_correlation_results[step_index] = currentInterval;
-                correlation_results[step_index] = middle;
+                correlation_results[step_index] = mean_correlation;
 
-                if (middle > max_middle_correlation)
+                if (mean_correlation > max_mean_correlation)
                 {
-                    max_middle_correlation = middle;
-                    return_value = currentInterval;
-                    max_correl_value = middle;
+                    max_mean_correlation = mean_correlation;
+                    best_interval = currentInterval;
+                    max_correl_value = mean_correlation;
                 }
 
                 step_index++;
             }
-            return return_value;
+            return best_interval;
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace FFTSpectrumViewer
             Int32 pixel_count = (Int32)pixel_count_in_interval;
             Int32 intervals_count = (Int32)(values_in_db.Length / pixel_count_in_interval);
 
-            float[] substring_earlier = new float[pixel_count];
+            float[] folded_profile = new float[pixel_count];
             float biasFactor = pixel_count_in_interval - (float)Math.Truncate(pixel_count_in_interval);
             for (int j = 0; j < intervals_count; j++)//--категория SLC
             {
@@ -245,40 +245,38 @@ namespace FFTSpectrumViewer
                     {
                         accumulate += values_in_db[start_left_index + k + 1] * bias;
                     }
-                    substring_earlier[k] += accumulate;
+                    folded_profile[k] += accumulate;
                 }
             }
 
-            float max = 0.0f;
-            float min = 0.0f;
+            float low_level = 0.0f;
+            float high_level = 0.0f;
 
-            Array.Sort(substring_earlier);
-            // p3 is 3 % of the profile length. For example, 400 pixels gives p3 = 12. The "max"
+            Array.Sort(folded_profile);
+            // p3 is 3 % of the profile length. For example, 400 pixels gives p3 = 12. The "low_level"
             // sum then runs over sorted indices 24 to 119, which is 8 × p3 values; this is why it
-            // is later divided by 8. The "min" sum runs over p3 values just below the top p3.
+            // is later divided by 8. The "high_level" sum runs over p3 values just below the top p3.
             // Below 34 pixels p3 is 0, and the divisions by p3 give NaN or infinity.
-            int p3 = (substring_earlier.Length * 3) / 100;
+            int p3 = (folded_profile.Length * 3) / 100;
             for (int i = p3 * 2; i < p3 * 10; ++i)
             {
-                max += substring_earlier[i];
+                low_level += folded_profile[i];
             }
-            for (int i = substring_earlier.Length - 1 - p3; i > substring_earlier.Length - 1 - p3 * 2; --i)
+            for (int i = folded_profile.Length - 1 - p3; i > folded_profile.Length - 1 - p3 * 2; --i)
             {
-                min += substring_earlier[i];
+                high_level += folded_profile[i];
             }
             // Dividing by intervals_count turns the sums of folded slices back into per-slice
             // levels.
-            min = min / intervals_count;
-            max = max / intervals_count;
-            min = min / p3;
-            max = max / p3;
-            max = max / 8;
-            float delta = min - max;
+            high_level = high_level / intervals_count;
+            low_level = low_level / intervals_count;
+            high_level = high_level / p3;
+            low_level = low_level / p3;
+            low_level = low_level / 8;
+            float delta = high_level - low_level;
             const float w = 1.5f;
             float sqrt_dw = (float)Math.Sqrt(interval / 1000f / w);
-            float val = delta / sqrt_dw;
-
-            return val;
+            return delta / sqrt_dw;
         }
 
         /// <summary>
@@ -287,8 +285,8 @@ namespace FFTSpectrumViewer
         /// </summary>
         public static float GetAutoIntervalInMillis(float[] values_in_db, float milliseconds_per_pixel, float from_millis, float to_millis, float step_millis, Chart chart, out float[] correlation_results, out float[] intervals_for_correlation_results, out float max_correl_value)
         {
-            float max_middle_correlation = 0.0f;
-            float return_value = 0.0f;
+            float max_mean_correlation = 0.0f;
+            float best_interval = 0.0f;
             max_correl_value = 0.0f;
 
             int n_intervals = (int)((to_millis - from_millis) / step_millis) + 1;
@@ -296,7 +294,7 @@ namespace FFTSpectrumViewer
             correlation_results = new float[n_intervals];
 
 
-            Task<float>[] from=new Task<float>[n_intervals];
+            Task<float>[] score_tasks=new Task<float>[n_intervals];
             int interval_index = 0;
 
             // Intervals are precomputed on this thread, so each task captures its own copied
@@ -312,29 +310,29 @@ namespace FFTSpectrumViewer
                 float interval = intervals_for_correlation_results[interval_index_1];
                 // values_in_db is shared by all tasks. The tasks only read it, so it must not be
                 // changed until WaitAll returns.
-                from[interval_index_1] = Task<float>.Factory.StartNew(() => GetCorrelationValueByPSKOV_NDB(interval, values_in_db, milliseconds_per_pixel));
+                score_tasks[interval_index_1] = Task<float>.Factory.StartNew(() => GetCorrelationValueByPSKOV_NDB(interval, values_in_db, milliseconds_per_pixel));
             }
-            Task.WaitAll(from);
+            Task.WaitAll(score_tasks);
 
             // Results are taken in interval order, so chart points and ties come out the same on
             // every run.
             for (int i = 0; i < n_intervals; i++)
             {
                 float interval = intervals_for_correlation_results[i];
-                float val = from[i].Result;
+                float val = score_tasks[i].Result;
                 correlation_results[i] = val;
                 if (chart != null)
                 {
                     chart.Series[0].Points.Add(new DataPoint(interval, val));
                 }
-                if (val > max_middle_correlation)
+                if (val > max_mean_correlation)
                 {
-                    max_middle_correlation = val;
-                    return_value = interval;
+                    max_mean_correlation = val;
+                    best_interval = interval;
                 }
             }
-            max_correl_value = max_middle_correlation;
-            return return_value;
+            max_correl_value = max_mean_correlation;
+            return best_interval;
         }
     }
 }

@@ -41,13 +41,13 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void DoAuto()
         {
-            float[] array_copy = new float[_actual_aggregate_values.Length];
-            _actual_aggregate_values.CopyTo(array_copy, 0);
-            Array.Sort(array_copy);
-            float mediana = GetQuantile(10, array_copy);
-            float mode = (GetQuantile(95, array_copy)-mediana)/2+mediana;
-            vScrollFilterHigh.Value = vScrollFilterHigh.Maximum + vScrollFilterHigh.Minimum - (int)(10 * mode);
-            vScrollFilterLow.Value = vScrollFilterHigh.Maximum + vScrollFilterLow.Minimum - (int)(10 * mediana);
+            float[] sorted_values = new float[_actual_aggregate_values.Length];
+            _actual_aggregate_values.CopyTo(sorted_values, 0);
+            Array.Sort(sorted_values);
+            float low_level = GetQuantile(10, sorted_values);
+            float high_level = (GetQuantile(95, sorted_values)-low_level)/2+low_level;
+            vScrollFilterHigh.Value = vScrollFilterHigh.Maximum + vScrollFilterHigh.Minimum - (int)(10 * high_level);
+            vScrollFilterLow.Value = vScrollFilterHigh.Maximum + vScrollFilterLow.Minimum - (int)(10 * low_level);
             // Setting Value by code raises no Scroll event, so the preview is redrawn explicitly.
             HScrollConvolutionLimit_Scroll(null, null);
         }
@@ -185,21 +185,21 @@ namespace FFTSpectrumViewer
             // Converts a level from scrollbar units back to chart Y, the inverse of the scaling in
             // SetNewFilter. For example, with min_aggregate_value 2 and rows_count 10, a cut level
             // of 42.0 is drawn at 4.0.
-            float hool_height_level = (high_cut_level - _min_aggregate_value) / _rows_count;
-            float hool_low_level = (low_cut_level - _min_aggregate_value) / _rows_count;
+            float high_cut_chart_level = (high_cut_level - _min_aggregate_value) / _rows_count;
+            float low_cut_chart_level = (low_cut_level - _min_aggregate_value) / _rows_count;
 
-            labelFilterHighLevel.Text = hool_height_level.ToString("F1");
-            labelFilterLowLevel.Text = hool_low_level.ToString("F1");
+            labelFilterHighLevel.Text = high_cut_chart_level.ToString("F1");
+            labelFilterLowLevel.Text = low_cut_chart_level.ToString("F1");
 
             _convolution_filter_bounds.Clear();
 
             chartAggregate.Series[1].Points.Clear();
-            chartAggregate.Series[1].Points.Add(new DataPoint(0, hool_height_level));
-            chartAggregate.Series[1].Points.Add(new DataPoint(_actual_aggregate_values.Length - 1, hool_height_level));
+            chartAggregate.Series[1].Points.Add(new DataPoint(0, high_cut_chart_level));
+            chartAggregate.Series[1].Points.Add(new DataPoint(_actual_aggregate_values.Length - 1, high_cut_chart_level));
 
             chartAggregate.Series[3].Points.Clear();
-            chartAggregate.Series[3].Points.Add(new DataPoint(0, hool_low_level));
-            chartAggregate.Series[3].Points.Add(new DataPoint(_actual_aggregate_values.Length - 1, hool_low_level));
+            chartAggregate.Series[3].Points.Add(new DataPoint(0, low_cut_chart_level));
+            chartAggregate.Series[3].Points.Add(new DataPoint(_actual_aggregate_values.Length - 1, low_cut_chart_level));
 
             chartAggregate.Series[2].Points.Clear();
 
@@ -210,94 +210,94 @@ namespace FFTSpectrumViewer
 
             // The circular scan must start outside a peak. Otherwise a peak that wraps past the
             // end would be split. If no value lies below the high cut, there is nothing to bound.
-            int ini = -1;
+            int scan_start = -1;
             for (int i = 0; i < _actual_aggregate_values.Length; i++)
             {
                 if (_actual_aggregate_values[i] < high_cut_level)
                 {
-                    ini = i;
+                    scan_start = i;
                     break;
                 }
             }
-            int ini2 = ini + 1;
-            if (ini == -1)
+            int scan_pos = scan_start + 1;
+            if (scan_start == -1)
             {
                 return;
             }
-            // Walks the profile circularly from just after ini. Each value above the high cut
+            // Walks the profile circularly from just after scan_start. Each value above the high cut
             // starts a peak, which is grown in both directions.
             while(true)
             {
-                if (ini2 == _actual_aggregate_values.Length)
+                if (scan_pos == _actual_aggregate_values.Length)
                 {
-                    ini2 = 0;
+                    scan_pos = 0;
                 }
-                if (ini == ini2)
+                if (scan_start == scan_pos)
                 {
                     break;
                 }
-                if (_actual_aggregate_values[ini2] > high_cut_level)
+                if (_actual_aggregate_values[scan_pos] > high_cut_level)
                 {
-                    int p = ini2 - 1;
-                    int prev = ini2;
-                    int ini_sub = -1;
-                    int fin_sub = -1;
+                    int back_index = scan_pos - 1;
+                    int prev = scan_pos;
+                    int peak_start = -1;
+                    int peak_end = -1;
                     // Extends the peak backward while values keep falling away from it. It stops
                     // at the first rise or at a drop below the low cut, and the last accepted
                     // index becomes the start.
-                    for (; p != ini2; p--)
+                    for (; back_index != scan_pos; back_index--)
                     {
-                        if (p <0)
+                        if (back_index <0)
                         {
-                            p = _actual_aggregate_values.Length - 1;
+                            back_index = _actual_aggregate_values.Length - 1;
                         }
 
-                        if (_actual_aggregate_values[p] > _actual_aggregate_values[prev] || _actual_aggregate_values[p]< low_cut_level)
+                        if (_actual_aggregate_values[back_index] > _actual_aggregate_values[prev] || _actual_aggregate_values[back_index]< low_cut_level)
                         {
-                            ini_sub = prev;
+                            peak_start = prev;
                             break;
                         }
-                        prev = p;
+                        prev = back_index;
                     }
 
-                    int f = ini2 + 1;
-                    prev = ini2;
-                    bool ini_reconfimed = false;
+                    int forward_index = scan_pos + 1;
+                    prev = scan_pos;
+                    bool scan_start_passed = false;
                     // Extends forward the same way. A rise ends the peak only once the value is
                     // back under the high cut, so bumps still above the cut stay inside the peak.
-                    for (; f!=ini2; f++)
+                    for (; forward_index!=scan_pos; forward_index++)
                     {
-                        if (f== _actual_aggregate_values.Length)
+                        if (forward_index== _actual_aggregate_values.Length)
                         {
-                            f = 0;
+                            forward_index = 0;
                         }
                         // Passing the scan start means the whole circle has been covered, so the
                         // outer loop must stop after this peak.
-                        if (f==ini)
+                        if (forward_index==scan_start)
                         {
-                            ini_reconfimed = true;
+                            scan_start_passed = true;
                         }
-                        if (_actual_aggregate_values[f] < high_cut_level && _actual_aggregate_values[f] > _actual_aggregate_values[prev] || _actual_aggregate_values[f] < low_cut_level)
+                        if (_actual_aggregate_values[forward_index] < high_cut_level && _actual_aggregate_values[forward_index] > _actual_aggregate_values[prev] || _actual_aggregate_values[forward_index] < low_cut_level)
                         {
-                            fin_sub = prev;
+                            peak_end = prev;
                             break;
                         }
-                        prev = f;
+                        prev = forward_index;
                     }
-                    if (ini_sub!=-1 && fin_sub!=-1)
+                    if (peak_start!=-1 && peak_end!=-1)
                     {
-                        _convolution_filter_bounds.Add(new KeyValuePair<int, int>(ini_sub, fin_sub));
+                        _convolution_filter_bounds.Add(new KeyValuePair<int, int>(peak_start, peak_end));
                     }
-                    if (fin_sub==ini || ini_reconfimed) //reconfirmed for the case of high_cut_level>low_cut_level
+                    if (peak_end==scan_start || scan_start_passed) //scan_start_passed for the case of high_cut_level>low_cut_level
                     {
                         break;
                     }
                     // Resumes after the peak's end, so each peak is recorded once.
-                    ini2 = fin_sub+1;
+                    scan_pos = peak_end+1;
                 }
                 else
                 {
-                    ini2++;
+                    scan_pos++;
                 }
             }
             // Preview series: the base level everywhere except the found peaks, which keep their
@@ -333,24 +333,23 @@ namespace FFTSpectrumViewer
 
         static float[] GetValuesWithFilterApplied(float[] values_in_db, float[] actual_aggregate_values, List<KeyValuePair<int, int>> convolution_filter_bounds, float cut_level_high, float cut_level_low, float cut_level_minimum, float interval, float milliseconds_per_pixel)
         {
-            // rows is the column count per grid row and may be fractional. For example, interval
-            // 10 and 4 ms per pixel give rows 2.5, columns 2 and a residue of 0.5. Row 1 then
+            // row_length is the column count per grid row and may be fractional. For example, interval
+            // 10 and 4 ms per pixel give row_length 2.5, columns_count 2 and a residue of 0.5. Row 1 then
             // starts at index 2, truncated from 2.5.
-            float rows = interval / milliseconds_per_pixel;
-            int columns = (int)(rows);
-            int rowss = (int)(values_in_db.Length / rows);
-            float residios = (float)(rows - Math.Truncate((double)rows));
+            float row_length = interval / milliseconds_per_pixel;
+            int columns_count = (int)(row_length);
+            int rows_count = (int)(values_in_db.Length / row_length);
+            float row_length_fraction = (float)(row_length - Math.Truncate((double)row_length));
 
             // Flattened columns get the larger of the low cut and the scrollbar minimum, divided
             // by the whole row count, so the column sum matches that level.
-            float max_cut_level = (cut_level_low > cut_level_minimum ? cut_level_low : cut_level_minimum) / rowss;
-            float min_cut_level = max_cut_level;
-            float[] filtered_values_in_db = new float[actual_aggregate_values.Length];
+            float min_cut_level = (cut_level_low > cut_level_minimum ? cut_level_low : cut_level_minimum) / rows_count;
+            float[] peak_aggregate_values = new float[actual_aggregate_values.Length];
             // NaN equals nothing, so a column outside the peaks never counts as filtered, even
             // where its aggregate is 0.
-            for (int i = 0; i < filtered_values_in_db.Length; i++)
+            for (int i = 0; i < peak_aggregate_values.Length; i++)
             {
-                filtered_values_in_db[i] = float.NaN;
+                peak_aggregate_values[i] = float.NaN;
             }
 
             // Copies peak values, so in the loops below a column counts as filtered where this
@@ -360,7 +359,7 @@ namespace FFTSpectrumViewer
                 int i = pair.Key;
                 while (true)
                 {
-                    filtered_values_in_db[i] = actual_aggregate_values[i];
+                    peak_aggregate_values[i] = actual_aggregate_values[i];
                     if (i == pair.Value)
                     {
                         break;
@@ -373,49 +372,49 @@ namespace FFTSpectrumViewer
                 }
             }
 
-            float[] stage_2 = new float[values_in_db.Length];
+            float[] filtered_values = new float[values_in_db.Length];
             float[] stage_3 = new float[values_in_db.Length];
-            values_in_db.CopyTo(stage_2, 0);
-            for (int i = 0; i < rowss; i++)
+            values_in_db.CopyTo(filtered_values, 0);
+            for (int i = 0; i < rows_count; i++)
 			{
-			    float minResiduos = residios * i - (float)Math.Truncate((double)(residios * i));
+			    float row_offset_fraction = row_length_fraction * i - (float)Math.Truncate((double)(row_length_fraction * i));
 
-                int istart = (int)(i * rows);
+                int row_start = (int)(i * row_length);
 
-                for (int j = 0; j < columns; j++)
+                for (int j = 0; j < columns_count; j++)
                 {
-                    if (actual_aggregate_values[j]== filtered_values_in_db[j])
+                    if (actual_aggregate_values[j]== peak_aggregate_values[j])
                     {
-                        if (stage_2[istart + j] < min_cut_level)
+                        if (filtered_values[row_start + j] < min_cut_level)
                         {
-                            stage_3[istart + j] += (min_cut_level - stage_2[istart + j]);
+                            stage_3[row_start + j] += (min_cut_level - filtered_values[row_start + j]);
                         }
                     }
                 }
             }
 
-            for (int i = 0; i < rowss; i++)
+            for (int i = 0; i < rows_count; i++)
             {
                 // The fractional part of the accumulated row offset. When it is nonzero, the row
                 // straddles a pixel, so the neighbouring cell is flattened too. With a residue of
                 // 0.5, row 1 gives 0.5 and row 2 gives 0.
-                float minResiduos = residios * i - (float)Math.Truncate((double)(residios * i));
-                int istart = (int)(i * rows);
-                for (int j = 0; j < columns; j++)
+                float row_offset_fraction = row_length_fraction * i - (float)Math.Truncate((double)(row_length_fraction * i));
+                int row_start = (int)(i * row_length);
+                for (int j = 0; j < columns_count; j++)
                 {
-                    if (actual_aggregate_values[j] == filtered_values_in_db[j])
+                    if (actual_aggregate_values[j] == peak_aggregate_values[j])
                     {
-                        stage_2[istart + j] = min_cut_level;
+                        filtered_values[row_start + j] = min_cut_level;
                         
-                        if (minResiduos > 0)
+                        if (row_offset_fraction > 0)
                         {
-                            stage_2[istart + j + 1] = min_cut_level;
+                            filtered_values[row_start + j + 1] = min_cut_level;
                         }
                     }
                 }
             }
 
-            return stage_2;
+            return filtered_values;
         }
 
 		private void ConvolutionFilterForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -28,11 +28,11 @@ namespace FFTSpectrumViewer
                 return null;
             }
 
-            float scaling_factor = interval / milliseconds_per_pixel;
-            rows_count = (int)(values_in_db.Length / scaling_factor);
-            columns_count = (int)scaling_factor;
+            float row_size_in_input_values = interval / milliseconds_per_pixel;
+            rows_count = (int)(values_in_db.Length / row_size_in_input_values);
+            columns_count = (int)row_size_in_input_values;
 
-            float fract = scaling_factor - (float)Math.Truncate(scaling_factor);
+            float fract = row_size_in_input_values - (float)Math.Truncate(row_size_in_input_values);
 
             if (make_convolution_picture_object_delegate != null)
             {
@@ -51,7 +51,7 @@ namespace FFTSpectrumViewer
                 // at 33.33, second_fract is about 0.67 and first_fract about 0.33.
                 float second_fract = fract * row - (float)Math.Truncate(fract * row);
                 float first_fract = 1.0f - second_fract;
-                int start_pos = (int)(row * scaling_factor);
+                int start_pos = (int)(row * row_size_in_input_values);
                 for (int col = 0; col < columns_count; ++col)
                 {
                     float pow_in_point = values_in_db[start_pos + col] * first_fract;
@@ -99,8 +99,8 @@ namespace FFTSpectrumViewer
             int columns_count = (int)Math.Round(interval / nearest_milliseconds_per_one_out_value);
             float cur_milliseconds_per_one_out_value = interval / columns_count;
 
-            float scaling_factor = interval / milliseconds_per_pixel;
-            int rows_count = (int)(values_in_db.Length / scaling_factor);
+            float row_size_in_input_values = interval / milliseconds_per_pixel;
+            int rows_count = (int)(values_in_db.Length / row_size_in_input_values);
 
             float[] result_values = new float[columns_count];
 
@@ -111,7 +111,7 @@ namespace FFTSpectrumViewer
                 
                 for (int col = 0; col < columns_count; ++col)
                 {
-                    float start = row * scaling_factor + number_of_pixels_for_one_out_value * col;
+                    float start = row * row_size_in_input_values + number_of_pixels_for_one_out_value * col;
                     float stop = start + number_of_pixels_for_one_out_value;
                     if (start > values_in_db.Length)
                     {
@@ -172,10 +172,8 @@ namespace FFTSpectrumViewer
         /// </summary>
         public static int GetFullIntervalsCount(float interval, float milliseconds_per_pixel, int values_count, out float row_size_in_input_values)
         {
-            float scaling_factor = interval / milliseconds_per_pixel;
-            float cur_scaling_factor = scaling_factor;
-            row_size_in_input_values = cur_scaling_factor;
-            return (int)(values_count / cur_scaling_factor);
+            row_size_in_input_values = interval / milliseconds_per_pixel;
+            return (int)(values_count / row_size_in_input_values);
         }
 
         /// <summary>
@@ -250,8 +248,8 @@ namespace FFTSpectrumViewer
         /// </summary>
         public static float GetQuantile(int percent, float[] soreted_values)
         {
-            int q5index = soreted_values.Length * percent / 100;
-            return soreted_values[q5index];
+            int q_index = soreted_values.Length * percent / 100;
+            return soreted_values[q_index];
         }
 
         /// <summary>

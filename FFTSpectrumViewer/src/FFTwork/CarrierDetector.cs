@@ -20,11 +20,11 @@ namespace FFTwork
         const int _iterations = 100;
         const int _iterations_for_carrier = 90;
         bool[,] _matrix;
-        int _matrix_iterator;
+        int _history_row;
 
-        int[] _current_carrier_matrix;
-        bool[] _current_carrier_matrix_result;
-        bool[] _current_carrier_matrix_result_sensitive;
+        int[] _peak_counts;
+        bool[] _is_carrier;
+        bool[] _is_carrier_sensitive;
 
         /// <summary>
         /// size is the bin count. Every spectrum passed in later must have at least this many
@@ -39,9 +39,9 @@ namespace FFTwork
             {
                 _matrix_delta.Add(new double[_iterations]);
             }
-            _current_carrier_matrix = new int[_size];
-            _current_carrier_matrix_result = new bool[_size];
-            _current_carrier_matrix_result_sensitive = new bool[_size];
+            _peak_counts = new int[_size];
+            _is_carrier = new bool[_size];
+            _is_carrier_sensitive = new bool[_size];
             // Sized by _values_for_averaging, not _iterations, because AddValuesV5 wraps its row
             // index at 50.
             _matrix_v5 = new double[_values_for_averaging, _size];
@@ -57,11 +57,11 @@ namespace FFTwork
             {
                 if (power_values[i] > power_values[i - 1] && power_values[i] > power_values[i + 1])
                 {
-                    _matrix[_matrix_iterator,i] = true;
+                    _matrix[_history_row,i] = true;
                 }
                 else
                 {
-                    _matrix[_matrix_iterator, i] = false;
+                    _matrix[_history_row, i] = false;
                 }
             }
 
@@ -69,13 +69,13 @@ namespace FFTwork
             // incrementally.
             for(int i = 1;i<_size-1;++i)
             {
-                _current_carrier_matrix[i] = 0;
+                _peak_counts[i] = 0;
             }
 
             for (int i = 0; i < _iterations; ++i)
             {
 
-                int back_line = _matrix_iterator + i;
+                int back_line = _history_row + i;
                 if (back_line >= _iterations)
                 {
                     back_line -= _iterations;
@@ -86,7 +86,7 @@ namespace FFTwork
                 {
                     if (_matrix[i,j] == true)
                     {
-                        ++_current_carrier_matrix[j];
+                        ++_peak_counts[j];
                     }
                 }
             }
@@ -95,21 +95,21 @@ namespace FFTwork
             // spectra.
             for (int i = 1; i < _size - 1; ++i)
             {
-                if (_current_carrier_matrix[i] > _iterations_for_carrier)
+                if (_peak_counts[i] > _iterations_for_carrier)
                 {
-                    _current_carrier_matrix_result[i] = true;
+                    _is_carrier[i] = true;
                 }
                 else
                 {
-                    _current_carrier_matrix_result[i] = false;
+                    _is_carrier[i] = false;
                 }
             }
 
             // The row index wraps at _iterations, so the oldest row is overwritten next.
-            ++_matrix_iterator;
-            if (_matrix_iterator == _iterations)
+            ++_history_row;
+            if (_history_row == _iterations)
             {
-                _matrix_iterator = 0;
+                _history_row = 0;
             }
 
         }
@@ -135,11 +135,11 @@ namespace FFTwork
                 if (power_values_in_db[i] + power_values_in_db[i - 1] + power_values_in_db[i + 1] > power_values_in_db[i - 2] + power_values_in_db[i - 3] + power_values_in_db[i - 4] &&
                     power_values_in_db[i] + power_values_in_db[i - 1] + power_values_in_db[i + 1] > power_values_in_db[i + 2] + power_values_in_db[i + 3] + power_values_in_db[i + 4])
                 {
-                    _matrix[_matrix_iterator, i] = true;
+                    _matrix[_history_row, i] = true;
                 }
                 else
                 {
-                    _matrix[_matrix_iterator, i] = false;
+                    _matrix[_history_row, i] = false;
                 }
             }
 
@@ -149,19 +149,19 @@ namespace FFTwork
             {
                 for (int i = 4; i < _size - 4; ++i)
                 {
-                    _matrix_delta[i][_matrix_iterator] = Math.Abs(power_values_in_db[i] - _last_values[i]);  
+                    _matrix_delta[i][_history_row] = Math.Abs(power_values_in_db[i] - _last_values[i]);  
                 }
             }
 
             for (int i = 4; i < _size - 4; ++i)
             {
-                _current_carrier_matrix[i] = 0;
+                _peak_counts[i] = 0;
             }
 
             for (int i = 0; i < _iterations; ++i)
             {
 
-                int back_line = _matrix_iterator + i;
+                int back_line = _history_row + i;
                 if (back_line >= _iterations)
                 {
                     back_line -= _iterations;
@@ -172,7 +172,7 @@ namespace FFTwork
                 {
                     if (_matrix[i, j] == true)
                     {
-                        ++_current_carrier_matrix[j];
+                        ++_peak_counts[j];
                     }
                 }
             }
@@ -180,20 +180,20 @@ namespace FFTwork
             for (int i = 4; i < _size - 4; ++i)
             {
                 // A carrier here must both peak often enough and keep its level steady.
-                if (_current_carrier_matrix[i] > _iterations_for_carrier && _matrix_delta[i].Average() < _average_for_carrier)
+                if (_peak_counts[i] > _iterations_for_carrier && _matrix_delta[i].Average() < _average_for_carrier)
                 {
-                    _current_carrier_matrix_result[i] = true;
+                    _is_carrier[i] = true;
                 }
                 else
                 {
-                    _current_carrier_matrix_result[i] = false;
+                    _is_carrier[i] = false;
                 }
             }
 
-            ++_matrix_iterator;
-            if (_matrix_iterator == _iterations)
+            ++_history_row;
+            if (_history_row == _iterations)
             {
-                _matrix_iterator = 0;
+                _history_row = 0;
             }
 
             // Keeps a reference to the caller's array. If the caller reuses that buffer, the next
@@ -212,11 +212,11 @@ namespace FFTwork
                 if (power_values_in_db[i] > (power_values_in_db[i - 2] + power_values_in_db[i - 3] + power_values_in_db[i - 4]) / 3.0 &&
                     power_values_in_db[i] > (power_values_in_db[i + 2] + power_values_in_db[i + 3] + power_values_in_db[i + 4]) / 3.0)
                 {
-                    _matrix[_matrix_iterator, i] = true;
+                    _matrix[_history_row, i] = true;
                 }
                 else
                 {
-                    _matrix[_matrix_iterator, i] = false;
+                    _matrix[_history_row, i] = false;
                 }
             }
 
@@ -224,19 +224,19 @@ namespace FFTwork
             {
                 for (int i = 4; i < _size - 4; ++i)
                 {
-                    _matrix_delta[i][_matrix_iterator] = Math.Abs(power_values_in_db[i] - _last_values[i]);
+                    _matrix_delta[i][_history_row] = Math.Abs(power_values_in_db[i] - _last_values[i]);
                 }
             }
 
             for (int i = 4; i < _size - 4; ++i)
             {
-                _current_carrier_matrix[i] = 0;
+                _peak_counts[i] = 0;
             }
 
             for (int i = 0; i < _iterations; ++i)
             {
 
-                int back_line = _matrix_iterator + i;
+                int back_line = _history_row + i;
                 if (back_line >= _iterations)
                 {
                     back_line -= _iterations;
@@ -247,27 +247,27 @@ namespace FFTwork
                 {
                     if (_matrix[i, j] == true)
                     {
-                        ++_current_carrier_matrix[j];
+                        ++_peak_counts[j];
                     }
                 }
             }
 
             for (int i = 4; i < _size - 4; ++i)
             {
-                if (_current_carrier_matrix[i] > _iterations_for_carrier && _matrix_delta[i].Average() < _average_for_carrier)
+                if (_peak_counts[i] > _iterations_for_carrier && _matrix_delta[i].Average() < _average_for_carrier)
                 {
-                    _current_carrier_matrix_result[i] = true;
+                    _is_carrier[i] = true;
                 }
                 else
                 {
-                    _current_carrier_matrix_result[i] = false;
+                    _is_carrier[i] = false;
                 }
             }
 
-            ++_matrix_iterator;
-            if (_matrix_iterator == _iterations)
+            ++_history_row;
+            if (_history_row == _iterations)
             {
-                _matrix_iterator = 0;
+                _history_row = 0;
             }
 
             _last_values = power_values_in_db;
@@ -302,24 +302,24 @@ namespace FFTwork
 
                 if (count >= total_sides_for_true)
                 {
-                    _matrix[_matrix_iterator, i] = true;
+                    _matrix[_history_row, i] = true;
                 }
                 else
                 {
-                    _matrix[_matrix_iterator, i] = false;
+                    _matrix[_history_row, i] = false;
                 }
             }
 
 
             for (int i = side_for_comapare + blind_side; i < _size - side_for_comapare - blind_side; ++i)
             {
-                _current_carrier_matrix[i] = 0;
+                _peak_counts[i] = 0;
             }
 
             for (int i = 0; i < _iterations; ++i)
             {
 
-                int back_line = _matrix_iterator + i;
+                int back_line = _history_row + i;
                 if (back_line >= _iterations)
                 {
                     back_line -= _iterations;
@@ -330,27 +330,27 @@ namespace FFTwork
                 {
                     if (_matrix[i, j] == true)
                     {
-                        ++_current_carrier_matrix[j];
+                        ++_peak_counts[j];
                     }
                 }
             }
 
             for (int i = side_for_comapare + blind_side; i < _size - side_for_comapare - blind_side; ++i)
             {
-                if (_current_carrier_matrix[i] > _iterations_for_carrier)
+                if (_peak_counts[i] > _iterations_for_carrier)
                 {
-                    _current_carrier_matrix_result[i] = true;
+                    _is_carrier[i] = true;
                 }
                 else
                 {
-                    _current_carrier_matrix_result[i] = false;
+                    _is_carrier[i] = false;
                 }
             }
 
-            ++_matrix_iterator;
-            if (_matrix_iterator == _iterations)
+            ++_history_row;
+            if (_history_row == _iterations)
             {
-                _matrix_iterator = 0;
+                _history_row = 0;
             }
 
             _last_values = power_values_in_db;
@@ -377,7 +377,7 @@ namespace FFTwork
             // Every bin is stored, since the sensitive test reads neighbours down to the edges.
             for (int i = 0; i < _size; ++i)
             {
-                _matrix_v5[_matrix_iterator,i] = power_values_in_db[i];                
+                _matrix_v5[_history_row,i] = power_values_in_db[i];                
             }
 
             // Averages are computed only after 50 calls have filled every row. Before that, all
@@ -389,32 +389,32 @@ namespace FFTwork
                     _average_values[j] = 0.0;
                 }
 
-                double[] tmp_arr = new double[_values_for_averaging];
+                double[] bin_history = new double[_values_for_averaging];
                 for (int i = 0; i < _size; ++i)
                 {
                     for (int k = 0; k < _values_for_averaging; ++k)
                     {
-                        tmp_arr[k] = 0.0;
+                        bin_history[k] = 0.0;
                     }
 
                     for (int j = 0; j < _values_for_averaging; ++j)
                     {
-                        int back_line = _matrix_iterator + j;
+                        int back_line = _history_row + j;
                         if (back_line >= _values_for_averaging)
                         {
                             back_line -= _values_for_averaging;
                         }
-                        tmp_arr[j] = _matrix_v5[back_line,i];
+                        bin_history[j] = _matrix_v5[back_line,i];
                     }
 
                     // Sorting lets the sum take the lowest values first.
-                    Array.Sort(tmp_arr);
+                    Array.Sort(bin_history);
 
                     int count = 0;
                     // 50 * 0.99 = 49.5, so j runs from 0 to 49 and all 50 values are summed.
                     for (int j = 0; j < _values_for_averaging * 0.99; ++j)
                     {
-                        _average_values[i] += tmp_arr[j];
+                        _average_values[i] += bin_history[j];
                         ++count;
                     }
 
@@ -445,7 +445,7 @@ namespace FFTwork
                         bool is_compare_future = true;
                         // Hysteresis: a bin already marked as a carrier needs only 0.5 dB over its
                         // neighbours by default to stay on, instead of 5 dB to turn on.
-                        double bias = _current_carrier_matrix_result[i] ? bias_for_off : bias_for_on;
+                        double bias = _is_carrier[i] ? bias_for_off : bias_for_on;
                         for (int j = 0; j < side_for_comapare; ++j)
                         {
                             // Counting on each side stops at the first neighbour that is not
@@ -472,14 +472,14 @@ namespace FFTwork
 
                         // With the defaults, 3 per side and 4 needed means both sides must each
                         // contribute at least one match.
-                        _current_carrier_matrix_result[i] = (count >= total_sides_for_true);
+                        _is_carrier[i] = (count >= total_sides_for_true);
 
                         // The sensitive flag is cleared every time. It can be true only when the
                         // normal test fails and the wider test passes. Its hysteresis looks at
                         // the flag from the previous call.
-                        bool was_sensitive = _current_carrier_matrix_result_sensitive[i];
-                        _current_carrier_matrix_result_sensitive[i] = false;
-                        if (!_current_carrier_matrix_result[i])
+                        bool was_sensitive = _is_carrier_sensitive[i];
+                        _is_carrier_sensitive[i] = false;
+                        if (!_is_carrier[i])
                         {
                             bias = was_sensitive ? bias_for_off_sensitive : bias_for_on_sensitive;
                             count = 0;
@@ -508,25 +508,25 @@ namespace FFTwork
 
                             // With the defaults, 6 per side and 10 needed means at least 4
                             // consecutive matches on each side.
-                            _current_carrier_matrix_result_sensitive[i] = (count >= total_sides_for_true_sensitive);
+                            _is_carrier_sensitive[i] = (count >= total_sides_for_true_sensitive);
                         }
 
                     }
                     else
                     {
                         // No longer a peak over its blind neighbours: neither flag stays on.
-                        _current_carrier_matrix_result[i] = false;
-                        _current_carrier_matrix_result_sensitive[i] = false;
+                        _is_carrier[i] = false;
+                        _is_carrier_sensitive[i] = false;
                     }
                 }
             }
 
-            ++_matrix_iterator;
+            ++_history_row;
             // V5 wraps at 50 rather than 100. Mixing V5 calls with the other variants on one
             // instance shares this index.
-            if(_matrix_iterator == _values_for_averaging)
+            if(_history_row == _values_for_averaging)
             {
-                _matrix_iterator = 0;
+                _history_row = 0;
                 _can_calculate_average_v5 = true;
             }
         }
@@ -538,12 +538,12 @@ namespace FFTwork
         /// </summary>
         public bool IsCarrier(int n)
         {
-            return _current_carrier_matrix_result[n];
+            return _is_carrier[n];
         }
 
         public bool IsCarrierSensitive(int n)
         {
-            return _current_carrier_matrix_result_sensitive[n];
+            return _is_carrier_sensitive[n];
         }
     }
 }
