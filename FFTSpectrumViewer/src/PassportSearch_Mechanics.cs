@@ -28,9 +28,9 @@ namespace FFTSpectrumViewer
             {
                 foreach (string file in Directory.GetFiles(CommonFunctions.GetLoggingsDirectory(), "*.log", SearchOption.AllDirectories))
                 {
-                    Hashtable hash = CommonFunctions.ReadLoggingToHashtable(file);
-                    if (hash != null)
-                        loggings.Add(hash);
+                    Hashtable logging = CommonFunctions.ReadLoggingToHashtable(file);
+                    if (logging != null)
+                        loggings.Add(logging);
                 }
             }
 
@@ -41,14 +41,14 @@ namespace FFTSpectrumViewer
             HashSet<string> doubles = LoadDoublesPassportsList();
             HashSet<string> bad = LoadBadPassportsList();
 
-            foreach (Hashtable hash in loggings)
+            foreach (Hashtable logging in loggings)
             {
                 // A logging without SpectrumProps still counts as a reception above, but without
                 // its time resolution it can't be searched for.
-                if (hash["spectrumprops"] == null)
+                if (logging["spectrumprops"] == null)
                     continue;
-                NDBPassport passport = new NDBPassport(hash);
-                passport.LastReceptionDateTime = CommonFunctions.GetLogTimeForLogging((Hashtable)last_received[REU_LIST.GetHashStringForStation(hash)]);
+                NDBPassport passport = new NDBPassport(logging);
+                passport.LastReceptionDateTime = CommonFunctions.GetLogTimeForLogging((Hashtable)last_received[REU_LIST.GetHashStringForStation(logging)]);
                 // The marks are keyed the way PassportSearch saves them: the file name without
                 // extension, trimmed and lower-cased.
                 string key = Path.GetFileNameWithoutExtension(passport.Path).Trim().ToLower();

@@ -83,12 +83,12 @@ namespace FFTSpectrumViewer
 
 
 
-            Task[] task_list_analyze_array;
+            Task[] analyze_tasks;
             // Indexed by the slot number itself, hence the size of the upper bound plus one.
-            Task<float[]>[] TASK_ARRAY_ReadResults = new Task<float[]>[to_slot_num_inclusive + 1];
+            Task<float[]>[] slot_read_tasks = new Task<float[]>[to_slot_num_inclusive + 1];
 
 
-            Task<NDBPassportSearchTemporaryData>[] TASK_ARRAY_temporary_data = new Task<NDBPassportSearchTemporaryData>[all_passports_list.Count];
+            Task<NDBPassportSearchTemporaryData>[] temporary_data_tasks = new Task<NDBPassportSearchTemporaryData>[all_passports_list.Count];
 
 
 
@@ -151,7 +151,7 @@ namespace FFTSpectrumViewer
 
             }
 
-            task_list_analyze_array = new Task[slot_nums_to_analyze.Count];
+            analyze_tasks = new Task[slot_nums_to_analyze.Count];
 
 
             invoke_form.Invoke(new MethodInvoker(delegate
@@ -184,47 +184,47 @@ namespace FFTSpectrumViewer
                         return;
                     }
 
-                    TASK_ARRAY_ReadResults[slot_num_to_read] = Task<float[]>.Factory.StartNew(() =>
+                    slot_read_tasks[slot_num_to_read] = Task<float[]>.Factory.StartNew(() =>
                     {
-                        float[] ret = null;
+                        float[] slot_values = null;
                         try
                         {
-                            ret = spectrum_reader.GetValuesForSlotNum(slot_num_to_read);
+                            slot_values = spectrum_reader.GetValuesForSlotNum(slot_num_to_read);
                             progress_frm.SetSlotReadDone(slot_num_to_read);
                             read_done_count++;
                             foreach (int n_passport in passport_nums_in_slot_to_analyze[slot_num_to_read])
                             {
                                 if (cancel_obj.Cancel)
                                 {
-                                    return ret;
+                                    return slot_values;
                                 }
-                                if (TASK_ARRAY_temporary_data[n_passport] == null)
+                                if (temporary_data_tasks[n_passport] == null)
                                 {
-                                    TASK_ARRAY_temporary_data[n_passport] = Task<NDBPassportSearchTemporaryData>.Factory.StartNew(() =>
+                                    temporary_data_tasks[n_passport] = Task<NDBPassportSearchTemporaryData>.Factory.StartNew(() =>
                                     {
                                         try
                                         {
-                                            temporary_data[n_passport].FillStretchedAggregates(ret.Length, milliseconds_per_pixel,
+                                            temporary_data[n_passport].FillStretchedAggregates(slot_values.Length, milliseconds_per_pixel,
                                             deviation_ms, deviation_step,
                                             wide_deviation_ms, wide_deviation_step, old_style_step);
                                         }
-                                        catch (Exception exxx)
+                                        catch (Exception ex)
                                         {
-                                            logger.Log(exxx.Message + exxx.StackTrace);
+                                            logger.Log(ex.Message + ex.StackTrace);
                                         }
                                         return temporary_data[n_passport];
                                     });
-                                    TASK_ARRAY_temporary_data[n_passport].Wait();
+                                    temporary_data_tasks[n_passport].Wait();
                                 }
                             }
                         }
-                        catch (Exception exx)
+                        catch (Exception ex)
                         {
-                            logger.Log(exx.Message + exx.StackTrace);
+                            logger.Log(ex.Message + ex.StackTrace);
                         }
-                        return ret;
+                        return slot_values;
                     });
-                    TASK_ARRAY_ReadResults[slot_num_to_read].Wait();
+                    slot_read_tasks[slot_num_to_read].Wait();
                     // Throttles reading when it runs more than 100 slots ahead of analysis, to
                     // bound the memory held by read results.
                     if (read_done_count > analyze_done_count + 100)
@@ -254,14 +254,14 @@ namespace FFTSpectrumViewer
 
                 // Every analysis task starts at once. Each polls until the reader has published
                 // its slot's read task, then waits on it.
-                task_list_analyze_array[n_slot_num_to_analyze] = Task.Factory.StartNew(() =>
+                analyze_tasks[n_slot_num_to_analyze] = Task.Factory.StartNew(() =>
                 {
                     progress_frm.SetSlotAnalyzeStarted(slot_num_to_analyze);
                     try
                     {
                         int qrg_in_herz_for_this_slotnum = spectrum_reader.FirstReader.GetQRGInHerzForSlotNum(slot_num_to_analyze);
                         Hashtable stretched_aggregates = new Hashtable();
-                        while (TASK_ARRAY_ReadResults[slot_num_to_analyze] == null)
+                        while (slot_read_tasks[slot_num_to_analyze] == null)
                         {
                             if (cancel_obj.Cancel)
                             {
@@ -273,7 +273,7 @@ namespace FFTSpectrumViewer
                         {
                             return;
                         }
-                        TASK_ARRAY_ReadResults[slot_num_to_analyze].Wait();
+                        slot_read_tasks[slot_num_to_analyze].Wait();
                         if (cancel_obj.Cancel)
                         {
                             return;
@@ -290,10 +290,8 @@ namespace FFTSpectrumViewer
                                     float interval = all_passports_list[n_passport].Interval_Ms + stretch_interval_ms;
                                     if (stretched_aggregates[interval] == null)
                                     {
-                                        float[] vals = null;
-                                            vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(TASK_ARRAY_ReadResults[slot_num_to_analyze].Result,
-                                                interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, NDBPassport.MillisecondsPerFrameCONST);
-                                        stretched_aggregates.Add(interval, vals);
+                                        stretched_aggregates.Add(interval, ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(slot_read_tasks[slot_num_to_analyze].Result,
+                                                interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, NDBPassport.MillisecondsPerFrameCONST));
                                     }
                                     if (stretch_interval_ms <= -deviation_ms - wide_deviation_step || stretch_interval_ms >= deviation_ms)
                                     {
@@ -307,7 +305,7 @@ namespace FFTSpectrumViewer
                             }
                             else
                             {
-                                IntervalIteratorIncline iter = new IntervalIteratorIncline(TASK_ARRAY_ReadResults[slot_num_to_analyze].Result.Length,
+                                IntervalIteratorIncline iter = new IntervalIteratorIncline(slot_read_tasks[slot_num_to_analyze].Result.Length,
                                     all_passports_list[n_passport].Interval_Ms, milliseconds_per_pixel,
                                 deviation_ms, wide_deviation_ms, deviation_step, wide_deviation_step);
                                 float interval = iter.StartGetFirst();
@@ -315,12 +313,8 @@ namespace FFTSpectrumViewer
                                 {
                                     if (stretched_aggregates[interval] == null)
                                     {
-                                        float[] vals = null;
-
-                                        vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(TASK_ARRAY_ReadResults[slot_num_to_analyze].Result,
-                                            interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, NDBPassport.MillisecondsPerFrameCONST);
-
-                                        stretched_aggregates.Add(interval, vals);
+                                        stretched_aggregates.Add(interval, ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(slot_read_tasks[slot_num_to_analyze].Result,
+                                            interval, (float)spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000, NDBPassport.MillisecondsPerFrameCONST));
                                     }
 
                                 }
@@ -339,7 +333,7 @@ namespace FFTSpectrumViewer
                             NDBPassportSearchResultData this_result_data = new NDBPassportSearchResultData();
                             // The read of this slot waited on the reference build, so this only
                             // guards ordering.
-                            TASK_ARRAY_temporary_data[n_passport].Wait();
+                            temporary_data_tasks[n_passport].Wait();
                             if (old_style_step)
                             {
                                 //old not incline step
@@ -347,24 +341,24 @@ namespace FFTSpectrumViewer
                                 {
                                     float interval = all_passports_list[n_passport].Interval_Ms + stretch_interval_ms;
 
-                                    float[] vals1 = (float[])stretched_aggregates[interval];
-                                    float[] vals2 = (float[])temporary_data[n_passport]._passport_stretched_aggregate_values[interval];
+                                    float[] slot_aggregate = (float[])stretched_aggregates[interval];
+                                    float[] passport_aggregate = (float[])temporary_data[n_passport]._passport_stretched_aggregate_values[interval];
 
-                                    float correlation = float.MinValue;
-                                    int bias = 0;
+                                    float best_correlation = float.MinValue;
+                                    int best_bias = 0;
 
-                                    if (vals1 != null && vals2 != null && vals2.Length == vals1.Length)
+                                    if (slot_aggregate != null && passport_aggregate != null && passport_aggregate.Length == slot_aggregate.Length)
                                     {
-                                        for (int i = 0; i < vals1.Length; i++)
+                                        for (int i = 0; i < slot_aggregate.Length; i++)
                                         {
                                             // Tries every circular offset of the slot aggregate
                                             // against the reference, keeping the best offset as
                                             // Bias.
-                                            float corr = Correlation.GetPearsonCorrelationWithBias(vals2, vals1, i);
-                                            if (corr > correlation)
+                                            float corr = Correlation.GetPearsonCorrelationWithBias(passport_aggregate, slot_aggregate, i);
+                                            if (corr > best_correlation)
                                             {
-                                                correlation = corr;
-                                                bias = i;
+                                                best_correlation = corr;
+                                                best_bias = i;
                                             }
                                         }
                                     }
@@ -378,59 +372,59 @@ namespace FFTSpectrumViewer
                                     {
                                         stretch_interval_ms = stretch_interval_ms + deviation_step;
                                     }
-                                    if (this_result_data.Correlation < correlation)
+                                    if (this_result_data.Correlation < best_correlation)
                                     {
-                                        this_result_data.Bias = bias;
-                                        this_result_data.Correlation = correlation;
+                                        this_result_data.Bias = best_bias;
+                                        this_result_data.Correlation = best_correlation;
                                         this_result_data.IntervalMs = interval;
                                         this_result_data.QRG_In_Herz = qrg_in_herz_for_this_slotnum;
-                                        this_result_data.SlotValues = TASK_ARRAY_ReadResults[slot_num_to_analyze].Result;
+                                        this_result_data.SlotValues = slot_read_tasks[slot_num_to_analyze].Result;
                                         this_result_data.SlotNum = slot_num_to_analyze;
-                                        this_result_data.SlotAggregate = vals1;
-                                        this_result_data.PassportAggregate = vals2;
+                                        this_result_data.SlotAggregate = slot_aggregate;
+                                        this_result_data.PassportAggregate = passport_aggregate;
                                     }
                                 }
                             }
                             else
                             {
-                                IntervalIteratorIncline iter = new IntervalIteratorIncline(TASK_ARRAY_ReadResults[slot_num_to_analyze].Result.Length,
+                                IntervalIteratorIncline iter = new IntervalIteratorIncline(slot_read_tasks[slot_num_to_analyze].Result.Length,
                                     all_passports_list[n_passport].Interval_Ms, milliseconds_per_pixel,
                                 deviation_ms, wide_deviation_ms, deviation_step, wide_deviation_step);
 
                                 float interval = iter.StartGetFirst();
                                 do
                                 {
-                                    float[] vals1 = (float[])stretched_aggregates[interval];
-                                    float[] vals2 = (float[])temporary_data[n_passport]._passport_stretched_aggregate_values[interval];
+                                    float[] slot_aggregate = (float[])stretched_aggregates[interval];
+                                    float[] passport_aggregate = (float[])temporary_data[n_passport]._passport_stretched_aggregate_values[interval];
 
-                                    float correlation = float.MinValue;
-                                    int bias = 0;
+                                    float best_correlation = float.MinValue;
+                                    int best_bias = 0;
 
                                
-                                        if (vals1 != null && vals2 != null && vals2.Length == vals1.Length)
+                                        if (slot_aggregate != null && passport_aggregate != null && passport_aggregate.Length == slot_aggregate.Length)
                                         {
-                                            for (int i = 0; i < vals1.Length; i++)
+                                            for (int i = 0; i < slot_aggregate.Length; i++)
                                             {
-                                                float corr = Correlation.GetPearsonCorrelationWithBias(vals2, vals1, i);
-                                                if (corr > correlation)
+                                                float corr = Correlation.GetPearsonCorrelationWithBias(passport_aggregate, slot_aggregate, i);
+                                                if (corr > best_correlation)
                                                 {
-                                                    correlation = corr;
-                                                    bias = i;
+                                                    best_correlation = corr;
+                                                    best_bias = i;
                                                 }
                                             }
                                         }
                                
                                     
-                                    if (this_result_data.Correlation < correlation)
+                                    if (this_result_data.Correlation < best_correlation)
                                     {
-                                        this_result_data.Bias = bias;
-                                        this_result_data.Correlation = correlation;
+                                        this_result_data.Bias = best_bias;
+                                        this_result_data.Correlation = best_correlation;
                                         this_result_data.IntervalMs = interval;
                                         this_result_data.QRG_In_Herz = qrg_in_herz_for_this_slotnum;
-                                        this_result_data.SlotValues = TASK_ARRAY_ReadResults[slot_num_to_analyze].Result;
+                                        this_result_data.SlotValues = slot_read_tasks[slot_num_to_analyze].Result;
                                         this_result_data.SlotNum = slot_num_to_analyze;
-                                        this_result_data.SlotAggregate = vals1;
-                                        this_result_data.PassportAggregate = vals2;
+                                        this_result_data.SlotAggregate = slot_aggregate;
+                                        this_result_data.PassportAggregate = passport_aggregate;
                                     }
 
                                 }
@@ -458,17 +452,17 @@ namespace FFTSpectrumViewer
 
                         }
                     }
-                    catch (Exception exx)
+                    catch (Exception ex)
                     {
                         try
                         {
-                            logger.Log(string.Format("slotnum: {0} exception: {1} stack: {2}", slot_num_to_analyze, exx.Message, exx.StackTrace));
+                            logger.Log(string.Format("slotnum: {0} exception: {1} stack: {2}", slot_num_to_analyze, ex.Message, ex.StackTrace));
                         }
                         catch { }
                     }
                     // Releases the slot's read data for collection; the best result may still hold
                     // SlotValues.
-                    TASK_ARRAY_ReadResults[slot_num_to_analyze] = null;
+                    slot_read_tasks[slot_num_to_analyze] = null;
                     progress_frm.SetSlotAnalyzeDone(slot_num_to_analyze);
                     System.Threading.Interlocked.Increment(ref analyze_done_count);
                 }
@@ -484,7 +478,7 @@ namespace FFTSpectrumViewer
             }
 
             // The producer task is not awaited; every analysis task waits on its own read.
-            Task.WaitAll(task_list_analyze_array);
+            Task.WaitAll(analyze_tasks);
 
             // A cancel pressed while the analysis ran skips the done callback too: the cancelled
             // slots' results are missing.

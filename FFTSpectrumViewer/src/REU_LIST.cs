@@ -25,10 +25,10 @@ namespace FFTSpectrumViewer
 			public DateTime _dateTime;
 			public HashSet<string> _numbersInList = new HashSet<string>();
 
-			public FirstReceptionInfo(DateTime dt, string num)
+			public FirstReceptionInfo(DateTime date_time, string number_in_list)
 			{
-				_dateTime = dt;
-				_numbersInList.Add(num);
+				_dateTime = date_time;
+				_numbersInList.Add(number_in_list);
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace FFTSpectrumViewer
 
 
 		private List<Hashtable> _loggings = new List<Hashtable>();
-		private bool preserve_update_on_treeview_checked_change;
+		private bool _suppress_update_on_treeview_checked_change;
 		private bool _was_manually_edited = false;
 		private RadioButton _checkedRadioButton;
 		private System.Drawing.Text.PrivateFontCollection fontCollection = new System.Drawing.Text.PrivateFontCollection();
@@ -190,8 +190,7 @@ namespace FFTSpectrumViewer
 		{
 			string date = (string)hash["date"];
 			string t = (string)hash["time"];
-			string tt = date + " " + t;
-			return DateTime.ParseExact(tt, "dd.MM.yyyy HH:mm", CultureInfo.InvariantCulture);
+			return DateTime.ParseExact(date + " " + t, "dd.MM.yyyy HH:mm", CultureInfo.InvariantCulture);
 		}
 
 		#endregion
@@ -268,27 +267,27 @@ namespace FFTSpectrumViewer
 			hash.Add("numberinlist", index);
 
 			string station_key = GetHashStringForStation(hash);
-			object da = first_reception_hash[station_key];
-			if (da == null)
+			object entry = first_reception_hash[station_key];
+			if (entry == null)
 			{
 				first_reception_hash.Add(station_key, new FirstReceptionInfo(GetDateTime(hash), index));
 			}
 			else
 			{
-				FirstReceptionInfo frei = (FirstReceptionInfo)da;
+				FirstReceptionInfo first_reception = (FirstReceptionInfo)entry;
 				DateTime dt = GetDateTime(hash);
 				// Keeps the earliest time per station. An earlier logging replaces the index set,
 				// and an equal time adds to it.
-				int cmp = frei._dateTime.CompareTo(dt);
+				int cmp = first_reception._dateTime.CompareTo(dt);
 				if (cmp > 0)
 				{
-					frei._dateTime = dt;
-					frei._numbersInList.Clear();
-					frei._numbersInList.Add(index);
+					first_reception._dateTime = dt;
+					first_reception._numbersInList.Clear();
+					first_reception._numbersInList.Add(index);
 				}
 				else if (cmp == 0)
 				{
-					frei._numbersInList.Add(index);
+					first_reception._numbersInList.Add(index);
 				}
 			}
 
@@ -305,12 +304,12 @@ namespace FFTSpectrumViewer
 			for (int i = 0; i < loggings.Count; i++)
 			{
 				string station_key = GetHashStringForStation(loggings[i]);
-				object da = first_reception_hash[station_key];
-				if (da != null)
+				object entry = first_reception_hash[station_key];
+				if (entry != null)
 				{
-					FirstReceptionInfo frei = (FirstReceptionInfo)da;
+					FirstReceptionInfo first_reception = (FirstReceptionInfo)entry;
 					DateTime dt = GetDateTime(loggings[i]);
-					if (frei._dateTime.CompareTo(dt) == 0)
+					if (first_reception._dateTime.CompareTo(dt) == 0)
 					{
 						if (loggings[i].ContainsKey("firstreception"))
 						{
@@ -363,52 +362,52 @@ namespace FFTSpectrumViewer
 		{
 			// Three levels: date, then time, then one leaf per logging whose Tag holds its
 			// hashtable. The other methods walk exactly these three levels.
-			Hashtable hash = new Hashtable(); // hash of date_string => hash of time_string
-			foreach (Hashtable tmp in _loggings)
+			Hashtable date_hash = new Hashtable(); // hash of date_string => hash of time_string
+			foreach (Hashtable logging in _loggings)
 			{
-				string khz_string = (string)tmp["khz"];
+				string khz_string = (string)logging["khz"];
 				// Year first, so the plain string sort of the dates below is chronological.
-				string date = ForwardDateToReverseDate((string)tmp["date"]);
-				string mtime = (string)tmp["time"];
-				string id = (string)tmp["id"];
-				string qrg = (string)tmp["qrg"];
-				string itu = ((string)tmp["itu"]);
-				string dt = (string)tmp["distance"];
-				int lqrg = Convert.ToInt32(qrg);
+				string date = ForwardDateToReverseDate((string)logging["date"]);
+				string time = (string)logging["time"];
+				string id = (string)logging["id"];
+				string qrg = (string)logging["qrg"];
+				string itu = ((string)logging["itu"]);
+				string distance_label = (string)logging["distance"];
+				int qrg_in_herz = Convert.ToInt32(qrg);
 				int sideband;
-				CommonFunctions.GetSideBandInHerz(khz_string, lqrg, out sideband);
-				string sb = sideband.ToString();
+				CommonFunctions.GetSideBandInHerz(khz_string, qrg_in_herz, out sideband);
+				string sideband_string = sideband.ToString();
 
 				// "8:03" becomes "08:03", so the string sort of times orders single-digit hours
 				// before "10:00".
-				if (mtime.Length == 4)
+				if (time.Length == 4)
 				{
-					mtime = "0" + mtime;
+					time = "0" + time;
 				}
 
 				// The "km" suffix is for the tree label only. The hashtable value keeps the number
 				// without it.
-				dt += "km";
+				distance_label += "km";
 
-				object o = hash[date];
+				object o = date_hash[date];
 				Hashtable time_hash;
 				if (o == null)
 				{
 					time_hash = new Hashtable();
-					hash.Add(date, time_hash);
+					date_hash.Add(date, time_hash);
 				}
 				else
 				{
 					time_hash = (Hashtable)o;
 				}
 
-				object o2 = time_hash[mtime];
+				object o2 = time_hash[time];
 
 				List<KeyValuePair<string, Hashtable>> pair_list;
 				if (o2 == null)
 				{
 					pair_list = new List<KeyValuePair<string, Hashtable>>();
-					time_hash.Add(mtime, pair_list);
+					time_hash.Add(time, pair_list);
 				}
 				else
 				{
@@ -418,24 +417,24 @@ namespace FFTSpectrumViewer
 				// Fixed-width labels beginning with kHz, so sorting the labels at one time orders
 				// leaves by frequency text.
 				pair_list.Add(new KeyValuePair<string, Hashtable>(
-					string.Format("{0, -10} {1, 6} {2, 6} [{3, 3}] {4, 7}", khz_string, sb, id, itu, dt), tmp));
+					string.Format("{0, -10} {1, 6} {2, 6} [{3, 3}] {4, 7}", khz_string, sideband_string, id, itu, distance_label), logging));
 			}
 
-			string[] dates = new string[hash.Count];
-			hash.Keys.CopyTo(dates, 0);
+			string[] dates = new string[date_hash.Count];
+			date_hash.Keys.CopyTo(dates, 0);
 			Array.Sort(dates);
 			triStateTreeView1.Nodes.Clear();
 			foreach (string date in dates)
 			{
-				TreeNode dn = triStateTreeView1.Nodes.Add(date);
-				Hashtable time_hash = (Hashtable)hash[date];
+				TreeNode date_node = triStateTreeView1.Nodes.Add(date);
+				Hashtable time_hash = (Hashtable)date_hash[date];
 
 				string[] times = new string[time_hash.Count];
 				time_hash.Keys.CopyTo(times, 0);
 				Array.Sort(times);
 				foreach (string time in times)
 				{
-					TreeNode tn = dn.Nodes.Add(time);
+					TreeNode time_node = date_node.Nodes.Add(time);
 					List<KeyValuePair<string, Hashtable>> pair_list =
 						(List<KeyValuePair<string, Hashtable>>)time_hash[time];
 
@@ -461,10 +460,10 @@ namespace FFTSpectrumViewer
 
 					foreach (KeyValuePair<string, Hashtable> pair in pair_list)
 					{
-						tn.Nodes.Add(pair.Key);
+						time_node.Nodes.Add(pair.Key);
 						// The report, the image export and the file tools all read the logging
 						// back from this Tag.
-						tn.Nodes[tn.Nodes.Count - 1].Tag = pair.Value;
+						time_node.Nodes[time_node.Nodes.Count - 1].Tag = pair.Value;
 					}
 				}
 			}
@@ -484,9 +483,9 @@ namespace FFTSpectrumViewer
 		/// AddToLog, whose numbering walks its Values in the same order, so the RX numbers in the
 		/// rows match this list while the table is unchanged.
 		/// </summary>
-		private void AddRXStationInfo(StringBuilder sb, out bool is_multiple_equipment, out Hashtable hash)
+		private void AddRXStationInfo(StringBuilder sb, out bool is_multiple_equipment, out Hashtable equipment_hash)
 		{
-			hash = new Hashtable();
+			equipment_hash = new Hashtable();
 			foreach (var node0 in triStateTreeView1.Nodes)
 			{
 				foreach (var node1 in ((TreeNode)node0).Nodes)
@@ -502,9 +501,9 @@ namespace FFTSpectrumViewer
 
 							string key = GetEquipmentHashKey((Hashtable)node.Tag);
 
-							if (hash[key] == null)
+							if (equipment_hash[key] == null)
 							{
-								hash.Add(key, new RXSite(rxqth, antenna, receiver));
+								equipment_hash.Add(key, new RXSite(rxqth, antenna, receiver));
 							}
 						}
 					}
@@ -515,9 +514,9 @@ namespace FFTSpectrumViewer
 
 			// One combination is printed as plain header lines. With several, each is numbered
 			// from 1 and an RX column is added to the table.
-			if (hash.Values.Count == 1)
+			if (equipment_hash.Values.Count == 1)
 			{
-				foreach (var tmp in hash.Values)
+				foreach (var tmp in equipment_hash.Values)
 				{
 					RXSite rx_site = (RXSite)tmp;
 					sb.AppendLine(string.Format("Receiver QTH: {0}", rx_site._qth));
@@ -525,11 +524,11 @@ namespace FFTSpectrumViewer
 					sb.AppendLine(string.Format("Antenna: {0}", rx_site._antenna));
 				}
 			}
-			else if (hash.Values.Count > 1)
+			else if (equipment_hash.Values.Count > 1)
 			{
 				sb.AppendLine("Multiple combination of QTH/RX/Antenna used:");
 				int i = 1;
-				foreach (var tmp in hash.Values)
+				foreach (var tmp in equipment_hash.Values)
 				{
 					RXSite rx_site = (RXSite)tmp;
 					sb.AppendLine(string.Format("{0, 2}: {1, 8} / {2} / {3}",
@@ -656,14 +655,14 @@ namespace FFTSpectrumViewer
 		/// A missing key gives "". Present values are trimmed, so padding in the files does not
 		/// affect widths or comparisons.
 		/// </summary>
-		private static string GetValueNotNull(Hashtable hash, string id)
+		private static string GetValueNotNull(Hashtable hash, string key)
 		{
-			string res = (string)hash[id];
-			if (res == null)
+			string value = (string)hash[key];
+			if (value == null)
 			{
 				return "";
 			}
-			return res.Trim();
+			return value.Trim();
 		}
 
 		/// <summary>
@@ -672,35 +671,35 @@ namespace FFTSpectrumViewer
 		/// </summary>
 		private void AddToLog(KeyValuePair<Hashtable, Hashtable> pair, string format_string, Hashtable equipment_hash, StringBuilder sb)
 		{
-			Hashtable h = pair.Key;
-			if (h == null)
+			Hashtable logging = pair.Key;
+			if (logging == null)
 			{
-				h = pair.Value;
+				logging = pair.Value;
 			}
 
-			string date = (string)h["date"];
-			string time = GetREUTimeString((string)h["time"]);
-			string khz = GetShortKHZString((string)h["khz"]);
-			string id = GetValueNotNull(h, "id");
+			string date = (string)logging["date"];
+			string time = GetREUTimeString((string)logging["time"]);
+			string khz = GetShortKHZString((string)logging["khz"]);
+			string id = GetValueNotNull(logging, "id");
 			string itu = "";
 			if (checkITU.Checked)
 			{
-				itu = GetValueNotNull(h, "itu");
-				if (h["s/p"] != null && ((string)h["s/p"]).Trim() != "")
+				itu = GetValueNotNull(logging, "itu");
+				if (logging["s/p"] != null && ((string)logging["s/p"]).Trim() != "")
 				{
-					itu += "-" + ((string)h["s/p"]).Trim();
+					itu += "-" + ((string)logging["s/p"]).Trim();
 				}
 			}
 
-			string qth = checkQTH.Checked ? GetValueNotNull(h, "qth") : "";
-			string pwr = checkPower.Checked ? GetValueNotNull(h, "pwr") : "";
-			string dis = checkDistance.Checked ? GetValueNotNull(h, "distance") : "";
-			string az = checkAzimuth.Checked ? GetValueNotNull(h, "azimuth") : "";
-			string com = checkComment.Checked ? GetValueNotNull(h, "comment") : "";
-			string new_ = "";
-			string signaldb = checkLevelDB.Checked ? GetValueNotNull(h, "signaldb_5_95") : "";
-			string logs = checkREULogs.Checked ? GetValueNotNull(h, "logs") : "";
-			string lastlog = checkLastREULog.Checked ? GetValueNotNull(h, "last logged") : "";
+			string qth = checkQTH.Checked ? GetValueNotNull(logging, "qth") : "";
+			string pwr = checkPower.Checked ? GetValueNotNull(logging, "pwr") : "";
+			string dis = checkDistance.Checked ? GetValueNotNull(logging, "distance") : "";
+			string az = checkAzimuth.Checked ? GetValueNotNull(logging, "azimuth") : "";
+			string com = checkComment.Checked ? GetValueNotNull(logging, "comment") : "";
+			string measured_sec = "";
+			string signaldb = checkLevelDB.Checked ? GetValueNotNull(logging, "signaldb_5_95") : "";
+			string logs = checkREULogs.Checked ? GetValueNotNull(logging, "logs") : "";
+			string lastlog = checkLastREULog.Checked ? GetValueNotNull(logging, "last logged") : "";
 
 			// Shown with one decimal when it parses as a float; other text is shown unchanged.
 			if (signaldb.Length > 0)
@@ -714,15 +713,15 @@ namespace FFTSpectrumViewer
 
 			if (checkMeasuredSec.Checked)
 			{
-				float f1 = Convert.ToSingle(GetValueNotNull(h, "measuredinterval"));
-				float f2 = Convert.ToSingle(GetValueNotNull(h, "measuredinterval"));
+				float f1 = Convert.ToSingle(GetValueNotNull(logging, "measuredinterval"));
+				float f2 = Convert.ToSingle(GetValueNotNull(logging, "measuredinterval"));
 				if (f1 > f2)
 				{
-					new_ = f2.ToString("F2");
+					measured_sec = f2.ToString("F2");
 				}
 				else
 				{
-					new_ = f1.ToString("F2");
+					measured_sec = f1.ToString("F2");
 				}
 			}
 
@@ -732,46 +731,46 @@ namespace FFTSpectrumViewer
 				// LSB offsets are printed negated so the two sideband columns can be told apart.
 				if (pair.Key != null)
 				{
-					int lqrg = Convert.ToInt32((string)pair.Key["qrg"]);
+					int qrg_in_herz = Convert.ToInt32((string)pair.Key["qrg"]);
 					int sideband;
-					CommonFunctions.GetSideBandInHerz(khz, lqrg, out sideband);
+					CommonFunctions.GetSideBandInHerz(khz, qrg_in_herz, out sideband);
 					lsb = (-sideband).ToString();
 				}
 
 				if (pair.Value != null)
 				{
-					int lqrg = Convert.ToInt32((string)pair.Value["qrg"]);
+					int qrg_in_herz = Convert.ToInt32((string)pair.Value["qrg"]);
 					int sideband;
-					CommonFunctions.GetSideBandInHerz(khz, lqrg, out sideband);
+					CommonFunctions.GetSideBandInHerz(khz, qrg_in_herz, out sideband);
 					usb = (sideband).ToString();
 				}
 			}
 
-			string key = GetEquipmentHashKey(h);
-			int num = 1;
-			string rxqth = GetValueNotNull(h, "rxqth");
-			string antenna = GetValueNotNull(h, "antenna");
-			string rx = GetValueNotNull(h, "receiver");
+			string key = GetEquipmentHashKey(logging);
+			int equipment_number = 1;
+			string rxqth = GetValueNotNull(logging, "rxqth");
+			string antenna = GetValueNotNull(logging, "antenna");
+			string rx = GetValueNotNull(logging, "receiver");
 
 			// The 1-based position of this logging's equipment in equipment_hash, or 0 when it is
 			// not found. It is shown only when several combinations are in use.
-			int multiple = 0;
+			int rx_number = 0;
 			foreach (RXSite site in equipment_hash.Values)
 			{
 				if (site._rx == rx && site._antenna == antenna && site._qth == rxqth)
 				{
-					multiple = num;
+					rx_number = equipment_number;
 					break;
 				}
-				num++;
+				equipment_number++;
 			}
 
-			string firstreception = GetValueNotNull(h, "firstreception");
+			string firstreception = GetValueNotNull(logging, "firstreception");
 
 			sb.AppendLine(
 				string.Format(format_string,
-				date, time, khz, id, lsb, usb, new_, pwr,
-				dis, az, multiple, firstreception, itu, qth, com, signaldb, logs, lastlog));
+				date, time, khz, id, lsb, usb, measured_sec, pwr,
+				dis, az, rx_number, firstreception, itu, qth, com, signaldb, logs, lastlog));
 
 		}
 
@@ -843,9 +842,9 @@ namespace FFTSpectrumViewer
 
 		private bool IsLSB(Hashtable hash)
 		{
-			float khz = Convert.ToSingle(((string)hash["khz"]).Trim().Replace(',', '.'), CultureInfo.InvariantCulture) * 1000.0f;
+			float carrier_hz = Convert.ToSingle(((string)hash["khz"]).Trim().Replace(',', '.'), CultureInfo.InvariantCulture) * 1000.0f;
 			float qrg = Convert.ToSingle(((string)hash["qrg"]).Trim());
-			if (qrg < khz)
+			if (qrg < carrier_hz)
 			{
 				return true;
 			}
@@ -864,7 +863,7 @@ namespace FFTSpectrumViewer
 			{
 				foreach (var node1 in ((TreeNode)node0).Nodes)
 				{
-					Hashtable tmp_hash = new Hashtable();
+					Hashtable pairs_by_station = new Hashtable();
 					foreach (var node2 in ((TreeNode)node1).Nodes)
 					{
 						TreeNode node = (TreeNode)node2;
@@ -874,7 +873,7 @@ namespace FFTSpectrumViewer
 							Hashtable hash = (Hashtable)node.Tag;
 							string key = GetHashStringForStation(hash);
 							bool is_lsb = IsLSB(hash);
-							object o = tmp_hash[key];
+							object o = pairs_by_station[key];
 							if (o != null)
 							{
 								KeyValuePair<Hashtable, Hashtable> pair = (KeyValuePair<Hashtable, Hashtable>)o;
@@ -884,16 +883,16 @@ namespace FFTSpectrumViewer
 									{
 										// KeyValuePair is immutable, so the entry is replaced with
 										// a new pair rather than updated.
-										tmp_hash.Remove(key);
-										tmp_hash.Add(key, new KeyValuePair<Hashtable, Hashtable>(hash, pair.Value));
+										pairs_by_station.Remove(key);
+										pairs_by_station.Add(key, new KeyValuePair<Hashtable, Hashtable>(hash, pair.Value));
 									}
 								}
 								else
 								{
 									if (pair.Value == null)
 									{
-										tmp_hash.Remove(key);
-										tmp_hash.Add(key, new KeyValuePair<Hashtable, Hashtable>(pair.Key, hash));
+										pairs_by_station.Remove(key);
+										pairs_by_station.Add(key, new KeyValuePair<Hashtable, Hashtable>(pair.Key, hash));
 									}
 								}
 							}
@@ -901,18 +900,18 @@ namespace FFTSpectrumViewer
 							{
 								if (is_lsb)
 								{
-									tmp_hash.Add(key, new KeyValuePair<Hashtable, Hashtable>(hash, null));
+									pairs_by_station.Add(key, new KeyValuePair<Hashtable, Hashtable>(hash, null));
 								}
 								else
 								{
-									tmp_hash.Add(key, new KeyValuePair<Hashtable, Hashtable>(null, hash));
+									pairs_by_station.Add(key, new KeyValuePair<Hashtable, Hashtable>(null, hash));
 								}
 							}
 
 						}
 					}
 
-					foreach (var pair in tmp_hash.Values)
+					foreach (var pair in pairs_by_station.Values)
 					{
 						return_list.Add((KeyValuePair<Hashtable, Hashtable>)pair);
 					}
@@ -1011,53 +1010,53 @@ namespace FFTSpectrumViewer
 			{
 				loggings_list.Sort((KeyValuePair<Hashtable, Hashtable> x, KeyValuePair<Hashtable, Hashtable> y) =>
 				{
-					string itu_1;
+					string distance_1;
 					if (x.Key != null)
 					{
-						itu_1 = string.Format("{0,10}", (string)x.Key["distance"]);
+						distance_1 = string.Format("{0,10}", (string)x.Key["distance"]);
 					}
 					else
 					{
-						itu_1 = string.Format("{0,10}", (string)x.Value["distance"]);
+						distance_1 = string.Format("{0,10}", (string)x.Value["distance"]);
 					}
-					string itu_2;
+					string distance_2;
 					if (y.Key != null)
 					{
-						itu_2 = string.Format("{0,10}", (string)y.Key["distance"]);
+						distance_2 = string.Format("{0,10}", (string)y.Key["distance"]);
 					}
 					else
 					{
-						itu_2 = string.Format("{0,10}", (string)y.Value["distance"]);
+						distance_2 = string.Format("{0,10}", (string)y.Value["distance"]);
 					}
 
 					// Arguments are reversed so the farthest stations come first.
-					return itu_2.CompareTo(itu_1);
+					return distance_2.CompareTo(distance_1);
 				});
 			}
 			else if (radioSortByAzimuth.Checked)
 			{
 				loggings_list.Sort((KeyValuePair<Hashtable, Hashtable> x, KeyValuePair<Hashtable, Hashtable> y) =>
 				{
-					string itu_1;
+					string azimuth_1;
 					if (x.Key != null)
 					{
-						itu_1 = string.Format("{0,10}", (string)x.Key["azimuth"]);
+						azimuth_1 = string.Format("{0,10}", (string)x.Key["azimuth"]);
 					}
 					else
 					{
-						itu_1 = string.Format("{0,10}", (string)x.Value["azimuth"]);
+						azimuth_1 = string.Format("{0,10}", (string)x.Value["azimuth"]);
 					}
-					string itu_2;
+					string azimuth_2;
 					if (y.Key != null)
 					{
-						itu_2 = string.Format("{0,10}", (string)y.Key["azimuth"]);
+						azimuth_2 = string.Format("{0,10}", (string)y.Key["azimuth"]);
 					}
 					else
 					{
-						itu_2 = string.Format("{0,10}", (string)y.Value["azimuth"]);
+						azimuth_2 = string.Format("{0,10}", (string)y.Value["azimuth"]);
 					}
 
-					return itu_1.CompareTo(itu_2);
+					return azimuth_1.CompareTo(azimuth_2);
 				});
 			}
 		}
@@ -1084,7 +1083,7 @@ namespace FFTSpectrumViewer
 		/// 1000..1999 -> 2
 		/// 2000..2999 -> 3
 		/// </summary>
-		private static int GetNumForHashFromDistance(Hashtable hash)
+		private static int GetDistanceBand(Hashtable hash)
 		{
 			int distance = GetDistance(hash);
 			if (distance == 0)
@@ -1118,7 +1117,7 @@ namespace FFTSpectrumViewer
 
 				total_stat.UpdateStatistic(hash);
 
-				int distance_key = GetNumForHashFromDistance(hash);
+				int distance_key = GetDistanceBand(hash);
 				object o = range_stat[distance_key];
 				if (o == null)
 				{
@@ -1136,16 +1135,16 @@ namespace FFTSpectrumViewer
 			}
 
 			sb.AppendLine(string.Format(" {0, -20} {1, -5}", "Total loggings: ", loggings_list.Count));
-			string n_ftm;
+			string totals_format;
 			if (checkNew.Checked)
 			{
-				n_ftm = " {0, -20} {1, -5} ({2, 5} NEW)";
+				totals_format = " {0, -20} {1, -5} ({2, 5} NEW)";
 			}
 			else
 			{
-				n_ftm = " {0, -20} {1, -5}";
+				totals_format = " {0, -20} {1, -5}";
 			}
-			sb.AppendLine(string.Format(n_ftm, "Total NDBs: ",
+			sb.AppendLine(string.Format(totals_format, "Total NDBs: ",
 				((NDBStatistics)range_stat[-1]).different_ndbs.Count, ((NDBStatistics)range_stat[-1]).count_of_new));
 
 			if (((NDBStatistics)range_stat[-1]).different_itu.Count == ((NDBStatistics)range_stat[-1]).different_itu_with_states.Count)
@@ -1160,11 +1159,11 @@ namespace FFTSpectrumViewer
 					((NDBStatistics)range_stat[-1]).different_itu_with_states.Count));
 			}
 
-			string[] strs = new string[((NDBStatistics)range_stat[-1]).different_itu.Count];
-			((NDBStatistics)range_stat[-1]).different_itu.CopyTo(strs);
-			Array.Sort(strs);
+			string[] itus = new string[((NDBStatistics)range_stat[-1]).different_itu.Count];
+			((NDBStatistics)range_stat[-1]).different_itu.CopyTo(itus);
+			Array.Sort(itus);
 			sb.Append(string.Format(" {0, -20}", "ITUs: "));
-			foreach (string itu in strs)
+			foreach (string itu in itus)
 			{
 				sb.Append(" ");
 				sb.Append(itu);
@@ -1180,37 +1179,37 @@ namespace FFTSpectrumViewer
 			int max_len = 0;
 			StringBuilder sb_stat_body = new StringBuilder();
 
-			string otm_ftm;
+			string band_row_format;
 			if (checkNew.Checked)
 			{
-				otm_ftm = " {0, 17} {1, 7} {2, 7}  ";
+				band_row_format = " {0, 17} {1, 7} {2, 7}  ";
 			}
 			else
 			{
-				otm_ftm = " {0, 17} {1, 7} ";
+				band_row_format = " {0, 17} {1, 7} ";
 			}
 
 			foreach (int key in range_keys)
 			{
-				int len = sb_stat_body.Length;
+				int row_start = sb_stat_body.Length;
 				NDBStatistics ndb_stat = (NDBStatistics)range_stat[key];
 				if (key == 0)
 				{
-					sb_stat_body.Append(string.Format(otm_ftm,
+					sb_stat_body.Append(string.Format(band_row_format,
 						"unknown distance",
 						ndb_stat.different_ndbs.Count, ndb_stat.count_of_new));
 				}
 				else
 				{
-					sb_stat_body.Append(string.Format(otm_ftm,
+					sb_stat_body.Append(string.Format(band_row_format,
 						string.Format("{0}-{1}", ((key - 1) * 1000), (key * 1000) - 1),
 						ndb_stat.different_ndbs.Count, ndb_stat.count_of_new));
 				}
 
-				strs = new string[ndb_stat.different_itu.Count];
-				ndb_stat.different_itu.CopyTo(strs);
-				Array.Sort(strs);
-				foreach (string itu in strs)
+				itus = new string[ndb_stat.different_itu.Count];
+				ndb_stat.different_itu.CopyTo(itus);
+				Array.Sort(itus);
+				foreach (string itu in itus)
 				{
 					sb_stat_body.Append(" ");
 					sb_stat_body.Append(itu);
@@ -1218,10 +1217,10 @@ namespace FFTSpectrumViewer
 
 				// Width of the widest band row, which sets the width of the box drawn around the
 				// band header.
-				int diff_len = (sb_stat_body.Length - len);
-				if (diff_len > max_len)
+				int row_length = (sb_stat_body.Length - row_start);
+				if (row_length > max_len)
 				{
-					max_len = diff_len;
+					max_len = row_length;
 				}
 				sb_stat_body.AppendLine();
 			}
@@ -1297,25 +1296,22 @@ namespace FFTSpectrumViewer
 					hash.Add("khz", khz);
 					hash.Add("id", parts[1].Trim());
 					hash.Add("itu", parts[2].Trim());
-					string key = GetHashStringForStation(hash);
-					stations.Add(key);
+					stations.Add(GetHashStringForStation(hash));
 				}
 			}
 			sr.Close();
 
 			for (int i = 0; i < loggings_list.Count; i++)
 			{
-				Hashtable h = loggings_list[i].Key;
-				if (h == null)
+				Hashtable logging = loggings_list[i].Key;
+				if (logging == null)
 				{
-					h = loggings_list[i].Value;
+					logging = loggings_list[i].Value;
 				}
 
-				if (h == null) continue;
+				if (logging == null) continue;
 
-				string key = GetHashStringForStation(h);
-
-				if (stations.Contains(key))
+				if (stations.Contains(GetHashStringForStation(logging)))
 				{
 					loggings_list.RemoveAt(i);
 					// Steps back after RemoveAt so the element shifted into slot i is checked too.
@@ -1347,11 +1343,11 @@ namespace FFTSpectrumViewer
 
 			GetMaximumFieldLengths(out max_id_len, out max_qth_len, out max_comment_len, out max_itu_len);
 
-			bool multiple;
-			Hashtable hash;
-			AddRXStationInfo(sb, out multiple, out hash);
+			bool is_multiple_equipment;
+			Hashtable equipment_hash;
+			AddRXStationInfo(sb, out is_multiple_equipment, out equipment_hash);
 
-			string format_string = GetFormatString(max_id_len, max_qth_len, max_comment_len, max_itu_len, multiple);
+			string format_string = GetFormatString(max_id_len, max_qth_len, max_comment_len, max_itu_len, is_multiple_equipment);
 
 			// Add "|" to begin and end of line
 			string format_string_with_border = "| " + format_string + " |";
@@ -1370,7 +1366,7 @@ namespace FFTSpectrumViewer
 
 			foreach (KeyValuePair<Hashtable, Hashtable> pair in loggings_list)
 			{
-				AddToLog(pair, format_string_without_border, hash, sb);
+				AddToLog(pair, format_string_without_border, equipment_hash, sb);
 			}
 
 
@@ -1418,31 +1414,31 @@ namespace FFTSpectrumViewer
 			if (!CheckForCancelManualChanges()) return;
 			// Stops the AfterCheck handler from rebuilding the report for each node. The report is
 			// built once after the loop.
-			preserve_update_on_treeview_checked_change = true;
+			_suppress_update_on_treeview_checked_change = true;
 			foreach (var node0 in triStateTreeView1.Nodes)
 			{
 				((TreeNode)node0).Checked = true;
 			}
-			preserve_update_on_treeview_checked_change = false;
+			_suppress_update_on_treeview_checked_change = false;
 			MakeLoggingsFromTreeView();
 		}
 
 		private void buttonSelectNone_Click(object sender, EventArgs e)
 		{
 			if (!CheckForCancelManualChanges()) return;
-			preserve_update_on_treeview_checked_change = true;
+			_suppress_update_on_treeview_checked_change = true;
 			foreach (var node0 in triStateTreeView1.Nodes)
 			{
 				((TreeNode)node0).Checked = false;
 			}
-			preserve_update_on_treeview_checked_change = false;
+			_suppress_update_on_treeview_checked_change = false;
 			MakeLoggingsFromTreeView();
 		}
 
 		private void buttonSelectAfterDate_Click(object sender, EventArgs e)
 		{
 			if (!CheckForCancelManualChanges()) return;
-			preserve_update_on_treeview_checked_change = true;
+			_suppress_update_on_treeview_checked_change = true;
 			DateTime selected_time = dateTimePicker1.Value;
 			foreach (var node0 in triStateTreeView1.Nodes)
 			{
@@ -1464,14 +1460,14 @@ namespace FFTSpectrumViewer
 					}
 				}
 			}
-			preserve_update_on_treeview_checked_change = false;
+			_suppress_update_on_treeview_checked_change = false;
 			MakeLoggingsFromTreeView();
 		}
 
 		private void triStateTreeView1_AfterCheck(object sender, TreeViewEventArgs e)
 		{
 			if (!triStateTreeView1.IsIgnoreClickAction && !CheckForCancelManualChanges()) return;
-			if (!preserve_update_on_treeview_checked_change)
+			if (!_suppress_update_on_treeview_checked_change)
 			{
 				MakeLoggingsFromTreeView();
 			}
@@ -1573,20 +1569,20 @@ namespace FFTSpectrumViewer
 			foreach (Hashtable hash in _loggings)
 			{
 				string log_file = (string)hash["path"];
-				string fn = Path.GetDirectoryName(log_file);
-				string sbdir = Path.GetFileName(fn);
+				string log_dir = Path.GetDirectoryName(log_file);
+				string current_subdir = Path.GetFileName(log_dir);
 
-				string dn = Log.GetSubdirectoryNameForLogging((string)hash["khz"]);
+				string target_subdir = Log.GetSubdirectoryNameForLogging((string)hash["khz"]);
 
 				// Moves the three files (.log, .spectrum, .png) only when all three exist and none
 				// of the targets does. A target that already exists is written to the debug box
 				// and nothing is moved.
-				if (dn != sbdir)
+				if (target_subdir != current_subdir)
 				{
-					string new_path = loggings_dir + @"\" + dn;
-					string old_log_file = Path.Combine(fn, (Path.GetFileNameWithoutExtension(log_file) + ".log"));
-					string old_spec_file = Path.Combine(fn, (Path.GetFileNameWithoutExtension(log_file) + ".spectrum"));
-					string old_png_file = Path.Combine(fn, (Path.GetFileNameWithoutExtension(log_file) + ".png"));
+					string new_path = loggings_dir + @"\" + target_subdir;
+					string old_log_file = Path.Combine(log_dir, (Path.GetFileNameWithoutExtension(log_file) + ".log"));
+					string old_spec_file = Path.Combine(log_dir, (Path.GetFileNameWithoutExtension(log_file) + ".spectrum"));
+					string old_png_file = Path.Combine(log_dir, (Path.GetFileNameWithoutExtension(log_file) + ".png"));
 
 					string new_log_file = Path.Combine(new_path, (Path.GetFileNameWithoutExtension(log_file) + ".log"));
 					string new_spec_file = Path.Combine(new_path, (Path.GetFileNameWithoutExtension(log_file) + ".spectrum"));
@@ -1680,7 +1676,7 @@ namespace FFTSpectrumViewer
 
 			string dir = folderBrowserDialog1.SelectedPath;
 
-			int num = 0;
+			int saved_count = 0;
 			foreach (var node0 in triStateTreeView1.Nodes)
 			{
 				foreach (var node1 in ((TreeNode)node0).Nodes)
@@ -1691,10 +1687,10 @@ namespace FFTSpectrumViewer
 						if (node.Checked)
 						{
 							Hashtable hash = (Hashtable)node.Tag;
-							string f = string.Format("{0}_{1}_{2}_{3}hz_{4}_{5}.png", hash["khz"], hash["id"], hash["itu"], hash["qrg"], hash["date"], hash["time"]);
-							foreach (char chi in Path.GetInvalidFileNameChars())
+							string file_name = string.Format("{0}_{1}_{2}_{3}hz_{4}_{5}.png", hash["khz"], hash["id"], hash["itu"], hash["qrg"], hash["date"], hash["time"]);
+							foreach (char invalid_char in Path.GetInvalidFileNameChars())
 							{
-								f = f.Replace(chi, '-');
+								file_name = file_name.Replace(invalid_char, '-');
 							}
 
 							string itu = (string)hash["itu"];
@@ -1704,50 +1700,47 @@ namespace FFTSpectrumViewer
 								itu = itu + "-" + (string)hash["s/p"];
 							}
 
-							string ss = string.Format("{0} {1} [{2} {3}] {4} km {5}° \t<{6} Hz>\t {7} seconds",
+							string caption = string.Format("{0} {1} [{2} {3}] {4} km {5}° \t<{6} Hz>\t {7} seconds",
 								hash["khz"], hash["id"], itu, hash["qth"], hash["distance"], hash["azimuth"], hash["qrg"], ((float)Convert.ToSingle((string)hash["measuredinterval"])).ToString("F3"));
 
 							StringFormat string_format = new StringFormat();
 
-							DirectBitmap pix = DrawingUtils.GetConvolutionSonogramForLoadedLogging(hash, true, 20, 5, 0);
-							int w = 800;
-							int h = pix.Height + 20;
-							DirectBitmap pix2 = new DirectBitmap(w, h);
-							Graphics g = Graphics.FromImage(pix2.Bitmap);
+							DirectBitmap sonogram = DrawingUtils.GetConvolutionSonogramForLoadedLogging(hash, true, 20, 5, 0);
+							DirectBitmap image = new DirectBitmap(800, sonogram.Height + 20);
+							Graphics g = Graphics.FromImage(image.Bitmap);
 							g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-							g.FillRectangle(Brushes.White, 0, 0, pix2.Width, pix2.Height);
+							g.FillRectangle(Brushes.White, 0, 0, image.Width, image.Height);
 							Font font = new Font("Franklin Gothic Medium", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 204);
-							g.DrawString(ss, font, Brushes.RoyalBlue, 3, 3, string_format);
+							g.DrawString(caption, font, Brushes.RoyalBlue, 3, 3, string_format);
 							// A sonogram wider than 800 px is scaled to fit. Narrower ones are
 							// drawn at their own size.
-							if (pix.Width > pix2.Width)
+							if (sonogram.Width > image.Width)
 							{
-								g.DrawImage(pix.Bitmap, 0, 20, pix2.Width, pix.Height);
+								g.DrawImage(sonogram.Bitmap, 0, 20, image.Width, sonogram.Height);
 							}
 							else
 							{
-								g.DrawImage(pix.Bitmap, 0, 20);
+								g.DrawImage(sonogram.Bitmap, 0, 20);
 							}
-							string file = Path.Combine(dir, f);
-							pix2.Bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+							string file = Path.Combine(dir, file_name);
+							image.Bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
 							g.Dispose();
 							font.Dispose();
-							pix.Dispose();
-							pix2.Dispose();
+							sonogram.Dispose();
+							image.Dispose();
 
-							num++;
+							saved_count++;
 						}
 					}
 				}
 			}
-			MessageBox.Show(string.Format("Saved {0} png images", num));
+			MessageBox.Show(string.Format("Saved {0} png images", saved_count));
 		}
 
 		private void button1_Click(object sender, EventArgs e)
 		{
-			List<string> check_files_lines = new List<string>();
-			string[] lines = textCheckForNew.Lines;
-			foreach (string str in lines)
+			List<string> lines_without_logging = new List<string>();
+			foreach (string str in textCheckForNew.Lines)
 			{
 				// Each line needs at least four space-separated fields, with kHz third and ID
 				// fourth; shorter lines, such as a blank one, are skipped. "00" is appended to
@@ -1761,10 +1754,10 @@ namespace FFTSpectrumViewer
 				bool found = false;
 				foreach (Hashtable hash in _loggings)
 				{
-					string id2 = (hash["id"] as string).Trim().ToLower();
-					string khz2 = (hash["khz"] as string).Trim();
+					string logging_id = (hash["id"] as string).Trim().ToLower();
+					string logging_khz = (hash["khz"] as string).Trim();
 
-					if (id == id2 && khz == khz2)
+					if (id == logging_id && khz == logging_khz)
 					{
 						found = true;
 						break;
@@ -1773,12 +1766,12 @@ namespace FFTSpectrumViewer
 
 				if (!found)
 				{
-					check_files_lines.Add(str);
+					lines_without_logging.Add(str);
 				}
 			}
 
 			StringBuilder sb = new StringBuilder();
-			foreach (string str in check_files_lines)
+			foreach (string str in lines_without_logging)
 			{
 				sb.AppendLine(str);
 			}
