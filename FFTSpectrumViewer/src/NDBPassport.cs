@@ -49,20 +49,19 @@ namespace FFTSpectrumViewer
             // Convert.ToInt32 turns a missing "qrg" (null) into 0 rather than throwing.
             _qrg_in_herz = Convert.ToInt32((string)hash["qrg"]);
             _offset = CommonFunctions.GetOffset(_khz, _qrg_in_herz);
-            string temp = (string) hash["spectrumprops"];
-            _milliseconds_per_pixel = Log.GetMsPerPixFromLoggingString(temp);
-            string gs6 = (string) hash["gsq"];
+            _milliseconds_per_pixel = Log.GetMsPerPixFromLoggingString((string) hash["spectrumprops"]);
+            string gsq = (string) hash["gsq"];
             // For any other locator length, distance and azimuth stay 0.
-            if (gs6!=null && gs6.Length==6)
+            if (gsq!=null && gsq.Length==6)
             {
-                T3DPoint p1 = QTHLocator.QTHLocatorToCoordinates(Properties.Settings.Default.QTHLocator);
-                T3DPoint p2 = QTHLocator.QTHLocatorToCoordinates(gs6);
-                double s;
-                double z;
-                GEOUtils3.ReversGeoTask(p1, p2, out s, out z);
-                // s is divided by 1000 and rounded, so 123456.7 becomes 123.
-                _distance = (int)Math.Round(s/1000.0);
-                _azimuth = (int)Math.Round(z);
+                T3DPoint home_point = QTHLocator.QTHLocatorToCoordinates(Properties.Settings.Default.QTHLocator);
+                T3DPoint beacon_point = QTHLocator.QTHLocatorToCoordinates(gsq);
+                double distance_m;
+                double azimuth_deg;
+                GEOUtils3.ReversGeoTask(home_point, beacon_point, out distance_m, out azimuth_deg);
+                // distance_m is divided by 1000 and rounded, so 123456.7 becomes 123.
+                _distance = (int)Math.Round(distance_m/1000.0);
+                _azimuth = (int)Math.Round(azimuth_deg);
             }
 
         }
@@ -170,13 +169,12 @@ namespace FFTSpectrumViewer
         /// </summary>
         public static float CalculateCutoffLevel(float[] vals)
         {
-            float[] vals2 = new float[vals.Length];
-            vals.CopyTo(vals2, 0);
-            Array.Sort(vals2);
+            float[] sorted_vals = new float[vals.Length];
+            vals.CopyTo(sorted_vals, 0);
+            Array.Sort(sorted_vals);
             int p10_index = vals.Length/10;
-            int max = vals.Length-1;
-            float cutoff = (vals2[max] + vals2[p10_index])/2;
-            return cutoff;
+            int max_index = vals.Length-1;
+            return (sorted_vals[max_index] + sorted_vals[p10_index])/2;
         }
 
         /// <summary>

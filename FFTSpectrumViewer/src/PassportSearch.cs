@@ -29,7 +29,7 @@ namespace FFTSpectrumViewer
         float[][] _slot_values;
         SetNewFFTFrameAndIntervalDelegate _set_frame_delegate;
 
-        Task<NDBPassportSearchResult>[] taskArray;
+        Task<NDBPassportSearchResult>[] _search_tasks;
 
         DateTime _hdsdr_start_time;
 
@@ -144,18 +144,18 @@ namespace FFTSpectrumViewer
                 // Shows the path relative to the loggings directory. The extra 1 skips the
                 // separator after the directory name, so every passport path must lie under that
                 // directory or Substring throws.
-                string s_p = p.Path.Substring(loggings_dir.Length + 1);
+                string path_in_loggings = p.Path.Substring(loggings_dir.Length + 1);
 
                 {
                     // The lookup key is built from KHZ, ID and ITU without the offset, and is
                     // lowercased to match the keys in the report hash. All passports of one beacon
                     // therefore share the same report columns.
-                    string rey_searching_string = string.Format("{0}_{1}_{2}", p.KHZ.Trim(), p.ID.Trim(), p.ITU.Trim());
+                    string reu_key = string.Format("{0}_{1}_{2}", p.KHZ.Trim(), p.ID.Trim(), p.ITU.Trim());
 
-                    object obj = _PassportSearch_Mechanics.REUReader._row_index_by_station[rey_searching_string.ToLower()];
-                    if (obj != null)
+                    object reu_row_index = _PassportSearch_Mechanics.REUReader._row_index_by_station[reu_key.ToLower()];
+                    if (reu_row_index != null)
                     {
-                        var row = _PassportSearch_Mechanics.REUReader._reu_list[(int)obj];
+                        var row = _PassportSearch_Mechanics.REUReader._reu_list[(int)reu_row_index];
 
                         last_log = row[(int)_PassportSearch_Mechanics.REUReader._column_names_hash["last logged"]];
                         logs = row[(int)_PassportSearch_Mechanics.REUReader._column_names_hash["logs"]];
@@ -173,7 +173,7 @@ namespace FFTSpectrumViewer
                     last_log,
                     logs,
                     heard_in,//Column_Num_REU_Heard
-                    s_p,//from
+                    path_in_loggings,//from
                     p.KHZ,
                     p.ID,
                     p.ITU,
@@ -239,7 +239,7 @@ namespace FFTSpectrumViewer
 
         /// <summary>
         /// Rows ticked in the Select column are skipped. Their earlier task results are dropped,
-        /// because taskArray is replaced on every search.
+        /// because _search_tasks is replaced on every search.
         /// </summary>
         private void buttonSearchUnselected_Click(object sender, EventArgs e)
         {
@@ -262,13 +262,13 @@ namespace FFTSpectrumViewer
         void SearchPassports(bool use_only_unselected, bool do_not_use_bad_passports)
         {
             // Cached detail selections point into the previous results, so they are cleared before
-            // taskArray is replaced.
+            // _search_tasks is replaced.
             _current_selected_passport_result = null;
             _current_selected_passport_result_for_qrg = null;
 
             // The array is indexed by passport number, not by grid row, and has room for every
             // passport even when only some are listed.
-            taskArray = new Task<NDBPassportSearchResult>[_PassportSearch_Mechanics.NDBPassports.Count];
+            _search_tasks = new Task<NDBPassportSearchResult>[_PassportSearch_Mechanics.NDBPassports.Count];
             int qrg_deviation_hertz = 25;
             int interval_deviation_ms = 100;
             int wide_deviation_ms = 300;
@@ -314,13 +314,13 @@ namespace FFTSpectrumViewer
                         continue;
                     }
 
-                    taskArray[passport_num] = Task<NDBPassportSearchResult>.Factory.StartNew(() =>
+                    _search_tasks[passport_num] = Task<NDBPassportSearchResult>.Factory.StartNew(() =>
                     {
                         NDBPassportSearchResult search_result = new NDBPassportSearchResult();
 
                         int qrg_hertz_current = passport_to_search.QRG_Hertz;
                         float interval_ms_current = passport_to_search.Interval_Ms;
-                        float time_per_pixel = 1.0f;
+                        float ms_per_aggregate_value = 1.0f;
                         for (int qrg_iterator = 0; qrg_iterator < _qrg_values.Length; qrg_iterator++)
                         {
                             // The frequency window is strict on both sides. A slot exactly 25 Hz
@@ -333,14 +333,14 @@ namespace FFTSpectrumViewer
                                 // index offset + 300. The arrays are sized 1203, so indexes above
                                 // 600 are never filled. Offsets skipped by the 3 ms stride also
                                 // stay null, which is why later loops check aggregates for null.
-                                int wide_limit = wide_deviation_ms * 2 + 1;
-                                result_for_qrg.aggregates_for_different_intervals = new float[wide_limit * 2 + 1][];
-                                result_for_qrg.intervals_count_for_aggregates = new int[wide_limit * 2 + 1];
-                                result_for_qrg.intervals_for_aggregates = new float[wide_limit * 2 + 1];
-                                result_for_qrg.interval_deltas_for_aggregates = new float[wide_limit * 2 + 1];
-                                result_for_qrg.level5_95_for_different_intervals = new float[wide_limit * 2 + 1];
-                                result_for_qrg.correlation_for_different_intervals = new float[wide_limit * 2 + 1];
-                                result_for_qrg.bias_for_different_intervals = new int[wide_limit * 2 + 1];
+                                int interval_offsets_count = wide_deviation_ms * 2 + 1;
+                                result_for_qrg.aggregates_for_different_intervals = new float[interval_offsets_count * 2 + 1][];
+                                result_for_qrg.intervals_count_for_aggregates = new int[interval_offsets_count * 2 + 1];
+                                result_for_qrg.intervals_for_aggregates = new float[interval_offsets_count * 2 + 1];
+                                result_for_qrg.interval_deltas_for_aggregates = new float[interval_offsets_count * 2 + 1];
+                                result_for_qrg.level5_95_for_different_intervals = new float[interval_offsets_count * 2 + 1];
+                                result_for_qrg.correlation_for_different_intervals = new float[interval_offsets_count * 2 + 1];
+                                result_for_qrg.bias_for_different_intervals = new int[interval_offsets_count * 2 + 1];
                                 result_for_qrg.qrg_slot_num = qrg_iterator;
 
                                 float max_aggregate_level = float.MinValue;
@@ -355,7 +355,7 @@ namespace FFTSpectrumViewer
                                     result_for_qrg.interval_deltas_for_aggregates[result_for_qrg_iterator] = interval_deviation_iterator;
 
                                     result_for_qrg.aggregates_for_different_intervals[result_for_qrg_iterator] =
-                                        ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(_slot_values[qrg_iterator], interval_to_try, _milliseconds_per_pixel, NDBPassport.MillisecondsPerFrameCONST, interval_ms_current, out result_for_qrg.intervals_count_for_aggregates[result_for_qrg_iterator], out time_per_pixel);
+                                        ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(_slot_values[qrg_iterator], interval_to_try, _milliseconds_per_pixel, NDBPassport.MillisecondsPerFrameCONST, interval_ms_current, out result_for_qrg.intervals_count_for_aggregates[result_for_qrg_iterator], out ms_per_aggregate_value);
 
                                     result_for_qrg.level5_95_for_different_intervals[result_for_qrg_iterator] =
                                         ConvolutionFunctions.GetDBLevelFor5_95_Quantile(
@@ -385,12 +385,10 @@ namespace FFTSpectrumViewer
                                 {
                                     if (result_for_qrg.aggregates_for_different_intervals[interval_iterator] != null)
                                     {
-                                        int interval_iterator2 = interval_iterator;
-
                                         // Starting at MinValue makes the first bias always win, so
                                         // every non-null interval gets a real correlation and
                                         // bias.
-                                        result_for_qrg.correlation_for_different_intervals[interval_iterator2] = float.MinValue;
+                                        result_for_qrg.correlation_for_different_intervals[interval_iterator] = float.MinValue;
 
                                         // Every circular shift of the reference aggregate is
                                         // tried. The cost grows with aggregate length times the
@@ -398,27 +396,27 @@ namespace FFTSpectrumViewer
                                         // frequencies.
                                         for (int bias = 0; bias < passport_to_search.AggregateValues.Length; bias++)
                                         {
-                                            float cor = Correlation.GetPearsonCorrelationWithBias(passport_to_search.AggregateValues, result_for_qrg.aggregates_for_different_intervals[interval_iterator2], bias);
+                                            float cor = Correlation.GetPearsonCorrelationWithBias(passport_to_search.AggregateValues, result_for_qrg.aggregates_for_different_intervals[interval_iterator], bias);
 
-                                            if (cor > result_for_qrg.correlation_for_different_intervals[interval_iterator2])
+                                            if (cor > result_for_qrg.correlation_for_different_intervals[interval_iterator])
                                             {
-                                                result_for_qrg.correlation_for_different_intervals[interval_iterator2] = cor;
-                                                result_for_qrg.bias_for_different_intervals[interval_iterator2] = bias;
+                                                result_for_qrg.correlation_for_different_intervals[interval_iterator] = cor;
+                                                result_for_qrg.bias_for_different_intervals[interval_iterator] = bias;
                                             }
                                         }
                                         // This converts the best bias from reference-aggregate
                                         // steps into x-axis units of the recording. For example,
-                                        // with time_per_pixel 100 and 50 ms per pixel the factor
+                                        // with ms_per_aggregate_value 100 and 50 ms per pixel the factor
                                         // is 2. With an aggregate of 40 values and a best bias of
                                         // 10, the stored value is round(2 × (40 − 10)) = 60.
-                                        float digits_in_x_axis_per_pixel = time_per_pixel / _milliseconds_per_pixel;
-                                        float bias_in_x_axes = digits_in_x_axis_per_pixel * (passport_to_search.AggregateValues.Length - result_for_qrg.bias_for_different_intervals[interval_iterator2]);
+                                        float pixels_per_aggregate_value = ms_per_aggregate_value / _milliseconds_per_pixel;
+                                        float bias_in_x_axes = pixels_per_aggregate_value * (passport_to_search.AggregateValues.Length - result_for_qrg.bias_for_different_intervals[interval_iterator]);
 
-                                        result_for_qrg.bias_for_different_intervals[interval_iterator2] = (int)Math.Round(bias_in_x_axes);
+                                        result_for_qrg.bias_for_different_intervals[interval_iterator] = (int)Math.Round(bias_in_x_axes);
                                         // The factor is kept so the interval detail view can turn
                                         // the stored bias back into a shift of the aggregate
                                         // values.
-                                        result_for_qrg.bias_koeff = digits_in_x_axis_per_pixel;
+                                        result_for_qrg.bias_koeff = pixels_per_aggregate_value;
                                     }
                                 }
 
@@ -450,23 +448,23 @@ namespace FFTSpectrumViewer
             // Task.WaitAll rejects an array with null elements. Skipped passports get a finished
             // task whose result is null, which the code below and the detail handlers treat as
             // "not searched".
-            for (int i = 0; i < taskArray.Length; i++)
+            for (int i = 0; i < _search_tasks.Length; i++)
             {
-                if (taskArray[i] == null)
+                if (_search_tasks[i] == null)
                 {
-                    taskArray[i] = Task<NDBPassportSearchResult>.Factory.StartNew(() => { return null; });
+                    _search_tasks[i] = Task<NDBPassportSearchResult>.Factory.StartNew(() => { return null; });
                 }
             }
 
             // This blocks the UI thread until every comparison has finished.
-            Task.WaitAll(taskArray);
+            Task.WaitAll(_search_tasks);
 
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 if (dataGridView1[Column_Num_N, i].Value != null)
                 {
                     int passport_num = (int)dataGridView1[Column_Num_N, i].Value;
-                    NDBPassportSearchResult search_result = taskArray[passport_num].Result;
+                    NDBPassportSearchResult search_result = _search_tasks[passport_num].Result;
                     NDBPassport current_passport = _PassportSearch_Mechanics.NDBPassports[passport_num];
 
                     if (search_result == null)
@@ -565,15 +563,15 @@ namespace FFTSpectrumViewer
                     // passport itself is shown.
                     if (_set_frame_delegate != null)
                     {
-                        if (taskArray != null)
+                        if (_search_tasks != null)
                         {
-                            if (taskArray[passport_num] != null)
+                            if (_search_tasks[passport_num] != null)
                             {
                                 // Reading Result here does not block, because SearchPassports
                                 // waits for all tasks before returning.
-                                if (taskArray[passport_num].Result != null)
+                                if (_search_tasks[passport_num].Result != null)
                                 {
-                                    NDBPassportSearchResult search_result = taskArray[passport_num].Result;
+                                    NDBPassportSearchResult search_result = _search_tasks[passport_num].Result;
 
                                     _current_selected_passport_result = search_result;
 
@@ -700,20 +698,20 @@ namespace FFTSpectrumViewer
                     {
                         if (search_result_for_qrg.aggregates_for_different_intervals[j] != null)
                         {
-                            float val = search_result_for_qrg.interval_deltas_for_aggregates[j];
+                            float interval_delta = search_result_for_qrg.interval_deltas_for_aggregates[j];
                             float cor_val = search_result_for_qrg.correlation_for_different_intervals[j];
 
-                            chartCorrelByInterval.Series[0].Points.AddXY(val, cor_val);
+                            chartCorrelByInterval.Series[0].Points.AddXY(interval_delta, cor_val);
 
                             // The reference point is added only when j is the first or last array
                             // index. Because the array tail beyond 600 is never filled, the second
                             // point may never be drawn.
                             if (j == 0 || j == search_result_for_qrg.correlation_for_different_intervals.Length - 1)
                             {
-                                chartCorrelByInterval.Series[1].Points.AddXY(val, 0.7f);
+                                chartCorrelByInterval.Series[1].Points.AddXY(interval_delta, 0.7f);
                             }
 
-                            dataGridIntervalCorrel.Rows.Add(new object[] { j, val, cor_val });
+                            dataGridIntervalCorrel.Rows.Add(new object[] { j, interval_delta, cor_val });
 
                             if (cor_val > max_for_qrg)
                             {
@@ -770,25 +768,25 @@ namespace FFTSpectrumViewer
             {
                 if (cell.RowIndex >= 0 && cell.RowIndex < dataGridIntervalCorrel.Rows.Count && dataGridIntervalCorrel[0, cell.RowIndex].Value != null)
                 {
-                    int correl_by_qrg_num = (int)dataGridIntervalCorrel[0, cell.RowIndex].Value;
+                    int interval_index = (int)dataGridIntervalCorrel[0, cell.RowIndex].Value;
                     // The cell value is the array index written by the per-frequency handler, not
                     // the row number.
-                    float interval = _current_selected_passport_result_for_qrg.intervals_for_aggregates[correl_by_qrg_num];
+                    float interval = _current_selected_passport_result_for_qrg.intervals_for_aggregates[interval_index];
 
                     int qrg_slot_num = _current_selected_passport_result_for_qrg.qrg_slot_num;
                     float[] values = _slot_values[qrg_slot_num];
-                    int bias_for_levels = _current_selected_passport_result_for_qrg.bias_for_different_intervals[correl_by_qrg_num];
-                    float[] bigger_levels = CommonFunctions.GetBiasedLevels(values, bias_for_levels);
-                    float noise_level = LevelStatController.GetNoiseLevelFromLevels(bigger_levels);
+                    int bias_for_levels = _current_selected_passport_result_for_qrg.bias_for_different_intervals[interval_index];
+                    float[] biased_levels = CommonFunctions.GetBiasedLevels(values, bias_for_levels);
+                    float noise_level = LevelStatController.GetNoiseLevelFromLevels(biased_levels);
 
-                    DirectBitmap dbmp = DrawingUtils.GetConvolutionImage(bigger_levels, interval, noise_level, _milliseconds_per_pixel, float.MaxValue, float.MinValue, true, 10, 5);
+                    DirectBitmap dbmp = DrawingUtils.GetConvolutionImage(biased_levels, interval, noise_level, _milliseconds_per_pixel, float.MaxValue, float.MinValue, true, 10, 5);
 
                     // The picture height is capped so the image never extends past the bottom of
                     // the upper split panel.
                     pictureSonogramNDB.Height = (pictureSonogramNDB.Top + dbmp.Height > splitContainer3.Panel1.Height) ? splitContainer3.Panel1.Height - pictureSonogramNDB.Top : dbmp.Height;
                     pictureSonogramNDB.Image = dbmp.Bitmap;
 
-                    float[] aggregate_values = _current_selected_passport_result_for_qrg.aggregates_for_different_intervals[correl_by_qrg_num];
+                    float[] aggregate_values = _current_selected_passport_result_for_qrg.aggregates_for_different_intervals[interval_index];
                     chartAggregateNDB.Series[0].Points.Clear();
 
                     // Dividing by bias_koeff undoes the scaling done during the search. This turns
@@ -818,8 +816,7 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void ShowPassport(int n)
         {
-            DirectBitmap dbmp = DrawingUtils.GetConvolutionSonogramForLoadedLogging(_PassportSearch_Mechanics.NDBPassports[n].Hash, true, 20, 5, 0f);
-            pictureSonogramPassport.Image = dbmp.Bitmap;
+            pictureSonogramPassport.Image = DrawingUtils.GetConvolutionSonogramForLoadedLogging(_PassportSearch_Mechanics.NDBPassports[n].Hash, true, 20, 5, 0f).Bitmap;
 
             float[] aggregate_values = _PassportSearch_Mechanics.NDBPassports[n].AggregateValues;
             chartAggregatePassport.Series[0].Points.Clear();
@@ -855,13 +852,12 @@ namespace FFTSpectrumViewer
         /// </summary>
         DataRow FindREU_ROW(string khz, string id, string itu, string s_p)
         {
-            string khz_search = khz;
             string id_search = id.ToLower();
             string itu_search = itu.ToLower();
 
             foreach (DataRow row in _REU_BASE.Tables[0].Rows)
             {
-                if (row["KHZ"].ToString().ToLower() != khz_search)
+                if (row["KHZ"].ToString().ToLower() != khz)
                 {
                     continue;
                 }
@@ -915,12 +911,12 @@ namespace FFTSpectrumViewer
 
                     var ndb = _PassportSearch_Mechanics.NDBPassports[n];
 
-                    if (taskArray == null || taskArray[n] == null)
+                    if (_search_tasks == null || _search_tasks[n] == null)
                     {
                         continue;
                     }
 
-                    var search_result = taskArray[n].Result;
+                    var search_result = _search_tasks[n].Result;
 
                     if (search_result == null || search_result.best_result == null)
                     {
@@ -970,14 +966,14 @@ namespace FFTSpectrumViewer
                     float minimum = 0;
                     float minimum_5_95 = 0;
 
-                    float[] agg = search_result_for_qrg.aggregates_for_different_intervals[interval_iter];
+                    float[] aggregate = search_result_for_qrg.aggregates_for_different_intervals[interval_iter];
 
                     // The level calculation gets a copy, so the stored aggregate used by the
                     // charts is not altered by the call.
-                    float[] agg1 = new float[agg.Length];
-                    agg.CopyTo(agg1, 0);
+                    float[] aggregate_copy = new float[aggregate.Length];
+                    aggregate.CopyTo(aggregate_copy, 0);
 
-                    CommonFunctions.GetLevelsForSortedAggregateValues(agg1, search_result_for_qrg.intervals_count_for_aggregates[interval_iter], out float signal_level, out float signal_level_5_95, out minimum, out minimum_5_95);
+                    CommonFunctions.GetLevelsForSortedAggregateValues(aggregate_copy, search_result_for_qrg.intervals_count_for_aggregates[interval_iter], out float signal_level, out float signal_level_5_95, out minimum, out minimum_5_95);
 
                     table.Add("signaldb", signal_level.ToString("F2"));
                     table.Add("signaldb_5_95", signal_level_5_95.ToString("F2"));
@@ -1028,15 +1024,13 @@ namespace FFTSpectrumViewer
         {
             // A last-reception date equal to default(DateTime) marks a passport with no recorded
             // reception.
-            DateTime default_dt = default(DateTime);
-
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 if (dataGridView1[Column_Num_N, i].Value != null)
                 {
                     DateTime dt = (DateTime)dataGridView1[Column_Num_LastRec, i].Value;
 
-                    if (dt == default_dt)
+                    if (dt == default(DateTime))
                     {
                         dataGridView1[Column_Num_Select, i].Value = true;
                     }
@@ -1076,8 +1070,7 @@ namespace FFTSpectrumViewer
                 }
             }
 
-            MapViewer mv = new MapViewer(list);
-            mv.ShowDialog();
+            new MapViewer(list).ShowDialog();
         }
 
         private void checkShowOnlySelected_CheckedChanged(object sender, EventArgs e)
@@ -1121,8 +1114,8 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void buttonSaveGoodBadMarks_Click(object sender, EventArgs e)
         {
-            HashSet<String> list = PassportSearch_Mechanics.LoadGoodPassportsList();
-            HashSet<String> list2 = PassportSearch_Mechanics.LoadDoublesPassportsList();
+            HashSet<String> list_good = PassportSearch_Mechanics.LoadGoodPassportsList();
+            HashSet<String> list_double = PassportSearch_Mechanics.LoadDoublesPassportsList();
             HashSet<String> list_bad = PassportSearch_Mechanics.LoadBadPassportsList();
 
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
@@ -1136,35 +1129,35 @@ namespace FFTSpectrumViewer
                     string path = (string)dataGridView1[Column_Num_Path, i].Value;
                     path = Path.GetFileNameWithoutExtension(path).Trim().ToLower();
 
-                    if (list.Contains(path))
+                    if (list_good.Contains(path))
                     {
                         if (!checked_good)
                         {
-                            list.Remove(path);
+                            list_good.Remove(path);
                         }
                     }
                     else
                     {
                         if (checked_good)
                         {
-                            list.Add(path);
+                            list_good.Add(path);
                         }
                     }
 
 
 
-                    if (list2.Contains(path))
+                    if (list_double.Contains(path))
                     {
                         if (!checked_double)
                         {
-                            list2.Remove(path);
+                            list_double.Remove(path);
                         }
                     }
                     else
                     {
                         if (checked_double)
                         {
-                            list2.Add(path);
+                            list_double.Add(path);
                         }
                     }
 
@@ -1187,8 +1180,8 @@ namespace FFTSpectrumViewer
                 }
             }
 
-            PassportSearch_Mechanics.SaveGoodPassportsList(list);
-            PassportSearch_Mechanics.SaveDoublesPassportsList(list2);
+            PassportSearch_Mechanics.SaveGoodPassportsList(list_good);
+            PassportSearch_Mechanics.SaveDoublesPassportsList(list_double);
             PassportSearch_Mechanics.SaveBadPassportsList(list_bad);
         }
 

@@ -64,9 +64,9 @@ namespace FFTSpectrumViewer
             {
                 // Series[3] is "Waiting"; every slot starts as a full-height grey column and only
                 // its colour changes afterwards.
-                int i = chart1.Series[3].Points.AddXY(slot, 100);
-                _hash_point_indexes.Add(slot, i);
-                _colors[i] = Color.Gray;
+                int point_index = chart1.Series[3].Points.AddXY(slot, 100);
+                _hash_point_indexes.Add(slot, point_index);
+                _colors[point_index] = Color.Gray;
             }
             _read_done_counter = 0;
             _analyze_start_counter = 0;

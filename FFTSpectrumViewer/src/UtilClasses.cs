@@ -17,7 +17,7 @@ namespace FFTSpectrumViewer
         private float _milliseconds_per_pixel;
         private float _step, _wide_step;
 
-        private bool _b_minus;
+        private bool _next_is_minus;
 
         private float _iterator_minus, _iterator_plus;
 
@@ -46,7 +46,7 @@ namespace FFTSpectrumViewer
         /// </summary>
         public float StartGetFirst()
         {
-            _b_minus = false;
+            _next_is_minus = false;
             _iterator_minus = _interval;
             _iterator_plus = _interval;
             return _interval;
@@ -59,7 +59,7 @@ namespace FFTSpectrumViewer
         public bool GetNext(out float interval)
         {
             bool ret = false;
-            if (_b_minus)
+            if (_next_is_minus)
             {
                 if (_iterator_minus < _interval - _wide_deviation)
                 {
@@ -77,7 +77,7 @@ namespace FFTSpectrumViewer
                     ret = true;
                 }
                 interval = _iterator_minus;
-                _b_minus = false;
+                _next_is_minus = false;
             }
             else
             {
@@ -97,7 +97,7 @@ namespace FFTSpectrumViewer
                     ret = true;
                 }
                 interval = _iterator_plus;
-                _b_minus = true;
+                _next_is_minus = true;
             }
             return ret;
         }
@@ -129,17 +129,17 @@ namespace FFTSpectrumViewer
         /// </summary>
         public void FillStretchedAggregates(int values_count, float milliseconds_per_pixel, int deviation_ms, float deviation_step, int wide_deviation_ms, int wide_deviation_step, bool old_style_step)
         {
-            float[] notstore_values = _passport.GetNotStoreSpectrumValues();
+            float[] spectrum_values = _passport.GetNotStoreSpectrumValues();
             if (old_style_step)
             {
                 //old not incline step
                 for (float stretch_interval_ms = -wide_deviation_ms; stretch_interval_ms <= wide_deviation_ms; )
                 {
                     float interval = _passport.Interval_Ms + stretch_interval_ms;
-                    int time_bias;
-                    float time_bias_value;
-                    float[] vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(notstore_values, _passport.Interval_Ms,
-                        _passport.MsPerPix, NDBPassport.MillisecondsPerFrameCONST, interval, out time_bias, out time_bias_value);
+                    int full_intervals_count;
+                    float ms_per_out_value;
+                    float[] vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(spectrum_values, _passport.Interval_Ms,
+                        _passport.MsPerPix, NDBPassport.MillisecondsPerFrameCONST, interval, out full_intervals_count, out ms_per_out_value);
                     NDBPassport.MeandrizePassportAggregateVals(vals);
                     // The float interval is the key. A repeated interval throws on the add, and
                     // lookups must produce bit-identical floats.
@@ -163,10 +163,10 @@ namespace FFTSpectrumViewer
             float interval_temp = iter.StartGetFirst();
             do
             {
-                int time_bias;
-                float time_bias_value;
-                float[] vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(notstore_values, _passport.Interval_Ms,
-                        _passport.MsPerPix, NDBPassport.MillisecondsPerFrameCONST, interval_temp, out time_bias, out time_bias_value);
+                int full_intervals_count;
+                float ms_per_out_value;
+                float[] vals = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(spectrum_values, _passport.Interval_Ms,
+                        _passport.MsPerPix, NDBPassport.MillisecondsPerFrameCONST, interval_temp, out full_intervals_count, out ms_per_out_value);
                 NDBPassport.MeandrizePassportAggregateVals(vals);
                 _passport_stretched_aggregate_values.Add(interval_temp, vals);
             }
