@@ -37,14 +37,14 @@ namespace FFTSpectrumViewer
             }
         }
 
-        public FFTwork.NewFileReader3 GetReader(int num)
+        public FFTwork.NewFileReader3 GetReader(int file_num)
         {
-            return _readers[num];
+            return _readers[file_num];
         }
 
-        public string GetPathForOpenedFile(int num)
+        public string GetPathForOpenedFile(int file_num)
         {
-            return _readers[num].Path;
+            return _readers[file_num].Path;
         }
 
         /// <summary>

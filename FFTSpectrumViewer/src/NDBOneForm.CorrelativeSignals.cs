@@ -35,14 +35,12 @@ namespace FFTSpectrumViewer
         {
             _correlative_form.dataGridView1.Rows.Clear();
 
-            int fft_slots_count = _fft_slots_count;
-
-            bool line_end_good;
-            bool line_end_double;
-            int line_end_cont_start, line_end_cont_start_best;
+            bool level_filter_applied_low;
+            bool level_filter_applied_high;
+            int columns_count, rows_count;
             float[] current_frame_convolution = ConvolutionFunctions.GetConvolution(_ndb_view_controller.GetCurrentValuesInDb(),
                 (float) (_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000), _ndb_view_controller.CurrentInterval, 0.0f, float.MinValue, float.MaxValue, float.MinValue, null, null,
-                out line_end_good, out line_end_double, out line_end_cont_start, out line_end_cont_start_best);
+                out level_filter_applied_low, out level_filter_applied_high, out columns_count, out rows_count);
 
             int current_slot_qrg_in_herz = (int) Math.Round(_spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(_current_slot_num));
 
@@ -50,34 +48,33 @@ namespace FFTSpectrumViewer
             // the narrowing below. Other items are read as kHz, so "2" searches ±2000 Hz.
             int qrg_range_in_herz = 1000*(comboCorrelativeSignalsFindBandwidth.SelectedIndex==comboCorrelativeSignalsFindBandwidth.Items.Count-1? 0 : Convert.ToInt32(comboCorrelativeSignalsFindBandwidth.Text));
 
-            int qrg_herz_from_to_search = 0;
-            int qrg_herz_to_to_search = 0;
+            int search_from_hz = 0;
+            int search_to_hz = 0;
 
             int frame_start_num = 0;
             int frame_end_num = _spectrum_reader.FirstReader.GetQRGSlotsCount()-1;
 
             if (qrg_range_in_herz != 0)
             {
-                qrg_herz_from_to_search = current_slot_qrg_in_herz - qrg_range_in_herz;
-                qrg_herz_to_to_search = current_slot_qrg_in_herz + qrg_range_in_herz;
+                search_from_hz = current_slot_qrg_in_herz - qrg_range_in_herz;
+                search_to_hz = current_slot_qrg_in_herz + qrg_range_in_herz;
 
                 // Each bound is narrowed only when it falls inside the recorded band. Otherwise it
                 // stays at the first or last slot.
-                if (qrg_herz_from_to_search > _spectrum_reader.FirstReader.GetQRGInHerzForSlotNum(0))
-                    frame_start_num = _spectrum_reader.FirstReader.GetSlotNNearestToQRGInHerz(qrg_herz_from_to_search);
+                if (search_from_hz > _spectrum_reader.FirstReader.GetQRGInHerzForSlotNum(0))
+                    frame_start_num = _spectrum_reader.FirstReader.GetSlotNNearestToQRGInHerz(search_from_hz);
 
-                if (qrg_herz_to_to_search < _spectrum_reader.FirstReader.GetQRGInHerzForSlotNum(_spectrum_reader.FirstReader.GetQRGSlotsCount() - 1))
-                    frame_end_num = _spectrum_reader.FirstReader.GetSlotNNearestToQRGInHerz(qrg_herz_to_to_search);
+                if (search_to_hz < _spectrum_reader.FirstReader.GetQRGInHerzForSlotNum(_spectrum_reader.FirstReader.GetQRGSlotsCount() - 1))
+                    frame_end_num = _spectrum_reader.FirstReader.GetSlotNNearestToQRGInHerz(search_to_hz);
             }
 
             for (int i = frame_start_num; i <= frame_end_num; i++)
             {
-                float[] passport_slot_values_in_db = _spectrum_reader.GetValuesForSlotNum(i);
+                float[] slot_values_in_db = _spectrum_reader.GetValuesForSlotNum(i);
 
-                float checked_frame_percent = 0;
-                float[] checked_frame_convolution = ConvolutionFunctions.GetConvolution(passport_slot_values_in_db,
+                float[] checked_frame_convolution = ConvolutionFunctions.GetConvolution(slot_values_in_db,
                     (float)(_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000), _ndb_view_controller.CurrentInterval, 0.0f, float.MinValue, float.MaxValue, float.MinValue, null, null,
-                    out line_end_good, out line_end_double, out line_end_cont_start, out line_end_cont_start_best);
+                    out level_filter_applied_low, out level_filter_applied_high, out columns_count, out rows_count);
 
                 float correlation_with_current_slot = Correlation.GetPearsonCorrelationWithBias(current_frame_convolution, checked_frame_convolution, (int)numericCorrBias.Value);
 
@@ -86,7 +83,7 @@ namespace FFTSpectrumViewer
                 if (Single.IsNaN(correlation_with_current_slot) || Single.IsInfinity(correlation_with_current_slot))
                     correlation_with_current_slot = 0.0f;
 
-                _correlative_form.dataGridView1.Rows.Add(i, _spectrum_reader.FirstReader.GetQRGInHerzForSlotNum(i), checked_frame_percent, correlation_with_current_slot);
+                _correlative_form.dataGridView1.Rows.Add(i, _spectrum_reader.FirstReader.GetQRGInHerzForSlotNum(i), 0f, correlation_with_current_slot);
             }
             _correlative_form.DrawChart(new SetNewFFTFrameByQRGDelegate(SetFrameByQRG), current_slot_qrg_in_herz);
             _correlative_form.Show();
@@ -136,8 +133,6 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void buttonShowCorrelativeSignals2_Click(object sender, EventArgs e)
         {
-            int fft_slots_count = _fft_slots_count;
-
             _correlative_form.dataGridView1.Rows.Clear();
 
             float[] current_frame_values_in_db = _ndb_view_controller.GetCurrentValuesInDb();
@@ -163,9 +158,9 @@ namespace FFTSpectrumViewer
             for (int i = 0; i < aggregate.Length; i++)
                 _correlative_form.chartAggregate.Series[0].Points.AddXY(i, aggregate[i]);
 
-            Task<float>[] tasks = new Task<float>[fft_slots_count];
+            Task<float>[] tasks = new Task<float>[_fft_slots_count];
 
-            float[] corr_array = new float[fft_slots_count];
+            float[] corr_array = new float[_fft_slots_count];
             
             // Shrinking the interval by 0.002 ms makes overlap_coeff slightly above 1. For 1000 ms
             // that is 1000/999.998 ≈ 1.000002. Slot aggregates therefore use a marginally longer
@@ -173,26 +168,26 @@ namespace FFTSpectrumViewer
             float interval_ms = _ndb_view_controller.CurrentInterval - 0.002f;
             float overlap_coeff = _ndb_view_controller.CurrentInterval/interval_ms;
             float ms_per_frame = (float) (_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000) * overlap_coeff;
-            for (int i = 0; i < fft_slots_count; i++)
+            for (int i = 0; i < _fft_slots_count; i++)
             {
                 float[] vals = _slot_values_in_db[i];
                 // The lambda needs its own copy of the index. The for variable is shared across
                 // iterations and would have moved on by the time the task runs.
-                int i1 = i;
+                int slot_index = i;
                 tasks[i] =
                     Task<float>.Factory.StartNew(
                         () =>
                         {
-                            float[] passport_aggregate = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(
+                            float[] slot_aggregate = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(
                                 vals, _ndb_view_controller.CurrentInterval, ms_per_frame, (float) numericConvTimeDiv.Value);
-                            float spearman_corr = SpearmanCorrelation.GetKoeff(aggregate, passport_aggregate);
-                            float pearson_corr = Correlation.GetPearsonCorrelationWithBias(aggregate, passport_aggregate, (int) numericCorrBias.Value);
-                            corr_array[i1] = spearman_corr;
+                            float spearman_corr = SpearmanCorrelation.GetKoeff(aggregate, slot_aggregate);
+                            float pearson_corr = Correlation.GetPearsonCorrelationWithBias(aggregate, slot_aggregate, (int) numericCorrBias.Value);
+                            corr_array[slot_index] = spearman_corr;
                             return pearson_corr;
                         });
             }
             // Result blocks the UI thread until that slot's task has finished.
-            for (int i = 0; i < fft_slots_count; i++)
+            for (int i = 0; i < _fft_slots_count; i++)
             {
                 // Task index i is relative to the loaded range, so the frequency is looked up at i
                 // + _first_slot_num.
@@ -208,8 +203,6 @@ namespace FFTSpectrumViewer
         /// </summary>
         private void buttonFindAllCorrel_Click(object sender, EventArgs e)
         {
-            int fft_slots_count = _fft_slots_count;
-
             _correlative_form.dataGridView1.Rows.Clear();
             
             float[] current_frame_values_in_db = _ndb_view_controller.GetCurrentValuesInDb();
@@ -237,9 +230,9 @@ namespace FFTSpectrumViewer
             float overlap_coeff = _ndb_view_controller.CurrentInterval / interval_ms;
             float ms_per_frame = (float) (_spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint() * 1000) * overlap_coeff;
 
-            Task<float>[] tasks = new Task<float>[fft_slots_count];
+            Task<float>[] tasks = new Task<float>[_fft_slots_count];
 
-            for (int i = 0; i < fft_slots_count; i++)
+            for (int i = 0; i < _fft_slots_count; i++)
             {
                  float[] vals = _slot_values_in_db[i];
                 tasks[i] =
@@ -249,18 +242,18 @@ namespace FFTSpectrumViewer
                             // With an empty aggregate the loop never runs and float.MinValue is
                             // reported.
                             float best_corr = float.MinValue;
-                            for (int i1 = 0; i1 < aggregate.Length; i1++)
+                            for (int bias = 0; bias < aggregate.Length; bias++)
                             {
-                                float[] passport_aggregate = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(
+                                float[] slot_aggregate = ConvolutionFunctions.GetConvolutionByTimeDividedValuesWithNormalization(
                                     vals, _ndb_view_controller.CurrentInterval, ms_per_frame, (float) numericConvTimeDiv.Value);
-                                float pearson_corr = Correlation.GetPearsonCorrelationWithBias(aggregate, passport_aggregate, i1);
+                                float pearson_corr = Correlation.GetPearsonCorrelationWithBias(aggregate, slot_aggregate, bias);
                                 if (pearson_corr > best_corr)
                                     best_corr = pearson_corr;
                             }
                             return best_corr;
                         });
             }
-            for (int i = 0; i < fft_slots_count; i++)
+            for (int i = 0; i < _fft_slots_count; i++)
             {
                 _correlative_form.dataGridView1.Rows.Add(i, _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(i + _first_slot_num), 0, tasks[i].Result);
             }

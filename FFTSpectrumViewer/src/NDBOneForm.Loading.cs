@@ -21,11 +21,11 @@ namespace FFTSpectrumViewer
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Format("Date: {0:D2}.{1:D2}.{2:D4}", reader.Properties.HDSDRStartTime.Day, reader.Properties.HDSDRStartTime.Month, reader.Properties.HDSDRStartTime.Year));
             sb.AppendLine(string.Format("Time: {0:D2}:{1:D2}.{2:D2}", reader.Properties.HDSDRStartTime.Hour, reader.Properties.HDSDRStartTime.Minute, reader.Properties.HDSDRStartTime.Second));
-            int qrg1 = reader.GetQRGInHerzForSlotNum(0);
+            int first_qrg_in_herz = reader.GetQRGInHerzForSlotNum(0);
             // The last slot is slot count minus one. With 137500 Hz this prints as 137.500, since
             // the remainder is padded to three digits.
-            int qrg2 = reader.GetQRGInHerzForSlotNum(reader.GetQRGSlotsCount() - 1);
-            sb.AppendLine(string.Format("Frequency range: {0}.{1:D3} .. {2}.{3:D3}", qrg1 / 1000, qrg1 % 1000, qrg2 / 1000, qrg2 % 1000));
+            int last_qrg_in_herz = reader.GetQRGInHerzForSlotNum(reader.GetQRGSlotsCount() - 1);
+            sb.AppendLine(string.Format("Frequency range: {0}.{1:D3} .. {2}.{3:D3}", first_qrg_in_herz / 1000, first_qrg_in_herz % 1000, last_qrg_in_herz / 1000, last_qrg_in_herz % 1000));
             sb.AppendLine(string.Format("FFT resolution: {0:F2} Hz/frame", reader.GetFFTResolutionInHerzPerFrame()));
             sb.AppendLine(string.Format("Time resolution: {0:F2} points / 1 second", reader.GetTimeResolutionInPointsPerSecond()));
             sb.AppendLine(string.Format("Time resolution: {0:F1} ms / 1 poit", reader.GetTimeResolutionInSecondsPerPoint() * 1000));
@@ -121,10 +121,10 @@ namespace FFTSpectrumViewer
             _fft_slots_count = _last_slot_num - _first_slot_num + 1;
 
             // About 95 progress ticks come from the slot loop, leaving room for the ticks
-            // EndLoadFile adds. With 950 slots, ticks_size is 10 and the bar steps on slots 0, 10,
-            // 20 and so on. Under 95 slots ticks_size is 0 and the loop adds no ticks, so the bar
+            // EndLoadFile adds. With 950 slots, slots_per_tick is 10 and the bar steps on slots 0, 10,
+            // 20 and so on. Under 95 slots slots_per_tick is 0 and the loop adds no ticks, so the bar
             // only reaches 100 after the dialog closes.
-            int ticks_size = _fft_slots_count / 95;
+            int slots_per_tick = _fft_slots_count / 95;
 
             _slot_values_in_db = new float[_fft_slots_count][];
 
@@ -136,7 +136,7 @@ namespace FFTSpectrumViewer
                 _slot_values_in_db[cur_slot_i] = _spectrum_reader.GetValuesForSlotNum(cur_slot);
 
                 // Далее - чтобы "полоска загрузки" на экране росла равномерно.
-                if (ticks_size != 0 && cur_slot_i % ticks_size == 0) this.Invoke(new MethodInvoker(() => _wait_form.progressBar1.Increment(1)));
+                if (slots_per_tick != 0 && cur_slot_i % slots_per_tick == 0) this.Invoke(new MethodInvoker(() => _wait_form.progressBar1.Increment(1)));
 
                 cur_slot_i++;
             }
@@ -151,7 +151,7 @@ namespace FFTSpectrumViewer
         {
             // This runs on the worker thread; SetFileData runs the callback, which touches the
             // progress bar, through the chart's Invoke.
-            _levelStatController.SetFileData(_slot_values_in_db, () => _wait_form.progressBar1.Increment(1));
+            _level_stat_controller.SetFileData(_slot_values_in_db, () => _wait_form.progressBar1.Increment(1));
 
             // Controls may only be changed on the UI thread, so the contrast update is marshalled
             // through Invoke.
@@ -161,7 +161,7 @@ namespace FFTSpectrumViewer
                 // been applied.
                 if (checkAutoContrast.CheckState != CheckState.Unchecked)
                 {
-                    numericContrastPoint.Value = (decimal)_levelStatController.NoiseLevelForFile;
+                    numericContrastPoint.Value = (decimal)_level_stat_controller.NoiseLevelForFile;
                     checkAutoContrast.CheckState = CheckState.Checked;
                 }
             }));
@@ -220,19 +220,19 @@ namespace FFTSpectrumViewer
 
         private void UpdateVisibleZoom()
         {
-            long pictureBoxDynamicSizePixels = 0;
+            long total_values_per_slot = 0;
             // The old selection is read before the list is rebuilt so it can be picked again if it
             // is still offered.
             long zoom = (int)comboVerticalShrink.SelectedItem;
 
             for (int i = 0; i < _spectrum_reader.Count; i++)
             {
-                pictureBoxDynamicSizePixels += _spectrum_reader.GetReader(i).GetNumOfValuesInOneQRGSlot();
+                total_values_per_slot += _spectrum_reader.GetReader(i).GetNumOfValuesInOneQRGSlot();
             }
 
             // Options are powers of two up to one twentieth of the total values per slot over all
             // files. With 1000 values, max_allowed is 50 and the list is 1, 2, 4, 8, 16, 32.
-            long max_allowed = pictureBoxDynamicSizePixels / 20;
+            long max_allowed = total_values_per_slot / 20;
 
             comboVerticalShrink.Items.Clear();
             for (long i = 1; i <= max_allowed && i <= int.MaxValue; i *= 2)
@@ -268,8 +268,7 @@ namespace FFTSpectrumViewer
             FFTSpectrumViewer.Properties.Settings.Default.Split3 = splitContainer3.SplitterDistance;
             FFTSpectrumViewer.Properties.Settings.Default.Split4 = splitContainer4.SplitterDistance;
 
-            string widths = CommonFunctions.GetColumnWidthPropertiesString(dataGridView1);
-            FFTSpectrumViewer.Properties.Settings.Default.REUTable = widths;
+            FFTSpectrumViewer.Properties.Settings.Default.REUTable = CommonFunctions.GetColumnWidthPropertiesString(dataGridView1);
 
             FFTSpectrumViewer.Properties.Settings.Default.Save();
         }
@@ -392,7 +391,7 @@ namespace FFTSpectrumViewer
         private void buttonLevelsSaveToCSV_Click(object sender, EventArgs e)
         {
             // Nothing is saved until a levels plot has filled the level arrays.
-            if (_db_vals__for_total_max == null) return;
+            if (_db_vals_for_total_max == null) return;
             double qrg = _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(_current_slot_num);
 
             // The default file name carries the frequency of the selected slot in hertz, with two

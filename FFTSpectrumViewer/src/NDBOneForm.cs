@@ -14,7 +14,7 @@ namespace FFTSpectrumViewer
     {
         private MultipleFilesReader _spectrum_reader;
         private List<CheckBox> _levels_checkboxes;
-        private LevelStatController _levelStatController;
+        private LevelStatController _level_stat_controller;
         private ConvolutionFilterForm _convolution_filter_form;
         private NDBViewController _ndb_view_controller;
         private CorrelativeSignalsForm _correlative_form;
@@ -42,7 +42,7 @@ namespace FFTSpectrumViewer
         private int _fft_slots_count;
         private int _saved_splitter_distance;
         private float[][] _slot_values_in_db;
-        private float[] _db_vals__for_total_max;
+        private float[] _db_vals_for_total_max;
         private float[] _db_vals_for_selected_slot;
         private float[] _noise_floor_db_values;
 
@@ -55,7 +55,7 @@ namespace FFTSpectrumViewer
 
             _spectrum_reader = new MultipleFilesReader();
             _levels_checkboxes = new List<CheckBox>();
-            _levelStatController = new LevelStatController(chartLevelStat, numericResolution, hScrollNoiseLevel, hScrollLimitLow, hScrollLimitHigh);
+            _level_stat_controller = new LevelStatController(chartLevelStat, numericResolution, hScrollNoiseLevel, hScrollLimitLow, hScrollLimitHigh);
             _convolution_filter_form = new ConvolutionFilterForm(chartAggregate);
             _correlative_form = new CorrelativeSignalsForm();
             _spectrum_window = new SpectrumWindow();
@@ -65,7 +65,7 @@ namespace FFTSpectrumViewer
             _reu_base = LoadREUBase(CommonFunctions.GetREUBaseFile());
             dataGridView1.DataSource = _reu_base.Tables[0];
             _passport_search_form_new = new PassportSearchNew(_reu_base);
-            _ndb_view_controller = new NDBViewController(pictureSonogram, pictureSonogramSum, pictureReceivedSonogram, chartAggregate, dataReceived, labelConvolutionStat, labelBestCorrelation, numericVerticalZoom, _levelStatController);
+            _ndb_view_controller = new NDBViewController(pictureSonogram, pictureSonogramSum, pictureReceivedSonogram, chartAggregate, dataReceived, labelConvolutionStat, labelBestCorrelation, numericVerticalZoom, _level_stat_controller);
 
             // No slot is chosen and no cursor drawn yet.
             _current_slot_num = -1;
@@ -113,11 +113,11 @@ namespace FFTSpectrumViewer
                 string gsq = has_gsq ? row["GSQ"].ToString() : "";
                 if (gsq.Length == 6)
                 {
-                    double s;
-                    double z;
-                    GEOUtils3.ReversGeoTask(receiver, QTHLocator.QTHLocatorToCoordinates(gsq), out s, out z);
-                    row["Distance"] = ((int)Math.Round(s / 1000.0)).ToString();
-                    row["Azimuth"] = ((int)Math.Round(z)).ToString();
+                    double distance_m;
+                    double azimuth_deg;
+                    GEOUtils3.ReversGeoTask(receiver, QTHLocator.QTHLocatorToCoordinates(gsq), out distance_m, out azimuth_deg);
+                    row["Distance"] = ((int)Math.Round(distance_m / 1000.0)).ToString();
+                    row["Azimuth"] = ((int)Math.Round(azimuth_deg)).ToString();
                 }
             }
             return reu_base;
@@ -298,11 +298,11 @@ namespace FFTSpectrumViewer
             double one_fft_duration_in_seconds = _spectrum_reader.FirstReader.GetTimeResolutionInSecondsPerPoint();
             // The chart gets one pixel per two seconds of recording, and never less than the panel
             // width. For example, 7200 FFTs at 0.5 s each give 1800 px.
-            int slots_show_time_in_seconds = (int)(total_ffts_count * one_fft_duration_in_seconds / 2);
-            chartLevels.Width = panelLevelsChart.Width < slots_show_time_in_seconds ? slots_show_time_in_seconds : panelLevelsChart.Width; ;
+            int chart_width_px = (int)(total_ffts_count * one_fft_duration_in_seconds / 2);
+            chartLevels.Width = panelLevelsChart.Width < chart_width_px ? chart_width_px : panelLevelsChart.Width; ;
 
             int plus_minus_width = (int)numericLevelsPlusMinusHz.Value;
-            int slot_count = (int)numericLevelsMaxCount.Value;
+            int best_slots_count = (int)numericLevelsMaxCount.Value;
             double current_qrg = _spectrum_reader.FirstReader.GetQRGInHerzForSlotNumDouble(slot_num);
             List<KeyValuePair<int, double>> slots_ratings = new List<KeyValuePair<int, double>>();
             List<int> near_slots = new List<int>();
@@ -325,9 +325,9 @@ namespace FFTSpectrumViewer
             }
             near_slots.Sort();
             //проходим по выбранному слоту и заполняем максимальные уровни для него
-            _db_vals__for_total_max = new float[_slot_values_in_db[0].Length];
-            for (int i = 0; i < _db_vals__for_total_max.Length; i++)
-                _db_vals__for_total_max[i] = float.MinValue;
+            _db_vals_for_total_max = new float[_slot_values_in_db[0].Length];
+            for (int i = 0; i < _db_vals_for_total_max.Length; i++)
+                _db_vals_for_total_max[i] = float.MinValue;
 
 
             //проходим по слотам и формируем рейтинги для них
@@ -342,8 +342,8 @@ namespace FFTSpectrumViewer
                     // A slot's rating is the sum of its dB values over all time points. A higher
                     // rating means a stronger signal overall.
                     rating += cur_val;
-                    if (_db_vals__for_total_max[j] < cur_val)
-                        _db_vals__for_total_max[j] = cur_val;
+                    if (_db_vals_for_total_max[j] < cur_val)
+                        _db_vals_for_total_max[j] = cur_val;
                 }
                 slots_ratings.Add(new KeyValuePair<int, double>(cur_slot, rating));
             }
@@ -361,7 +361,7 @@ namespace FFTSpectrumViewer
             slots_to_show.Add(new KeyValuePair<int, double>(slot_num, 0));
             // Repeatedly takes the highest remaining rating. Each chosen slot is removed, so the
             // noise-floor pass below can never pick a slot that is already charted.
-            for (int i = 0; i < slot_count; i++)
+            for (int i = 0; i < best_slots_count; i++)
             {
                 double max_rating = Double.MinValue;
                 KeyValuePair<int, double> best = new KeyValuePair<int, double>();
@@ -385,7 +385,7 @@ namespace FFTSpectrumViewer
             }
             //выбираем худшие слоты (count * noisefloor заполняет самых худших)
             Task[] tasks = new Task[16];
-            int slots_per_task = noise_floor_slots / 16 + 1;
+            int points_per_task = noise_floor_slots / 16 + 1;
             List<KeyValuePair<int, double>> slots_to_calc_noise = new List<KeyValuePair<int, double>>();
             for (int i = 0; i < noise_floor_slots; i++)
             {
@@ -416,22 +416,22 @@ namespace FFTSpectrumViewer
             if (!keep_noise_calculations)
             {
                 _noise_floor_db_values = new float[_slot_values_in_db[0].Length];
-                slots_per_task = _noise_floor_db_values.Length / 16 + 1;
+                points_per_task = _noise_floor_db_values.Length / 16 + 1;
                 for (int t = 0; t < tasks.Length; t++)
                 {
-                    int task_slot_copy = t;
+                    int task_num = t;
                     tasks[t] = Task.Factory.StartNew(() =>
                     {
-                        for (int j = task_slot_copy * slots_per_task; j < (task_slot_copy + 1) * slots_per_task && j < _noise_floor_db_values.Length; j++)
+                        for (int j = task_num * points_per_task; j < (task_num + 1) * points_per_task && j < _noise_floor_db_values.Length; j++)
                         {
-                            double s = 0;
+                            double sum_db = 0;
                             foreach (var item in slots_to_calc_noise)
                             {
-                                s += _slot_values_in_db[item.Key - _first_slot_num][j];
+                                sum_db += _slot_values_in_db[item.Key - _first_slot_num][j];
                             }
                             // Averages in dB over the weakest slots. If none were gathered, the
                             // floor is 0, so normalizing leaves the levels as they are.
-                            _noise_floor_db_values[j] = slots_to_calc_noise.Count == 0 ? 0 : (float)(s / slots_to_calc_noise.Count);
+                            _noise_floor_db_values[j] = slots_to_calc_noise.Count == 0 ? 0 : (float)(sum_db / slots_to_calc_noise.Count);
                         }
                     });
                 }
@@ -439,7 +439,7 @@ namespace FFTSpectrumViewer
                 Task.WaitAll(tasks);
             }
 
-            float del = float.MaxValue;
+            float noise_offset_db = float.MaxValue;
             // Normalizing subtracts the mean noise floor over the whole recording from every
             // series, so noise sits near 0 dB.
             if (checkLevelsNormalizeByNoise.Checked)
@@ -450,9 +450,9 @@ namespace FFTSpectrumViewer
                     sum += _noise_floor_db_values[i];
                 }
 
-                del = (float)(sum / _noise_floor_db_values.Length);
+                noise_offset_db = (float)(sum / _noise_floor_db_values.Length);
             }
-            else del = 0;
+            else noise_offset_db = 0;
             //draw
             System.Windows.Forms.DataVisualization.Charting.Series new_first = chartLevels.Series[0];
             chartLevels.Series.Clear();
@@ -467,35 +467,35 @@ namespace FFTSpectrumViewer
                     // Maps the frequency's fractional 1/10 Hz position onto a 1536-step hue wheel,
                     // 6 segments of 256. For example, 1000.5 Hz gives 153676 % 1536 = 76, which is
                     // red with g = 76. Nearby slots therefore get distinct, stable colours.
-                    int cur_qrg_div10 = ((int)(cur_qrg * 153.6)) % 1536;
+                    int hue = ((int)(cur_qrg * 153.6)) % 1536;
                     int r, g, b;
-                    if (cur_qrg_div10 < 256)
+                    if (hue < 256)
                     {
                         r = 255;
-                        g = cur_qrg_div10;
+                        g = hue;
                         b = 0;
                     }
-                    else if (cur_qrg_div10 < 512)
+                    else if (hue < 512)
                     {
-                        r = 511 - cur_qrg_div10;
+                        r = 511 - hue;
                         g = 255;
                         b = 0;
                     }
-                    else if (cur_qrg_div10 < 768)
+                    else if (hue < 768)
                     {
                         r = 0;
                         g = 255;
-                        b = cur_qrg_div10 - 512;
+                        b = hue - 512;
                     }
-                    else if (cur_qrg_div10 < 1024)
+                    else if (hue < 1024)
                     {
                         r = 0;
-                        g = 1023 - cur_qrg_div10;
+                        g = 1023 - hue;
                         b = 255;
                     }
-                    else if (cur_qrg_div10 < 1280)
+                    else if (hue < 1280)
                     {
-                        r = cur_qrg_div10 - 1024;
+                        r = hue - 1024;
                         g = 0;
                         b = 255;
                     }
@@ -503,7 +503,7 @@ namespace FFTSpectrumViewer
                     {
                         r = 255;
                         g = 0;
-                        b = 1535 - cur_qrg_div10;
+                        b = 1535 - hue;
                     }
 
                     chartLevels.Series.Add(String.Format("{0} - {1:F2}", cur_slot_rating.Key, cur_qrg));
@@ -514,7 +514,7 @@ namespace FFTSpectrumViewer
                     for (int i = 0; i < cur_fft_vals.Length; i++)
                     {
                         DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
-                        chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, cur_fft_vals[i] - del);
+                        chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, cur_fft_vals[i] - noise_offset_db);
                     }
                 }
                 else
@@ -550,7 +550,7 @@ namespace FFTSpectrumViewer
                     for (int i = 0; i < _db_vals_for_selected_slot.Length; i++)
                     {
                         DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
-                        chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _db_vals_for_selected_slot[i] - del);
+                        chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _db_vals_for_selected_slot[i] - noise_offset_db);
                     }
                 }
             }
@@ -562,10 +562,10 @@ namespace FFTSpectrumViewer
             // A BorderWidth of 0 hides the line while its points stay in the chart.
             chartLevels.Series[chartLevels.Series.Count - 1].BorderWidth = checkLevelsMax.Checked ? 2 : 0;
             chartLevels.Series[chartLevels.Series.Count - 1].Color = checkLevelsMax.ForeColor;
-            for (int i = 0; i < _db_vals__for_total_max.Length; i++)
+            for (int i = 0; i < _db_vals_for_total_max.Length; i++)
             {
                 DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
-                chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _db_vals__for_total_max[i] - del);
+                chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _db_vals_for_total_max[i] - noise_offset_db);
             }
 
             chartLevels.Series.Add("noise floor");
@@ -575,7 +575,7 @@ namespace FFTSpectrumViewer
             for (int i = 0; i < _noise_floor_db_values.Length; i++)
             {
                 DateTime ts = _spectrum_reader.GetDateTimeForSlotValueNum(i);
-                chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _noise_floor_db_values[i] - del);
+                chartLevels.Series[chartLevels.Series.Count - 1].Points.AddXY(ts, _noise_floor_db_values[i] - noise_offset_db);
             }
 
             if (clear_checkboxes)
@@ -790,13 +790,13 @@ namespace FFTSpectrumViewer
         /// SetFrameByItsNum takes an index within the window and adds _first_slot_num.
         /// SetSlotByItsNum takes an absolute slot number.
         /// </summary>
-        private void SetFrameByItsNum(int num)
+        private void SetFrameByItsNum(int slot_index_in_window)
         {
-            SetNewFFTFrame(num + _first_slot_num, _ndb_view_controller.CurrentInterval);
+            SetNewFFTFrame(slot_index_in_window + _first_slot_num, _ndb_view_controller.CurrentInterval);
         }
-        private void SetSlotByItsNum(int num)
+        private void SetSlotByItsNum(int slot_num)
         {
-            SetNewFFTFrame(num, _ndb_view_controller.CurrentInterval);
+            SetNewFFTFrame(slot_num, _ndb_view_controller.CurrentInterval);
         }
         private void buttonFindKnownSignals_Click(object sender, EventArgs e)
         {
@@ -823,8 +823,7 @@ namespace FFTSpectrumViewer
         }
         private void buttonAbout_Click(object sender, EventArgs e)
         {
-            About about_form = new About();
-            about_form.ShowDialog();
+            new About().ShowDialog();
         }
 
         private void buttonShowSkimmer_Click(object sender, EventArgs e)
