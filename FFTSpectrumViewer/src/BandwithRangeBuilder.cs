@@ -94,41 +94,38 @@ namespace FFTSpectrumViewer
             if (selected == _euro_9_caption || selected == _am_10_caption)   
             {
                 const int DELTA = 100;
-                int from_km, to_km, step_km;
+                int from_khz, to_khz, step_khz;
                 if (selected == _euro_9_caption)
                 {
-                    from_km = 531;
-                    to_km = 1611;
-                    step_km = 9;
+                    from_khz = 531;
+                    to_khz = 1611;
+                    step_khz = 9;
                 }
                 else
                 {
-                    from_km = 530;
-                    to_km = 1710;
-                    step_km = 10;
+                    from_khz = 530;
+                    to_khz = 1710;
+                    step_khz = 10;
                 }
-                int start_km = from_km;
-                while (start_km <= to_km)
+                int channel_khz = from_khz;
+                while (channel_khz <= to_khz)
                 {
-                    if ((start_km * 1000) - DELTA < first_slot_qrg_in_hz)
+                    if ((channel_khz * 1000) - DELTA < first_slot_qrg_in_hz)
                     {
-                        start_km += step_km;
+                        channel_khz += step_khz;
                         continue;
                     }
-                    if ((start_km * 1000) + DELTA > last_slot_qrg_in_hz)
+                    if ((channel_khz * 1000) + DELTA > last_slot_qrg_in_hz)
                     {
                         break;
                     }
-                    AddRange(ret, (start_km * 1000) - DELTA, (start_km * 1000) + DELTA, string.Format("{0} khz - ", start_km));
-                    start_km += step_km;
+                    AddRange(ret, (channel_khz * 1000) - DELTA, (channel_khz * 1000) + DELTA, string.Format("{0} khz - ", channel_khz));
+                    channel_khz += step_khz;
                 }
             }
             else if (selected == _all_caption)
             {
-                int from_qrg = (int)first_slot_qrg_in_hz;
-                int to_qrg = (int)Math.Round(last_slot_qrg_in_hz);
-
-                AddRange(ret, from_qrg, to_qrg, "");
+                AddRange(ret, (int)first_slot_qrg_in_hz, (int)Math.Round(last_slot_qrg_in_hz), "");
             }
             else
             {
@@ -253,38 +250,38 @@ namespace FFTSpectrumViewer
                     int from_khz = from_qrg_in_herz / 1000;
                     int to_khz = to_qrg_in_herz / 1000;
 
-                    bool is_prev_warm_region = false;
+                    bool skipped_short_window = false;
 
 
                     for (int khz = from_khz; khz <= to_khz; khz++)
                     {
-                        int from_qrg_in_warm_region = khz * 1000 - 1250;
-                        if (is_prev_warm_region)
+                        int window_from_hz = khz * 1000 - 1250;
+                        if (skipped_short_window)
                         {
-                            from_qrg_in_warm_region = (khz - 1) * 1000 - 1250;
+                            window_from_hz = (khz - 1) * 1000 - 1250;
                         }
-                        int to_qrg_in_warm_region = khz * 1000 + 1250;
+                        int window_to_hz = khz * 1000 + 1250;
 
 
-                        if (from_qrg_in_warm_region < from_qrg_in_herz)
+                        if (window_from_hz < from_qrg_in_herz)
                         {
-                            from_qrg_in_warm_region = from_qrg_in_herz;
+                            window_from_hz = from_qrg_in_herz;
                         }
-                        if (to_qrg_in_warm_region > to_qrg_in_herz)
+                        if (window_to_hz > to_qrg_in_herz)
                         {
-                            to_qrg_in_warm_region = to_qrg_in_herz;
+                            window_to_hz = to_qrg_in_herz;
                         }
-                        if (to_qrg_in_warm_region - from_qrg_in_warm_region < 500)
+                        if (window_to_hz - window_from_hz < 500)
                         {
-                            is_prev_warm_region = true;
+                            skipped_short_window = true;
                             continue;
                         }
 
-                        if (to_qrg_in_herz - to_qrg_in_warm_region <= 500)
+                        if (to_qrg_in_herz - window_to_hz <= 500)
                         {
-                            to_qrg_in_warm_region = to_qrg_in_herz;
+                            window_to_hz = to_qrg_in_herz;
                         }
-                        AddRange(ret, from_qrg_in_warm_region, to_qrg_in_warm_region, string.Format("{0} khz - ", khz));
+                        AddRange(ret, window_from_hz, window_to_hz, string.Format("{0} khz - ", khz));
                     }
                 }
                 else  // all the others are 10 kHz bandwits
@@ -311,41 +308,41 @@ namespace FFTSpectrumViewer
                 return;
             }
 
-            int from_khz = from_qrg_in_herz / (range_khz * 1000);
-            int to_khz = to_qrg_in_herz / (range_khz * 1000);
+            int from_window = from_qrg_in_herz / (range_khz * 1000);
+            int to_window = to_qrg_in_herz / (range_khz * 1000);
 
-            bool is_prev_warm_region = false;
+            bool skipped_short_window = false;
 
 
-            for (int khz = from_khz; khz <= to_khz; khz++)
+            for (int window = from_window; window <= to_window; window++)
             {
-                int from_qrg_in_warm_region = khz * range_khz * 1000;
-                if (is_prev_warm_region)
+                int window_from_hz = window * range_khz * 1000;
+                if (skipped_short_window)
                 {
-                    from_qrg_in_warm_region = (khz - 1) * range_khz * 1000;
+                    window_from_hz = (window - 1) * range_khz * 1000;
                 }
-                int to_qrg_in_warm_region = (khz + 1) * range_khz * 1000;
+                int window_to_hz = (window + 1) * range_khz * 1000;
 
 
-                if (from_qrg_in_warm_region < from_qrg_in_herz)
+                if (window_from_hz < from_qrg_in_herz)
                 {
-                    from_qrg_in_warm_region = from_qrg_in_herz;
+                    window_from_hz = from_qrg_in_herz;
                 }
-                if (to_qrg_in_warm_region > to_qrg_in_herz)
+                if (window_to_hz > to_qrg_in_herz)
                 {
-                    to_qrg_in_warm_region = to_qrg_in_herz;
+                    window_to_hz = to_qrg_in_herz;
                 }
-                if (to_qrg_in_warm_region - from_qrg_in_warm_region < 1000)
+                if (window_to_hz - window_from_hz < 1000)
                 {
-                    is_prev_warm_region = true;
+                    skipped_short_window = true;
                     continue;
                 }
 
-                if (to_qrg_in_herz - to_qrg_in_warm_region <= 1000)
+                if (to_qrg_in_herz - window_to_hz <= 1000)
                 {
-                    to_qrg_in_warm_region = to_qrg_in_herz;
+                    window_to_hz = to_qrg_in_herz;
                 }
-                AddRange(ret, from_qrg_in_warm_region, to_qrg_in_warm_region, string.Format("{0} khz - ", khz * range_khz));
+                AddRange(ret, window_from_hz, window_to_hz, string.Format("{0} khz - ", window * range_khz));
             }
         }
         //Возвращает последовательность диапазонов которая будет отображаться

@@ -136,8 +136,7 @@ namespace FFTSpectrumViewer
                     return null;
                 }
 
-                long length = s.Length;
-                long count = length / sizeof(float);
+                long count = s.Length / sizeof(float);
 
                 levels_in_db = new float[count];
 
@@ -174,7 +173,7 @@ namespace FFTSpectrumViewer
         {
             //--------------------------          Расчет показателей уровня сигнала                
             float min_power = sorted_aggregate_values_in_db[0];
-            float max_power_in_db = sorted_aggregate_values_in_db[sorted_aggregate_values_in_db.Length - 1] - min_power;
+            float max_delta_in_db = sorted_aggregate_values_in_db[sorted_aggregate_values_in_db.Length - 1] - min_power;
             min_5percent_quantile = 0;
             max_95percent_quantile = 0;
             if (sorted_aggregate_values_in_db.Length > 20)
@@ -183,11 +182,11 @@ namespace FFTSpectrumViewer
                 max_95percent_quantile = sorted_aggregate_values_in_db[sorted_aggregate_values_in_db.Length - sorted_aggregate_values_in_db.Length / 20 - 1] - min_power;
             }
 
-            max_power_in_db = max_power_in_db / rows_count;
+            max_delta_in_db = max_delta_in_db / rows_count;
             min_5percent_quantile = min_5percent_quantile / rows_count;
             max_95percent_quantile = max_95percent_quantile / rows_count;
 
-            signal_delta_in_db = max_power_in_db;
+            signal_delta_in_db = max_delta_in_db;
             signal_delta_5_95_in_db = max_95percent_quantile - min_5percent_quantile;
         }
 
@@ -335,8 +334,8 @@ namespace FFTSpectrumViewer
         /// </summary>
         private static bool CheckTime(string time_string)
         {
-            string[] parts_of_date = time_string.Split(new char[] { ':' });
-            if (parts_of_date.Length != 2 || parts_of_date[0].Length > 2 || parts_of_date[1].Length != 2)
+            string[] parts_of_time = time_string.Split(new char[] { ':' });
+            if (parts_of_time.Length != 2 || parts_of_time[0].Length > 2 || parts_of_time[1].Length != 2)
             {
                 return false;
             }
@@ -406,17 +405,17 @@ namespace FFTSpectrumViewer
             {
                 while ((line = sr.ReadLine()) != null)
                 {
-                    string[] s1 = line.Split(new char[] { '\t' });
-                    if (s1.Length == 2)
+                    string[] name_value = line.Split(new char[] { '\t' });
+                    if (name_value.Length == 2)
                     {
                         // A four-character time like "7:30" becomes "07:30", so the time fits "HH:mm".
-                        if(s1[0].Trim().ToLower() == "time" && s1[1].Trim().Length==4)
+                        if(name_value[0].Trim().ToLower() == "time" && name_value[1].Trim().Length==4)
                         {
-                            hash.Add(s1[0].Trim().ToLower(), "0" + s1[1].Trim());
+                            hash.Add(name_value[0].Trim().ToLower(), "0" + name_value[1].Trim());
                         }
                         else
                         {
-                            hash.Add(s1[0].Trim().ToLower(), s1[1].Trim());
+                            hash.Add(name_value[0].Trim().ToLower(), name_value[1].Trim());
                         }
                     }
                 }

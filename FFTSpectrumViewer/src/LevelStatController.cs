@@ -157,10 +157,8 @@ namespace FFTSpectrumViewer
         /// <param name="values_in_db"></param>
         public void SetLineData(float[] values_in_db)
         {
-            // A single line is wrapped as one slot, and speeder 1 counts every value.
-            var sl = new float[1][];
-            sl[0] = values_in_db;
-            SetData(sl, null, 1);
+            // A single line is wrapped as one slot, and slot_stride 1 counts every value.
+            SetData(new float[][] { values_in_db }, null, 1);
             _hScrollLimitHigh.Visible = true;
             _hScrollLimitLow.Visible = true;
             _hScrollNoiseLevel.Visible = true;
@@ -234,8 +232,8 @@ namespace FFTSpectrumViewer
             int min_key = (int)(((float)Math.Abs(min_value)) / resolution);
             int max_key = (int)(((float)Math.Abs(max_value)) / resolution);
 
-            int most_frequent_value_frequency_item = 0;
-            float most_frequent_value_frequency = -1;
+            int most_frequent_value_count = 0;
+            float most_frequent_value = -1;
             if (min_value < 0)
             {
                 int min_value_from = 1;
@@ -245,10 +243,10 @@ namespace FFTSpectrumViewer
                 // value.
                 for (int i = min_key; i >= min_value_from; i--)
                 {
-                    if (stats_minus[i] > most_frequent_value_frequency_item)
+                    if (stats_minus[i] > most_frequent_value_count)
                     {
-                        most_frequent_value_frequency_item = stats_minus[i];
-                        most_frequent_value_frequency = 0 - i * resolution;
+                        most_frequent_value_count = stats_minus[i];
+                        most_frequent_value = 0 - i * resolution;
                     }
                 }
             }
@@ -263,18 +261,18 @@ namespace FFTSpectrumViewer
                 // and on ties the first bin reached wins.
                 for (int i = max_value_from; i <= max_key; i++)
                 {
-                    if (stats[i] > most_frequent_value_frequency_item)
+                    if (stats[i] > most_frequent_value_count)
                     {
-                        most_frequent_value_frequency_item = stats[i];
-                        most_frequent_value_frequency = i * resolution;
+                        most_frequent_value_count = stats[i];
+                        most_frequent_value = i * resolution;
                     }
                 }
             }
 
-            return most_frequent_value_frequency;
+            return most_frequent_value;
         }
 
-        private void SetData(float[][] slot_values_in_db, MethodInvoker progress_invoker, int speeder)
+        private void SetData(float[][] slot_values_in_db, MethodInvoker progress_invoker, int slot_stride)
         {
             decimal max = 300; // область значений +-300 дБ
             // There are 300/resolution bins per sign; a resolution of 0.5 gives 600. A resolution
@@ -301,10 +299,10 @@ namespace FFTSpectrumViewer
 
                 for (int i = 0; i < one_frequency_slot_values_in_db.Length; i++)
                 {
-                    // реагируем каждый speeder-й замер, если не ставить этого условия то прицеле анализа
+                    // реагируем каждый slot_stride-й замер, если не ставить этого условия то прицеле анализа
                     // минимум в сотни раз увеличится длительность одного хода программы, что скажется и на 
                     // отрисовке формы
-                    if (progress % speeder == 0)
+                    if (progress % slot_stride == 0)
                     {
                         float value = one_frequency_slot_values_in_db[i];
                         if (float.IsInfinity(value))
@@ -350,8 +348,8 @@ namespace FFTSpectrumViewer
             int min_key = (int)(((float)Math.Abs(min_value)) / (float)_numericResolution.Value);
             int max_key = (int)(((float)Math.Abs(max_value)) / (float)_numericResolution.Value);
 
-            int most_frequent_value_frequency_item = 0;
-            float most_frequent_value_frequency = 0;
+            int most_frequent_value_count = 0;
+            float most_frequent_value = 0;
             if (min_value < 0)
             {
                 int min_value_from = 1;
@@ -359,10 +357,10 @@ namespace FFTSpectrumViewer
                 for (int i = min_key; i >= min_value_from; i--)
                 {
                     _chartLevelStat.Series[0].Points.Add(new DataPoint(0 - i * (float)_numericResolution.Value, stats_minus[i]));
-                    if (stats_minus[i] > most_frequent_value_frequency_item)
+                    if (stats_minus[i] > most_frequent_value_count)
                     {
-                        most_frequent_value_frequency_item = stats_minus[i];
-                        most_frequent_value_frequency = 0 - i * (float)_numericResolution.Value;
+                        most_frequent_value_count = stats_minus[i];
+                        most_frequent_value = 0 - i * (float)_numericResolution.Value;
                     }
                 }
             }
@@ -375,18 +373,16 @@ namespace FFTSpectrumViewer
                 for (int i = max_value_from; i <= max_key; i++)
                 {
                     _chartLevelStat.Series[0].Points.Add(new DataPoint(i * (float)_numericResolution.Value, stats[i]));
-                    if (stats[i] > most_frequent_value_frequency_item)
+                    if (stats[i] > most_frequent_value_count)
                     {
-                        most_frequent_value_frequency_item = stats[i];
-                        most_frequent_value_frequency = i * (float)_numericResolution.Value;
+                        most_frequent_value_count = stats[i];
+                        most_frequent_value = i * (float)_numericResolution.Value;
                     }
                 }
             }
 
-            // The names are crossed here: _most_frequent_value_frequency gets the bin count, used
-            // as marker height, and _most_frequent_value gets the level in dB.
-            _most_frequent_value_frequency = most_frequent_value_frequency_item;
-            _most_frequent_value = most_frequent_value_frequency;
+            _most_frequent_value_frequency = most_frequent_value_count;
+            _most_frequent_value = most_frequent_value;
         }
     }
 }

@@ -85,31 +85,31 @@ namespace FFTSpectrumViewer
             // dif.csv goes to the working directory and is overwritten on each click.
             var sw = new System.IO.StreamWriter("dif.csv");
 
-            for (int num = (int)this.numericFromKhz.Value; num <= (int)this.numericToKhz.Value; num++)
+            for (int khz = (int)this.numericFromKhz.Value; khz <= (int)this.numericToKhz.Value; khz++)
             {
                 // The first matching test decides: 1 kHz takes every channel, then multiples of 5,
-                // then multiples of 9 within 531 to 1602 kHz. When skip is true, the channel is
+                // then multiples of 9 within 531 to 1602 kHz. When measure_channel is true, the channel is
                 // measured and written.
-                bool skip = false;
+                bool measure_channel = false;
                 if (this.check1khz.Checked)
                 {
-                    skip = true;
+                    measure_channel = true;
                 }
-                else if (this.check5khz.Checked && ((num) % 5 == 0))
+                else if (this.check5khz.Checked && ((khz) % 5 == 0))
                 {
-                    skip = true;
+                    measure_channel = true;
                 }
-                else if (this.check9khz.Checked && ((num >= 531) && (num <= 1602)) && ((num) % 9 == 0))
+                else if (this.check9khz.Checked && ((khz >= 531) && (khz <= 1602)) && ((khz) % 9 == 0))
                 {
-                    skip = true;
+                    measure_channel = true;
                 }
 
-                if (skip)
+                if (measure_channel)
                 {
                     // The window is ±search Hz around the channel and is clamped to the slot range
                     // of file 1. For example, 999 kHz with 30 Hz gives 998 970 to 999 030 Hz.
-                    double rangeFromQrg = ((double)num * 1000) - (double)this.numericSearchAreaHz.Value;
-                    double rangeToQrg = ((double)num * 1000) + (double)this.numericSearchAreaHz.Value;
+                    double rangeFromQrg = ((double)khz * 1000) - (double)this.numericSearchAreaHz.Value;
+                    double rangeToQrg = ((double)khz * 1000) + (double)this.numericSearchAreaHz.Value;
                     if (rangeFromQrg < (_sfr1.GetQRGInHerzForSlotNumDouble(0)))
                     {
                         rangeFromQrg = (_sfr1.GetQRGInHerzForSlotNumDouble(0));
@@ -119,7 +119,7 @@ namespace FFTSpectrumViewer
                         rangeToQrg = (_sfr1.GetQRGInHerzForSlotNumDouble(slots_count - 1));
                     }
 
-                    double maxSummTest = double.MinValue;
+                    double bestMean1 = double.MinValue;
                     double maxSummDif = 0;
 
                     var slot_levels1Max = new float[_sfr1.GetNumOfValuesInOneQRGSlot()];
@@ -134,7 +134,7 @@ namespace FFTSpectrumViewer
                         _sfr1.GetValuesForFrequencySlot(slotNum, slot_levels1, 0);
                         _sfr2.GetValuesForFrequencySlot(slotNum, slot_levels2, 0);
 
-                        double summTest = 0;
+                        double mean1 = 0;
                         double summ1 = 0;
                         double summ2 = 0;
                         double summDif = 0;
@@ -147,16 +147,16 @@ namespace FFTSpectrumViewer
                         }
 
 
-                        summTest = summ1 / count;
+                        mean1 = summ1 / count;
                         summ2 = summ2 / count;
                         summDif = summDif / count;
 
                         // The slot with the highest mean in file 1 is kept, together with its mean
                         // of file 2 minus file 1. On ties the first slot wins, and an empty window
                         // writes 0 and MinValue.
-                        if (summTest > maxSummTest)
+                        if (mean1 > bestMean1)
                         {
-                            maxSummTest = summTest;
+                            bestMean1 = mean1;
                             maxSummDif = summDif;
 
                             if (this.checkSaveGraphs.Checked)
@@ -169,11 +169,11 @@ namespace FFTSpectrumViewer
 
                     // Each row is channel kHz;mean difference;file 1 level, written with the
                     // current culture's decimal separator.
-                    sw.WriteLine(string.Format("{0};{1:F2};{2:F1};", num, maxSummDif, maxSummTest));
+                    sw.WriteLine(string.Format("{0};{1:F2};{2:F1};", khz, maxSummDif, bestMean1));
                     if (this.checkSaveGraphs.Checked)
                     {
                         // save CSV
-                        var sw2 = new System.IO.StreamWriter(string.Format("{0}.khz.csv", num), false, Encoding.GetEncoding(1251));
+                        var sw2 = new System.IO.StreamWriter(string.Format("{0}.khz.csv", khz), false, Encoding.GetEncoding(1251));
                         // Each row is file 1 level;file 2 level;difference, for the best slot.
                         for (int i = 0; i < count; i++)
                         {

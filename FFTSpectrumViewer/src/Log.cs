@@ -198,7 +198,7 @@ namespace FFTSpectrumViewer
 			// The placeholder indexes are not in order: {4} (WindowFunc) appears near the end of
 			// the text. The key names in this text must stay in step with the keys that the
 			// Get...FromLoggingString readers search for.
-			string result = string.Format("MsPerPix: {0}; DotsInConvolution: {1}; HerzPerFrame: {2}; Overlap: {3}; QRG: {5}; Total: {6} secs; Intervals: {7}; NoiseLevel: {8};" +
+			return string.Format("MsPerPix: {0}; DotsInConvolution: {1}; HerzPerFrame: {2}; Overlap: {3}; QRG: {5}; Total: {6} secs; Intervals: {7}; NoiseLevel: {8};" +
 				" LevelLimitL: {9}; LevelLimitH: {10}; ConvolutionFilter: {11}; WindowFunc: {4}; WFParam1: {12}; WFParam2: {13}",
 				_milliseconds_per_pixel, _values_in_db == null ? "(null)" : _values_in_db.Length.ToString(), _fft_size_in_herz_per_frame, _overlap, _window_function,
 				_qrg_in_herz, _values_in_db == null ? 0 : (_values_in_db.Length * _milliseconds_per_pixel / 1000.0f), _values_in_db == null ? 0 :
@@ -207,7 +207,6 @@ namespace FFTSpectrumViewer
 				string.Format("{0} dB {1}", _level_limit_high, _level_filter_applied_high ? "(filtered)" : "(no filter)"),
 				_convolution_filters.Count > 0 ? string.Format("YES ({0})", _convolution_filters.Count) : "NO",
 				_window_function_param1, _window_function_param2);
-			return result;
 		}
 
 		/// <summary>
@@ -235,13 +234,13 @@ namespace FFTSpectrumViewer
 			pictureScreenshot.Height = _screen_bmp.Height;
 
 			Graphics gr = Graphics.FromImage(_screen_bmp.Bitmap);
-			string s_header1 = GetValueByName("ITU");
+			string s_itu = GetValueByName("ITU");
 			// For these three countries, the state or province is added to the country code, for
 			// example "USA-TX".
-			if (s_header1.ToLower() == "usa" || s_header1.ToLower() == "can" || s_header1.ToLower() == "aus")
-				s_header1 = s_header1 + "-" + GetValueByName("S/P");
+			if (s_itu.ToLower() == "usa" || s_itu.ToLower() == "can" || s_itu.ToLower() == "aus")
+				s_itu = s_itu + "-" + GetValueByName("S/P");
 			string s_header = string.Format("{0} {1} [{2} {3}] {4} km {5}°", GetValueByName("KHZ"), GetValueByName("ID"),
-				s_header1, GetValueByName("QTH"), GetValueByName("Distance"), GetValueByName("Azimuth"));
+				s_itu, GetValueByName("QTH"), GetValueByName("Distance"), GetValueByName("Azimuth"));
 			StringFormat sf = new StringFormat();
 
 			gr.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
@@ -254,10 +253,10 @@ namespace FFTSpectrumViewer
 			// The period is written as seconds.milliseconds, with trailing zeros dropped. 12250 ms
 			// becomes "12.250" and then "12.25". A whole second such as 12000 ms becomes "12.",
 			// because the dot is kept.
-			string s_period1 = string.Format("{0}.{1:D3}", (int)(_period_in_milliseconds / 1000), (int)(_period_in_milliseconds % 1000)).TrimEnd('0');
+			string s_period = string.Format("{0}.{1:D3}", (int)(_period_in_milliseconds / 1000), (int)(_period_in_milliseconds % 1000)).TrimEnd('0');
 			// A positive side band gets an explicit "+". A negative one already carries its "-".
-			string s_rbw = string.Format("{0}{1} Hz {2} seconds", side_band > 0 ? "+" : "", side_band, s_period1);
-			gr.DrawString(s_rbw, labelLogSidebandAndInterval.Font, new SolidBrush(labelLogSidebandAndInterval.ForeColor),
+			string s_sideband_and_interval = string.Format("{0}{1} Hz {2} seconds", side_band > 0 ? "+" : "", side_band, s_period);
+			gr.DrawString(s_sideband_and_interval, labelLogSidebandAndInterval.Font, new SolidBrush(labelLogSidebandAndInterval.ForeColor),
 				_labelLogSidebandAndIntervalPos.X, _labelLogSidebandAndIntervalPos.Y);
 
 			string s_received_at = string.Format("Received: {0:D2}.{1:D2}.{2:D4} {3:D2}:{4:D2}:{5:D2} UTC",
@@ -274,11 +273,11 @@ namespace FFTSpectrumViewer
 			string s_antenna = string.Format("Antenna: {0}", textAntenna.Text);
 			gr.DrawString(s_antenna, labelLogAntenna.Font, new SolidBrush(labelLogAntenna.ForeColor), _labelLogAntennaPos.X, _labelLogAntennaPos.Y);
 
-			string s_rew_string = string.Format("REU: {0}kHz \"{1}\" {2} [L:{3} U:{4}] [{5}sec] [FMT:{6}] [{9} {8} {7} {10}] Pwr:{11}; Notes:{12}; Logs: {14}; Last: {15}; Heard in: {13}",
+			string s_reu = string.Format("REU: {0}kHz \"{1}\" {2} [L:{3} U:{4}] [{5}sec] [FMT:{6}] [{9} {8} {7} {10}] Pwr:{11}; Notes:{12}; Logs: {14}; Last: {15}; Heard in: {13}",
 					GetValueByName("KHZ"), GetValueByName("ID"), GetValueByName("active"), GetValueByName("LSB"), GetValueByName("USB"), GetValueByName("Sec"),
 					GetValueByName("Fmt"), GetValueByName("QTH"), GetValueByName("S/P"), GetValueByName("ITU"), GetValueByName("GSQ"), GetValueByName("Pwr"),
 					GetValueByName("Notes"), GetValueByName("Heard In"), GetValueByName("Logs"), GetValueByName("Last Logged"));
-			gr.DrawString(s_rew_string, labelLogREWData.Font, new SolidBrush(labelLogREWData.ForeColor), _labelLogREWDataPos.X, _labelLogREWDataPos.Y);
+			gr.DrawString(s_reu, labelLogREWData.Font, new SolidBrush(labelLogREWData.ForeColor), _labelLogREWDataPos.X, _labelLogREWDataPos.Y);
 
 			// _values_in_db is used here without a null check, even though
 			// GetSpectrumPropertiesAsString guards against null.
@@ -337,34 +336,34 @@ namespace FFTSpectrumViewer
 
 		private void RecalcDistance()
 		{
-			string locator2 = "";
+			string station_locator = "";
 			// The GSQ row comes from the station data row. Its name is matched case-insensitively,
 			// and the first match wins.
 			foreach (DataGridViewRow row in dataGridView1.Rows)
 			{
 				if (row.Cells[0].Value != null && "gsq" == row.Cells[0].Value.ToString().ToLower())
 				{
-					locator2 = row.Cells[1].Value.ToString();
+					station_locator = row.Cells[1].Value.ToString();
 					break;
 				}
 			}
 			// Without a station locator, Distance and Azimuth are blanked rather than left holding
 			// values from an earlier receiver QTH.
-			if (locator2.Trim() == "")
+			if (station_locator.Trim() == "")
 			{
 				UpdateNameValue("Distance", "");
 				UpdateNameValue("Azimuth", "");
 				return;
 			}
-			T3DPoint point1 = QTHLocator.QTHLocatorToCoordinates(textQTH.Text);
-			T3DPoint point2 = QTHLocator.QTHLocatorToCoordinates(locator2);
-			double kmetres;
-			double Azimuth;
-			GEOUtils3.ReversGeoTask(point1, point2, out kmetres, out Azimuth);
+			T3DPoint rx_point = QTHLocator.QTHLocatorToCoordinates(textQTH.Text);
+			T3DPoint station_point = QTHLocator.QTHLocatorToCoordinates(station_locator);
+			double distance_m;
+			double azimuth_deg;
+			GEOUtils3.ReversGeoTask(rx_point, station_point, out distance_m, out azimuth_deg);
 			// The distance is divided by 1000, which treats the value from ReversGeoTask as metres
 			// and shows whole kilometres.
-			UpdateNameValue("Distance", ((int)Math.Round(kmetres / 1000.0)).ToString());
-			UpdateNameValue("Azimuth", ((int)Math.Round(Azimuth)).ToString());
+			UpdateNameValue("Distance", ((int)Math.Round(distance_m / 1000.0)).ToString());
+			UpdateNameValue("Azimuth", ((int)Math.Round(azimuth_deg)).ToString());
 		}
 
 		private void AddNameValue(string name, string value)
@@ -493,8 +492,7 @@ namespace FFTSpectrumViewer
 			Log.GetKHZValue(s_khz, out khz);
 			// Logs are grouped into 10 kHz bands by integer division. 222 kHz becomes
 			// "220.000_230.000". An unparsable KHZ gives 0, so it goes to "0.000_10.000".
-			string folder_subname = string.Format("{0}.000_{1}.000", khz / 10 * 10, khz / 10 * 10 + 10);
-			return folder_subname;
+			return string.Format("{0}.000_{1}.000", khz / 10 * 10, khz / 10 * 10 + 10);
 		}
 
 		private void buttonSave_Click(object sender, EventArgs e)

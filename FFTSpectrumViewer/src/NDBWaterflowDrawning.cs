@@ -9,28 +9,28 @@ namespace FFTSpectrumViewer
     {
         /// <summary>
         /// Returns the first picture row belonging to file num. Rows are slot values of all earlier
-        /// files summed, divided by lines_per_line and truncated, e.g. files of 1000 and 1500
+        /// files summed, divided by records_per_row and truncated, e.g. files of 1000 and 1500
         /// values with 4 per row put file 2 at row 625.
         /// </summary>
-        public static int GetStartYForFileNum(int num, MultipleFilesReader readers, int lines_per_line)
+        public static int GetStartYForFileNum(int num, MultipleFilesReader readers, int records_per_row)
         {
-            long pre = 0;
+            long values_before = 0;
             for (int i = 0; i < num; ++i)
-                pre += readers.GetReader(i).GetNumOfValuesInOneQRGSlot();
-            return (int)(pre / lines_per_line);
+                values_before += readers.GetReader(i).GetNumOfValuesInOneQRGSlot();
+            return (int)(values_before / records_per_row);
         }
 
         /// <summary>
         /// Inverse of GetStartYForFileNum: returns the first file whose cumulative row count passes
         /// Y, or -1 when Y lies at or beyond the last row.
         /// </summary>
-        public static int GetNumOfFileForY(int Y, MultipleFilesReader readers, int lines_per_line)
+        public static int GetNumOfFileForY(int Y, MultipleFilesReader readers, int records_per_row)
         {
-            long pre = 0;
+            long values_so_far = 0;
             for (int i = 0; i < readers.Count; ++i)
             {
-                pre += readers.GetReader(i).GetNumOfValuesInOneQRGSlot();
-                if (pre / lines_per_line > Y)
+                values_so_far += readers.GetReader(i).GetNumOfValuesInOneQRGSlot();
+                if (values_so_far / records_per_row > Y)
                 {
                     return i;
                 }
@@ -39,12 +39,12 @@ namespace FFTSpectrumViewer
         }
 
         /// <summary>
-        /// Integer division drops a trailing partial row, so up to lines_per_line - 1 records at
+        /// Integer division drops a trailing partial row, so up to records_per_row - 1 records at
         /// the end are never drawn.
         /// </summary>
-        private static int GetPictureHeightByLinesPerLine(long fft_records_count, int lines_per_line)
+        private static int GetPictureHeightByRecordsPerRow(long fft_records_count, int records_per_row)
         {
-            return (int)(fft_records_count / lines_per_line);
+            return (int)(fft_records_count / records_per_row);
         }
 
         /// <summary>
@@ -104,8 +104,7 @@ namespace FFTSpectrumViewer
                 bool do_draw_caption = custom_caption != null ? custom_caption(hz) : caption;
                 if (do_draw_caption)
                 {
-                    string s = get_caption_by_hz(hz);
-                    g.DrawString(s, caption_font, caption_brush, X, temp_bmp.Height - risk_height - caption_font.Height);
+                    g.DrawString(get_caption_by_hz(hz), caption_font, caption_brush, X, temp_bmp.Height - risk_height - caption_font.Height);
                 }
             }
             risk_pen.Dispose();
@@ -146,17 +145,17 @@ namespace FFTSpectrumViewer
             // is zoomed far in.
             int risks1kHzHeight = show_risks1hz ? 30 : 20;
             int risks500Hzheight = show_risks1hz ? 25 : 15;
-            int risksl00Hzheight = show_risks1hz ? 20 : 12;
-            int risksl0Hzheight = show_risks1hz ? 17 : 10;
-            int risksl5Hzheight = show_risks1hz ? 14 : show_risks5hz ? 8 : 5;
-            int risksl1Hzheight = show_risks1hz ? 12 : 6;
-            int risksl05Hzheight = 10;
-            int risksl01Hzheight = show_risks01hz ? 8 : 6;
+            int risks100Hzheight = show_risks1hz ? 20 : 12;
+            int risks50Hzheight = show_risks1hz ? 17 : 10;
+            int risks10Hzheight = show_risks1hz ? 14 : show_risks5hz ? 8 : 5;
+            int risks5Hzheight = show_risks1hz ? 12 : 6;
+            int risks1Hzheight = 10;
+            int risks05Hzheight = show_risks01hz ? 8 : 6;
 
-            int risksDeefault = 4;
+            int risks01Hzheight = 4;
 
-            Font captionFontKiliheRZ = new Font("Arial", show_risks1hz ? 16 : 12);
-            SolidBrush captionKiliheRZBrush = new SolidBrush(Color.Yellow);
+            Font captionFont1khz = new Font("Arial", show_risks1hz ? 16 : 12);
+            SolidBrush caption1KHzBrush = new SolidBrush(Color.Yellow);
 
             Font captionFont500hz = new Font("Arial", show_risks1hz ? 15 : 11);
             SolidBrush caption500HzBrush = new SolidBrush(Color.Cyan);
@@ -164,17 +163,17 @@ namespace FFTSpectrumViewer
             Font captionFont100hz = new Font("Arial", show_risks1hz ? 14 : 10);
             SolidBrush caption100HzBrush = new SolidBrush(Color.Wheat);
 
+            Font captionFont50hz = new Font("Arial", show_risks1hz ? 12 : 9);
+            SolidBrush caption50HzBrush = new SolidBrush(Color.Cyan);
+
             Font captionFont10hz = new Font("Arial", show_risks1hz ? 12 : 9);
-            SolidBrush caption10HzBrush = new SolidBrush(Color.Cyan);
+            SolidBrush caption10HzBrush = new SolidBrush(Color.White);
 
-            Font captionFont5hz = new Font("Arial", show_risks1hz ? 12 : 9);
-            SolidBrush caption5HzBrush = new SolidBrush(Color.White);
+            Font captionFont5hz = new Font("Arial", 11);
+            SolidBrush caption5HzBrush = new SolidBrush(Color.DarkCyan);
 
-            Font captionFont1hz = new Font("Arial", 11);
-            SolidBrush caption1HzBrush = new SolidBrush(Color.DarkCyan);
-
-            Font captionFont05hz = new Font("Arial", 10);
-            SolidBrush caption05HzBrush = new SolidBrush(Color.Wheat);
+            Font captionFont1hz = new Font("Arial", 10);
+            SolidBrush caption1HzBrush = new SolidBrush(Color.Wheat);
 
             Font captionFont01hz = new Font("Arial", 9);
             SolidBrush caption01HzBrush = new SolidBrush(Color.Cyan);
@@ -184,22 +183,22 @@ namespace FFTSpectrumViewer
 
             // Scale geometry comes from the first file alone. All files are assumed to share its
             // resolution and slot layout.
-            double qrg_per_point = readers.FirstReader.GetFFTResolutionInHerzPerFrame();
+            double hz_per_point = readers.FirstReader.GetFFTResolutionInHerzPerFrame();
 
             double first_qrg = readers.FirstReader.GetQRGInHerzForSlotNumDouble(first_slot_num);
-            double last_qrg = first_qrg + count_of_slots * qrg_per_point;
+            double last_qrg = first_qrg + count_of_slots * hz_per_point;
 
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(temp_bmp.Bitmap))
             {
                 // The +0.1 keeps a value such as 1999.9999 from truncating into the kilohertz
                 // below.
                 Func<double, string> get_caption_by_1kHz = (hz_input) => (string.Format("{0}.000", (int)(hz_input + 0.1) / 1000 ));
-                DrawQRGCycle(temp_bmp, g, 1000, 0, first_qrg, last_qrg, offset, qrg_per_point, risks1kHzHeight, true, Color.Fuchsia, caption1khz, captionFontKiliheRZ, captionKiliheRZBrush, get_caption_by_1kHz);
+                DrawQRGCycle(temp_bmp, g, 1000, 0, first_qrg, last_qrg, offset, hz_per_point, risks1kHzHeight, true, Color.Fuchsia, caption1khz, captionFont1khz, caption1KHzBrush, get_caption_by_1kHz);
                 
                 if (show_risks500hz)
                 {
                     Func<double, string> get_caption_by_500Hz = (hz_input) => (string.Format("{0}.500", (int)(hz_input + 0.1) / 1000 ));
-                    DrawQRGCycle(temp_bmp, g, 1000 / 2, 1000, first_qrg, last_qrg, offset, qrg_per_point, risks500Hzheight, true, Color.Cyan, caption500hz, captionFont500hz, caption500HzBrush, get_caption_by_500Hz);
+                    DrawQRGCycle(temp_bmp, g, 1000 / 2, 1000, first_qrg, last_qrg, offset, hz_per_point, risks500Hzheight, true, Color.Cyan, caption500hz, captionFont500hz, caption500HzBrush, get_caption_by_500Hz);
                 }
 
                 if (show_risks100hz)
@@ -207,15 +206,15 @@ namespace FFTSpectrumViewer
                     // The second field is the hundreds digit within the kilohertz, e.g. 530700
                     // gives "530.700".
                     Func<double, string> get_caption_by_100Hz = (hz_input) => (string.Format("{0}.{1}00", (int)(hz_input + 0.1) / 1000, (int)(0.1 + hz_input -  1000 * ((int)(hz_input / 1000))) / 100));
-                    DrawQRGCycle(temp_bmp, g, 1000 / 10, 500, first_qrg, last_qrg, offset, qrg_per_point, risksl00Hzheight, show_risks1hz, Color.Wheat, caption100hz, captionFont100hz, caption100HzBrush, get_caption_by_100Hz);
+                    DrawQRGCycle(temp_bmp, g, 1000 / 10, 500, first_qrg, last_qrg, offset, hz_per_point, risks100Hzheight, show_risks1hz, Color.Wheat, caption100hz, captionFont100hz, caption100HzBrush, get_caption_by_100Hz);
                 }
 
                 if (show_risks50hz)
                 {
                     // The 50 Hz tier skips multiples of 100. Each tick it draws is therefore an
                     // odd 50, labelled with the hundreds digit followed by "50".
-                    Func<double, string> get_caption_by_100Hz = (hz_input) => (string.Format("{0}.{1}50", (int)(hz_input + 0.1) / 1000, (int)(0.1 + hz_input - 1000 * ((int)(hz_input / 1000))) / 100));
-                    DrawQRGCycle(temp_bmp, g, 1000 / 20, 1000 / 10, first_qrg, last_qrg, offset, qrg_per_point, risksl0Hzheight, caption10hz, Color.Cyan, caption10hz, captionFont10hz, caption10HzBrush, get_caption_by_100Hz);
+                    Func<double, string> get_caption_by_50Hz = (hz_input) => (string.Format("{0}.{1}50", (int)(hz_input + 0.1) / 1000, (int)(0.1 + hz_input - 1000 * ((int)(hz_input / 1000))) / 100));
+                    DrawQRGCycle(temp_bmp, g, 1000 / 20, 1000 / 10, first_qrg, last_qrg, offset, hz_per_point, risks50Hzheight, caption10hz, Color.Cyan, caption10hz, captionFont50hz, caption50HzBrush, get_caption_by_50Hz);
                 }
 
                 if (show_risks10hz)
@@ -224,7 +223,7 @@ namespace FFTSpectrumViewer
                          (int)(hz_input + 0.1) / 1000, 
                          (int)((0.1 + hz_input - 1000 * ((int)(hz_input / 1000))) / 100), 
                          (int)((0.1 + hz_input - 100 * ((int)(hz_input / 100))) / 10)));
-                    DrawQRGCycle(temp_bmp, g, 1000 / 100, 1000 / 20, first_qrg, last_qrg, offset, qrg_per_point, risksl5Hzheight, caption10hz, Color.White, caption10hz, captionFont5hz, caption5HzBrush, get_caption_by_10Hz);
+                    DrawQRGCycle(temp_bmp, g, 1000 / 100, 1000 / 20, first_qrg, last_qrg, offset, hz_per_point, risks10Hzheight, caption10hz, Color.White, caption10hz, captionFont10hz, caption10HzBrush, get_caption_by_10Hz);
                 }
 
                 if (show_risks5hz)
@@ -233,7 +232,7 @@ namespace FFTSpectrumViewer
                          (int)(hz_input + 0.1) / 1000,
                          (int)((0.1 + hz_input - 1000 * ((int)(hz_input / 1000))) / 100),
                          (int)((0.1 + hz_input - 100 * ((int)(hz_input / 100))) / 10)));
-                    DrawQRGCycle(temp_bmp, g, 5, 1000 / 100, first_qrg, last_qrg, offset, qrg_per_point, risksl1Hzheight, caption5hz, Color.DarkCyan, caption5hz, captionFont1hz, caption1HzBrush, get_caption_by_5Hz);
+                    DrawQRGCycle(temp_bmp, g, 5, 1000 / 100, first_qrg, last_qrg, offset, hz_per_point, risks5Hzheight, caption5hz, Color.DarkCyan, caption5hz, captionFont5hz, caption5HzBrush, get_caption_by_5Hz);
                 }
 
                 if (show_risks1hz)
@@ -252,7 +251,7 @@ namespace FFTSpectrumViewer
                         return use_1hz_custom_caption && ((hz_input % 100) < 3.5 || (hz_input % 100) > 96.5);
                         
                     };
-                    DrawQRGCycle(temp_bmp, g, 1, 5, first_qrg, last_qrg, offset, qrg_per_point, risksl05Hzheight, caption1hz, Color.Wheat, false, captionFont05hz, caption05HzBrush, get_caption_by_1Hz, captionByCustomRule);
+                    DrawQRGCycle(temp_bmp, g, 1, 5, first_qrg, last_qrg, offset, hz_per_point, risks1Hzheight, caption1hz, Color.Wheat, false, captionFont1hz, caption1HzBrush, get_caption_by_1Hz, captionByCustomRule);
                 }
 
                 if (show_risks05hz)
@@ -260,16 +259,16 @@ namespace FFTSpectrumViewer
                     // The sub-hertz tiers draw ticks only. Their caption flag is false and no
                     // custom rule is given, so the caption delegate is never called and may be
                     // null.
-                    DrawQRGCycle(temp_bmp, g, 1.0 / 2, 1, first_qrg, last_qrg, offset, qrg_per_point, risksl01Hzheight, caption05hz, Color.RosyBrown, false, null, null, null);
+                    DrawQRGCycle(temp_bmp, g, 1.0 / 2, 1, first_qrg, last_qrg, offset, hz_per_point, risks05Hzheight, caption05hz, Color.RosyBrown, false, null, null, null);
                 }
 
                 if (show_risks01hz)
                 {
-                    DrawQRGCycle(temp_bmp, g, 1.0f / 10, 1.0 / 2, first_qrg, last_qrg, offset, qrg_per_point, risksDeefault, caption01hz, Color.White, false, risksFont, risksBrush, null);
+                    DrawQRGCycle(temp_bmp, g, 1.0f / 10, 1.0 / 2, first_qrg, last_qrg, offset, hz_per_point, risks01Hzheight, caption01hz, Color.White, false, risksFont, risksBrush, null);
                 }
             }
-            foreach (IDisposable d in new IDisposable[] { captionFontKiliheRZ, captionKiliheRZBrush, captionFont500hz, caption500HzBrush, captionFont100hz, caption100HzBrush,
-                captionFont10hz, caption10HzBrush, captionFont5hz, caption5HzBrush, captionFont1hz, caption1HzBrush, captionFont05hz, caption05HzBrush, captionFont01hz, caption01HzBrush, risksFont, risksBrush })
+            foreach (IDisposable d in new IDisposable[] { captionFont1khz, caption1KHzBrush, captionFont500hz, caption500HzBrush, captionFont100hz, caption100HzBrush,
+                captionFont50hz, caption50HzBrush, captionFont10hz, caption10HzBrush, captionFont5hz, caption5HzBrush, captionFont1hz, caption1HzBrush, captionFont01hz, caption01HzBrush, risksFont, risksBrush })
             {
                 d.Dispose();
             }
@@ -286,9 +285,9 @@ namespace FFTSpectrumViewer
         /// Builds the time ruler to the left of the waterfall, one row per picture row, with the
         /// same height rule as the waterfall so the two line up.
         /// </summary>
-        public static DirectBitmap DrawTimeScale(MultipleFilesReader readers, int lines_per_line, int width)
+        public static DirectBitmap DrawTimeScale(MultipleFilesReader readers, int records_per_row, int width)
         {
-            DirectBitmap temp_bmp = new DirectBitmap(width, GetPictureHeightByLinesPerLine(readers.GetTotalValuesCount(), lines_per_line));
+            DirectBitmap temp_bmp = new DirectBitmap(width, GetPictureHeightByRecordsPerRow(readers.GetTotalValuesCount(), records_per_row));
 
             // last_dt starts at the default DateTime, so the first row always counts as a new day
             // and gets the date header.
@@ -299,48 +298,48 @@ namespace FFTSpectrumViewer
             int min_day_draw_delta = 10;
             int last_y = int.MinValue;
 
-            int risk12hoursLen = 30;
-            int risk4hoursLen = 25;
-            int risk1hourLen = 20;
-            int risk30minLen = 15;
-            int risk10minLen = 10;
-            int risk1minLen = 5;
+            int risk1hourLen = 30;
+            int risk30minLen = 25;
+            int risk10minLen = 20;
+            int risk1minLen = 15;
+            int risk10secLen = 10;
+            int risk1secLen = 5;
 
-            bool draw_hour30Secs = false;
-            bool draw_hour10Secs = false;
-            bool draw_min10Secs = false;
-            bool draw_min2Secs = false;
-            bool draw_sec2Secs = false;
+            bool draw_captions30min = false;
+            bool draw_captions10min = false;
+            bool draw_captions1min = false;
+            bool draw_captions10sec = false;
+            bool draw_captions1sec = false;
 
             // Captions for each tier appear only when that interval spans more than 20 rows, and
-            // ticks when it spans at least 5. Both thresholds depend on lines_per_line.
-            if (GetHeightForSecondSpan(30 * 60, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
+            // ticks when it spans at least 5. Both thresholds depend on records_per_row.
+            if (GetHeightForSecondSpan(30 * 60, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
             {
-                draw_hour30Secs = true;
+                draw_captions30min = true;
             }
-            if (GetHeightForSecondSpan(10 * 60, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
+            if (GetHeightForSecondSpan(10 * 60, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
             {
-                draw_hour10Secs = true;
+                draw_captions10min = true;
             }
-            if (GetHeightForSecondSpan(1 * 60, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
+            if (GetHeightForSecondSpan(1 * 60, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
             {
-                draw_min10Secs = true;
+                draw_captions1min = true;
             }
-            if (GetHeightForSecondSpan(10, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
+            if (GetHeightForSecondSpan(10, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
             {
-                draw_min2Secs = true;
+                draw_captions10sec = true;
             }
-            if (GetHeightForSecondSpan(1, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
+            if (GetHeightForSecondSpan(1, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) > 20)
             {
-                draw_sec2Secs = true;
+                draw_captions1sec = true;
             }
 
-            bool draw_risks12hours = GetHeightForSecondSpan(60 * 60, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
-            bool draw_risks4hours = GetHeightForSecondSpan(30 * 60, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
-            bool draw_risks1hour = GetHeightForSecondSpan(10 * 60, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
-            bool draw_risks30min = GetHeightForSecondSpan(1 * 60, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
-            bool draw_risks10min = GetHeightForSecondSpan(10, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
-            bool draw_risks1min = GetHeightForSecondSpan(1, lines_per_line, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
+            bool draw_risks1hour = GetHeightForSecondSpan(60 * 60, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
+            bool draw_risks30min = GetHeightForSecondSpan(30 * 60, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
+            bool draw_risks10min = GetHeightForSecondSpan(10 * 60, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
+            bool draw_risks1min = GetHeightForSecondSpan(1 * 60, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
+            bool draw_risks10sec = GetHeightForSecondSpan(10, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
+            bool draw_risks1sec = GetHeightForSecondSpan(1, records_per_row, readers.FirstReader.GetTimeResolutionInSecondsPerPoint()) >= 5;
 
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(temp_bmp.Bitmap))
             {
@@ -352,12 +351,12 @@ namespace FFTSpectrumViewer
                 g.FillRectangle(Brushes.Black, 0, 0, temp_bmp.Width, temp_bmp.Height);
                 for (int i = 0; i < temp_bmp.Height; ++i)
                 {
-                    DateTime cur_dt = readers.GetDateTimeForSlotValueNum(i * lines_per_line);
+                    DateTime cur_dt = readers.GetDateTimeForSlotValueNum(i * records_per_row);
 
                     // Neighbour timestamps set a tolerance of half a row on each side, so a
                     // boundary that falls between two rows is marked on the nearer row.
-                    DateTime prev_dt = i > 0 ? readers.GetDateTimeForSlotValueNum((i - 1) * lines_per_line) : cur_dt;
-                    DateTime next_dt = (i + 1) < temp_bmp.Height ? readers.GetDateTimeForSlotValueNum((i + 1) * lines_per_line) : cur_dt;
+                    DateTime prev_dt = i > 0 ? readers.GetDateTimeForSlotValueNum((i - 1) * records_per_row) : cur_dt;
+                    DateTime next_dt = (i + 1) < temp_bmp.Height ? readers.GetDateTimeForSlotValueNum((i + 1) * records_per_row) : cur_dt;
 
                     // && binds tighter than ||, so the spacing check applies only with the year
                     // test. A change of day or month draws the header regardless of last_y.
@@ -369,48 +368,48 @@ namespace FFTSpectrumViewer
                         g.DrawString(cur_dt.ToString("dd.MM.yyyy"), boldCaption, captionBrush, 2, i + 2);
                         g.DrawString(RoundTo(1, cur_dt).ToString("HH:mm:ss"), boldCaption, captionBrush, 2, i + 12);
                         last_y = i + 12;
-                    } else if (draw_risks12hours && IsPointFor(3600, cur_dt, prev_dt, next_dt))
+                    } else if (draw_risks1hour && IsPointFor(3600, cur_dt, prev_dt, next_dt))
                     {
-                        g.DrawLine(Pens.Fuchsia, temp_bmp.Width - risk12hoursLen, i, temp_bmp.Width, i);
+                        g.DrawLine(Pens.Fuchsia, temp_bmp.Width - risk1hourLen, i, temp_bmp.Width, i);
                         if (i - min_day_draw_delta > last_y)
                         {
                             g.DrawString(RoundTo(3600, cur_dt).ToString("HH:mm:ss"), caption, risksBrush, 2, i);
                         }
-                    } else if (draw_risks4hours && IsPointFor(1800, cur_dt, prev_dt, next_dt))
+                    } else if (draw_risks30min && IsPointFor(1800, cur_dt, prev_dt, next_dt))
                     {
-                        g.DrawLine(Pens.Yellow, temp_bmp.Width - risk4hoursLen, i, temp_bmp.Width, i);
-                        if (draw_hour30Secs && i - min_day_draw_delta > last_y)
+                        g.DrawLine(Pens.Yellow, temp_bmp.Width - risk30minLen, i, temp_bmp.Width, i);
+                        if (draw_captions30min && i - min_day_draw_delta > last_y)
                         {
                             g.DrawString(RoundTo(1800, cur_dt).ToString("HH:mm:ss"), caption, risksBrush, 2, i);
                         }
-                    } else if (draw_risks1hour && IsPointFor(600, cur_dt, prev_dt, next_dt))
+                    } else if (draw_risks10min && IsPointFor(600, cur_dt, prev_dt, next_dt))
                     {
-                        g.DrawLine(Pens.White, temp_bmp.Width - risk1hourLen, i, temp_bmp.Width, i);
-                        if (draw_hour10Secs && i - min_day_draw_delta > last_y)
+                        g.DrawLine(Pens.White, temp_bmp.Width - risk10minLen, i, temp_bmp.Width, i);
+                        if (draw_captions10min && i - min_day_draw_delta > last_y)
                         {
                             g.DrawString(RoundTo(600, cur_dt).ToString("HH:mm:ss"), caption, risksBrush, 2, i);
                         }
                     }
-                    else if (draw_risks30min && IsPointFor(60, cur_dt, prev_dt, next_dt))
+                    else if (draw_risks1min && IsPointFor(60, cur_dt, prev_dt, next_dt))
                     {
-                        g.DrawLine(Pens.Cyan, temp_bmp.Width - risk30minLen, i, temp_bmp.Width, i);
-                        if (draw_min10Secs && i - min_day_draw_delta > last_y)
+                        g.DrawLine(Pens.Cyan, temp_bmp.Width - risk1minLen, i, temp_bmp.Width, i);
+                        if (draw_captions1min && i - min_day_draw_delta > last_y)
                         {
                             g.DrawString(RoundTo(60, cur_dt).ToString("HH:mm:ss"), caption, risksBrush, 2, i);
                         }
                     }
-                    else if (draw_risks10min && IsPointFor(10, cur_dt, prev_dt, next_dt))
+                    else if (draw_risks10sec && IsPointFor(10, cur_dt, prev_dt, next_dt))
                     {
-                        g.DrawLine(Pens.White, temp_bmp.Width - risk10minLen, i, temp_bmp.Width, i);
-                        if (draw_min2Secs && i - min_day_draw_delta > last_y)
+                        g.DrawLine(Pens.White, temp_bmp.Width - risk10secLen, i, temp_bmp.Width, i);
+                        if (draw_captions10sec && i - min_day_draw_delta > last_y)
                         {
                             g.DrawString(RoundTo(10, cur_dt).ToString("HH:mm:ss"), caption, risksBrush, 2, i);
                         }
                     }
-                    else if (draw_risks1min && IsPointFor(1, cur_dt, prev_dt, next_dt))
+                    else if (draw_risks1sec && IsPointFor(1, cur_dt, prev_dt, next_dt))
                     {
-                        g.DrawLine(Pens.White, temp_bmp.Width - risk1minLen, i, temp_bmp.Width, i);
-                        if (draw_sec2Secs && i - min_day_draw_delta > last_y)
+                        g.DrawLine(Pens.White, temp_bmp.Width - risk1secLen, i, temp_bmp.Width, i);
+                        if (draw_captions1sec && i - min_day_draw_delta > last_y)
                         {
                             g.DrawString(RoundTo(1, cur_dt).ToString("HH:mm:ss"), caption, risksBrush, 2, i);
                         }
@@ -433,16 +432,16 @@ namespace FFTSpectrumViewer
         /// </summary>
         private static DateTime RoundTo(int seconds, DateTime dt)
         {
-            return new DateTime((dt.Ticks + seconds * 5000000L) / (seconds * 10000000L) * seconds * 10000000L);
+            return new DateTime((dt.Ticks + seconds * (TimeSpan.TicksPerSecond / 2)) / (seconds * TimeSpan.TicksPerSecond) * seconds * TimeSpan.TicksPerSecond);
         }
 
         /// <summary>
         /// Returns the height in picture rows of a time span: points in the span divided by the
         /// points merged into each row.
         /// </summary>
-        private static int GetHeightForSecondSpan(int seconds_span, int lines_per_line, double resolution_seconds_per_point)
+        private static int GetHeightForSecondSpan(int seconds_span, int records_per_row, double resolution_seconds_per_point)
         {
-            return (int)(seconds_span / resolution_seconds_per_point ) / lines_per_line;
+            return (int)(seconds_span / resolution_seconds_per_point ) / records_per_row;
         }
 
         /// <summary>
@@ -451,18 +450,18 @@ namespace FFTSpectrumViewer
         /// </summary>
         private static bool IsPointFor(int seconds_period, DateTime dt, DateTime dt_prev, DateTime dt_next)
         {
-            DateTime rounded_hour_cp = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, 0, 0);
+            DateTime hour_start = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, 0, 0);
             //get amount of seconds passed
-            TimeSpan quartered = dt.Subtract(rounded_hour_cp);
-            double passes = quartered.TotalSeconds % (seconds_period);
-            double post = (seconds_period - passes);
+            TimeSpan since_hour_start = dt.Subtract(hour_start);
+            double seconds_past_mark = since_hour_start.TotalSeconds % (seconds_period);
+            double seconds_to_next_mark = (seconds_period - seconds_past_mark);
             TimeSpan prev = dt.Subtract(dt_prev);
             TimeSpan next = dt_next.Subtract(dt);
 
-            double last_prev = prev.TotalSeconds / 2;
-            double last_post = next.TotalSeconds / 2;
+            double tolerance_before = prev.TotalSeconds / 2;
+            double tolerance_after = next.TotalSeconds / 2;
 
-            if (passes <= last_prev || post <= last_post)
+            if (seconds_past_mark <= tolerance_before || seconds_to_next_mark <= tolerance_after)
             {
                 return true;
             }
@@ -470,14 +469,14 @@ namespace FFTSpectrumViewer
         }
 
         /// <summary>
-        /// Each column is one frequency slot and each row is the mean dB of lines_per_line
+        /// Each column is one frequency slot and each row is the mean dB of records_per_row
         /// consecutive records. Every column is rendered on its own task, writing only its own
         /// pixel column.
         /// </summary>
-        public static DirectBitmap DrawWaterfall(float[][] slot_values_in_db, int lines_per_line, 
+        public static DirectBitmap DrawWaterfall(float[][] slot_values_in_db, int records_per_row, 
             float noise_level, 
             float red_level, 
-            Color red0, Color red5, Color red10,
+            Color color0, Color color5, Color color10,
             bool grey_scale,
             double max_gradient_delta_minus = 20)
         {
@@ -488,45 +487,45 @@ namespace FFTSpectrumViewer
             // All slots are assumed to hold as many records as the first, and the array must not
             // be empty.
             int fft_records_count = slot_values_in_db[0].Length;
-            DirectBitmap temp_bmp = new DirectBitmap(slot_values_in_db.Length, GetPictureHeightByLinesPerLine(fft_records_count, lines_per_line));
+            DirectBitmap temp_bmp = new DirectBitmap(slot_values_in_db.Length, GetPictureHeightByRecordsPerRow(fft_records_count, records_per_row));
             for (int i = 0; i < slot_values_in_db.Length; ++i)
             {
                 int j = i;
                 tasks[j] = Task.Factory.StartNew(() =>
                 {
                     // Like the picture height, any leftover partial row is ignored.
-                    for (int time = 0; time < fft_records_count / lines_per_line; ++time)
+                    for (int row = 0; row < fft_records_count / records_per_row; ++row)
                     {
                         double value_in_db = 0;
-                        for (int i_inner_for_line_per_line = 0; i_inner_for_line_per_line < lines_per_line; ++i_inner_for_line_per_line)
+                        for (int record_in_row = 0; record_in_row < records_per_row; ++record_in_row)
                         
                         {
-                            value_in_db += slot_values_in_db[j][time * lines_per_line + i_inner_for_line_per_line];
+                            value_in_db += slot_values_in_db[j][row * records_per_row + record_in_row];
                         }
-                        value_in_db = value_in_db / lines_per_line;
+                        value_in_db = value_in_db / records_per_row;
 
-                        int v1 = 0;
-                        int v2 = 0;
-                        int v3 = 0;
+                        int red = 0;
+                        int green = 0;
+                        int blue = 0;
 
                         // Levels from red_level upward use the three fixed alert colours, in 5 dB
                         // steps. Below the noise floor minus max_gradient_delta_minus the pixel
                         // stays black.
                         if (value_in_db >= red_level + 10)
                         {
-                            v1 = red10.R;
-                            v2 = red10.G;
-                            v3 = red10.B;
+                            red = color10.R;
+                            green = color10.G;
+                            blue = color10.B;
                         } else if (value_in_db >= red_level + 5) {
-                            v1 = red5.R;
-                            v2 = red5.G;
-                            v3 = red5.B;
+                            red = color5.R;
+                            green = color5.G;
+                            blue = color5.B;
                         }
                         else if (value_in_db >= red_level)
                         {
-                            v1 = red0.R;
-                            v2 = red0.G;
-                            v3 = red0.B;
+                            red = color0.R;
+                            green = color0.G;
+                            blue = color0.B;
                         }
                         else if (value_in_db > noise_level - max_gradient_delta_minus)
                         {
@@ -536,14 +535,14 @@ namespace FFTSpectrumViewer
                                 {
                                     // Maps the band below noise linearly onto 0..100, e.g. noise
                                     // 10, minus 20, value 0 gives 50.
-                                    v1 = (int)((value_in_db - (noise_level - max_gradient_delta_minus)) / max_gradient_delta_minus * 100.0);
-                                    v2 = v1;
-                                    v3 = v1;
+                                    red = (int)((value_in_db - (noise_level - max_gradient_delta_minus)) / max_gradient_delta_minus * 100.0);
+                                    green = red;
+                                    blue = red;
                                 }
                                 else
                                 {
-                                    v1 = (int)((value_in_db - (noise_level - max_gradient_delta_minus)) / max_gradient_delta_minus * 100.0);
-                                    v2 = (int)(v1 * 0.8);
+                                    red = (int)((value_in_db - (noise_level - max_gradient_delta_minus)) / max_gradient_delta_minus * 100.0);
+                                    green = (int)(red * 0.8);
                                 }
                             }
                             else if (value_in_db < noise_level + max_gradient_delta)
@@ -552,51 +551,50 @@ namespace FFTSpectrumViewer
                                 {
                                     // Above noise the intensity rises from 100 to 255 over
                                     // max_gradient_delta dB, e.g. 10 dB over noise gives 177.
-                                    v1 = (int)((value_in_db - noise_level) / max_gradient_delta * 155 + 100);
-                                    v2 = v1;
-                                    v3 = v1;
+                                    red = (int)((value_in_db - noise_level) / max_gradient_delta * 155 + 100);
+                                    green = red;
+                                    blue = red;
                                 }
                                 else
                                 {
-                                    v1 = (int)((value_in_db - noise_level) / max_gradient_delta * 155 + 100);
-                                    if (v1 > 255)
+                                    red = (int)((value_in_db - noise_level) / max_gradient_delta * 155 + 100);
+                                    if (red > 255)
                                     {
-                                        v1 = 255;
+                                        red = 255;
                                     }
-                                    v2 = (int)(v1 * 0.8);
+                                    green = (int)(red * 0.8);
                                 }
                             }
                             else
                             {
                                 if (grey_scale)
                                 {
-                                    v1 = 255;
-                                    v2 = v1;
-                                    v3 = v1;
+                                    red = 255;
+                                    green = red;
+                                    blue = red;
                                 }
                                 else
                                 {
-                                    v1 = 255;
-                                    v2 = 0xCC;
+                                    red = 255;
+                                    green = 0xCC;
                                     // Beyond max_gradient_delta the colour fades from orange
                                     // toward white, with green and blue rising over the next
                                     // max_delta - max_gradient_delta dB and then capped at 255.
-                                    v2 = (int)((255.0 - v2) / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta)) + v2;
-                                    if (v2 > 255)
+                                    green = (int)((255.0 - green) / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta)) + green;
+                                    if (green > 255)
                                     {
-                                        v2 = 255;
+                                        green = 255;
                                     }
-                                    v3 = (int)(255.0 / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta));
-                                    if (v3 > 255)
+                                    blue = (int)(255.0 / (max_delta - max_gradient_delta) * (value_in_db - noise_level - max_gradient_delta));
+                                    if (blue > 255)
                                     {
-                                        v3 = 255;
+                                        blue = 255;
                                     }
                                 }
                             }
                         }
 
-                        Color c1 = Color.FromArgb(v1, v2, v3);
-                        temp_bmp.SetPixel(j, time, c1);
+                        temp_bmp.SetPixel(j, row, Color.FromArgb(red, green, blue));
                     }
                 });
             }

@@ -55,10 +55,10 @@ namespace FFTSpectrumViewer
                 fx.Open();
                 FFTwork.NewFileReader3 fy = new FFTwork.NewFileReader3(y);
                 fy.Open();
-                int comprres = fx.Properties.HDSDRStartTime.CompareTo(fy.Properties.HDSDRStartTime);
+                int comparison = fx.Properties.HDSDRStartTime.CompareTo(fy.Properties.HDSDRStartTime);
                 fx.Close();
                 fy.Close();
-                return comprres;
+                return comparison;
             });
 
             // Without outdir the path is empty and Directory.CreateDirectory throws.
@@ -80,10 +80,10 @@ namespace FFTSpectrumViewer
                 return;
             }
 
-            int Khz10 = hashTable["am10"] != null ? Convert.ToInt32((string)hashTable["am10"]) : 0;
-            int Khz9 = hashTable["eu9"] != null ? Convert.ToInt32((string)hashTable["eu9"]) : 0;
-            int Khz1 = hashTable["khz1"] != null ? Convert.ToInt32((string)hashTable["khz1"]) : 0;
-            int SpectrumZoom = hashTable["amspec"] != null ? Convert.ToInt32((string)hashTable["amspec"]) : 0;
+            int am10HalfWidthHz = hashTable["am10"] != null ? Convert.ToInt32((string)hashTable["am10"]) : 0;
+            int eu9HalfWidthHz = hashTable["eu9"] != null ? Convert.ToInt32((string)hashTable["eu9"]) : 0;
+            int khz1HalfWidthHz = hashTable["khz1"] != null ? Convert.ToInt32((string)hashTable["khz1"]) : 0;
+            int specHalfWidthHz = hashTable["amspec"] != null ? Convert.ToInt32((string)hashTable["amspec"]) : 0;
 
             // Colours are given as "r,g,b" with each part from 0 to 255. Fewer than three parts
             // throw.
@@ -134,23 +134,23 @@ namespace FFTSpectrumViewer
 
             // File names carry the date of the last recording, which is normally the morning after
             // an overnight run.
-            DateTime startFile = multipleFilesReader.GetReader(multipleFilesReader.Count - 1).Properties.HDSDRStartTime;
+            DateTime lastFileStartTime = multipleFilesReader.GetReader(multipleFilesReader.Count - 1).Properties.HDSDRStartTime;
             string fileNamePostfix = string.Format("_{0:D4}.{1:D2}.{2:D2}.png",
-                                    startFile.Year,
-                                    startFile.Month,
-                                    startFile.Day);
+                                    lastFileStartTime.Year,
+                                    lastFileStartTime.Month,
+                                    lastFileStartTime.Day);
 
             
 
             // amspec sets a half-width in Hz around each frequency listed in specfreqs, which must
             // then be present. Every range is clipped to the recorded span, and a range empty
             // after clipping is skipped.
-            if (SpectrumZoom > 0)
+            if (specHalfWidthHz > 0)
             {
-                foreach (string var in ((string)hashTable["specfreqs"]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string specFreq in ((string)hashTable["specfreqs"]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    int fromHz = Convert.ToInt32(var) - SpectrumZoom;
-                    int toHz = Convert.ToInt32(var) + SpectrumZoom;
+                    int fromHz = Convert.ToInt32(specFreq) - specHalfWidthHz;
+                    int toHz = Convert.ToInt32(specFreq) + specHalfWidthHz;
                     if (fromHz < qrgfrom)
                     {
                         fromHz = qrgfrom;
@@ -161,19 +161,19 @@ namespace FFTSpectrumViewer
                     }
                     if (toHz > fromHz)
                     {
-                        SaveToImage(outDir + "\\" + var + fileNamePostfix, multipleFilesReader, fromHz, toHz, vzoom, contrast, redlevel, color0, color5, color10, greyscale, gradminus);
+                        SaveToImage(outDir + "\\" + specFreq + fileNamePostfix, multipleFilesReader, fromHz, toHz, vzoom, contrast, redlevel, color0, color5, color10, greyscale, gradminus);
                     }
                 }
             }
 
-            if (Khz10 > 0)
+            if (am10HalfWidthHz > 0)
             {
                 // Channels on a 10 kHz raster from 530 to 1710 kHz. The am10 value is the
                 // half-width in Hz.
                 for (int i = 530; i <= 1710; i = i + 10)
                 {
-                    int fromHz = i * 1000 - Khz10;
-                    int toHz = i * 1000 + Khz10;
+                    int fromHz = i * 1000 - am10HalfWidthHz;
+                    int toHz = i * 1000 + am10HalfWidthHz;
                     if (fromHz < qrgfrom)
                     {
                         fromHz = qrgfrom;
@@ -189,14 +189,14 @@ namespace FFTSpectrumViewer
                 }
             }
 
-            if (Khz9 > 0)
+            if (eu9HalfWidthHz > 0)
             {
                 // Channels on a 9 kHz raster from 531 to 1611 kHz. Names can match files from the
                 // 10 kHz raster and overwrite them.
                 for (int i = 531; i <= 1611; i = i + 9)
                 {
-                    int fromHz = i * 1000 - Khz9;
-                    int toHz = i * 1000 + Khz9;
+                    int fromHz = i * 1000 - eu9HalfWidthHz;
+                    int toHz = i * 1000 + eu9HalfWidthHz;
                     if (fromHz < qrgfrom)
                     {
                         fromHz = qrgfrom;
@@ -212,14 +212,14 @@ namespace FFTSpectrumViewer
                 }
             }
 
-            if (Khz1 > 0)
+            if (khz1HalfWidthHz > 0)
             {
                 // One image per kilohertz across the recorded span. The loop runs one step past
                 // the top, and clipping discards that extra step.
                 for (int i = qrgfrom / 1000; i <= qrgto / 1000 + 1; ++i)
                 {
-                    int fromHz = i * 1000 - Khz1;
-                    int toHz = i * 1000 + Khz1;
+                    int fromHz = i * 1000 - khz1HalfWidthHz;
+                    int toHz = i * 1000 + khz1HalfWidthHz;
                     if (fromHz < qrgfrom)
                     {
                         fromHz = qrgfrom;
@@ -246,7 +246,7 @@ namespace FFTSpectrumViewer
         /// beside the waterfall. The output width follows the ruler: one pixel per slot plus
         /// offset.
         /// </summary>
-        private static void SaveToImage(string path, MultipleFilesReader spectrum_reader, int from_hz_inc, int to_hz_inc, int lines_per_line, float noise_level, float red_level, Color red0, Color red5, Color red10, bool grey_scale, double max_gradient_delta_minus)
+        private static void SaveToImage(string path, MultipleFilesReader spectrum_reader, int from_hz_inc, int to_hz_inc, int records_per_row, float noise_level, float red_level, Color color0, Color color5, Color color10, bool grey_scale, double max_gradient_delta_minus)
         {
             int firstslot, lastslot;
             float[][] data = LoadFrequencyRangeProc(spectrum_reader, from_hz_inc, to_hz_inc, out firstslot, out lastslot);
@@ -254,9 +254,9 @@ namespace FFTSpectrumViewer
             int offset = 70;
 
 
-            DirectBitmap waterfallBitmap = NDBWaterflowDrawning.DrawWaterfall(data, lines_per_line, noise_level, red_level, red0, red5, red10, grey_scale, max_gradient_delta_minus);
+            DirectBitmap waterfallBitmap = NDBWaterflowDrawning.DrawWaterfall(data, records_per_row, noise_level, red_level, color0, color5, color10, grey_scale, max_gradient_delta_minus);
             DirectBitmap qrgScaleBitmap = NDBWaterflowDrawning.DrawQRGScale(spectrum_reader, offset, 60, lastslot - firstslot + 1, firstslot);
-            DirectBitmap timeScaleBitmap = NDBWaterflowDrawning.DrawTimeScale(spectrum_reader,lines_per_line, offset);
+            DirectBitmap timeScaleBitmap = NDBWaterflowDrawning.DrawTimeScale(spectrum_reader,records_per_row, offset);
 
             Bitmap combinedBmp = new Bitmap(qrgScaleBitmap.Width, waterfallBitmap.Height + qrgScaleBitmap.Height);
             Graphics combinedG = Graphics.FromImage(combinedBmp);
@@ -282,8 +282,7 @@ namespace FFTSpectrumViewer
         {
             first_slot_num = spectrum_reader.FirstReader.GetSlotNNearestToQRGInHerz(from_hz_inclusive);
             last_slot_num = spectrum_reader.FirstReader.GetSlotNNearestToQRGInHerz(to_hz_inclusive);
-            int len = last_slot_num - first_slot_num + 1;
-            float[][] data = new float[len][];
+            float[][] data = new float[last_slot_num - first_slot_num + 1][];
             int i = 0;
             for (int slot_num = first_slot_num; slot_num <= last_slot_num; ++slot_num)
             {
