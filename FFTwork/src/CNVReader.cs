@@ -70,41 +70,40 @@ namespace FFTwork
             // to the same output and the worker's leftover samples carry over into it.
             if (i > 0)
             {
-               DateTime d1 = _readers[i].Properties.HDSDR_StartTime;
-               DateTime d2 = _readers[i - 1].Properties.HDSDR_EndTime;
-               var span = d1.Subtract(d2);
-               if (span.TotalSeconds < 2.0) append = true;
+               DateTime start_time = _readers[i].Properties.HDSDR_StartTime;
+               DateTime prev_end_time = _readers[i - 1].Properties.HDSDR_EndTime;
+               if (start_time.Subtract(prev_end_time).TotalSeconds < 2.0) append = true;
             }
-            long rest_mod = worker.SetNewOutFile(_readers[i], append);
+            long carried_over_bytes = worker.SetNewOutFile(_readers[i], append);
 
-            int overlap = CommonFunctions.GetStepSizeInFFTBins(_fft_size, _overlap_in_percents, out int overlap_to_replace);
+            int step = CommonFunctions.GetStepSizeInFFTBins(_fft_size, _overlap_in_percents, out int overlap_to_replace);
 
             // This is the span covered by buffer_size_in_ffts windows, each one step apart. For
             // example, fft 1024 at 50% overlap gives a step of 512, so 8 FFTs span 512*7+1024 =
             // 4608 samples.
-            int bytes_to_do = overlap * (_buffer_size_in_ffts - 1) + _fft_size;
+            int samples_per_block = step * (_buffer_size_in_ffts - 1) + _fft_size;
 
             // Both buffers are sized from the bit depth of the first file, and sized again for a
             // later file with a larger bit depth.
-            if (_buffer_A == null || _buffer_A.Length < bytes_to_do * (_readers[i].Properties.BitsPerSample / 4))
+            if (_buffer_A == null || _buffer_A.Length < samples_per_block * (_readers[i].Properties.BitsPerSample / 4))
             {
-               int mul = _readers[i].Properties.BitsPerSample / 4;
-               _buffer_A = new byte[bytes_to_do * mul];
-               _buffer_B = new byte[bytes_to_do * mul];
+               int bytes_per_sample = _readers[i].Properties.BitsPerSample / 4;
+               _buffer_A = new byte[samples_per_block * bytes_per_sample];
+               _buffer_B = new byte[samples_per_block * bytes_per_sample];
                _current_buffer = _buffer_A;
             }
 
             long position = 0;
             while (true)
             {
-               int mul_B = _readers[i].Properties.BitsPerSample / 4;
-               // The worker holds rest_mod bytes left over from the previous block, so fewer bytes
+               int bytes_per_sample = _readers[i].Properties.BitsPerSample / 4;
+               // The worker holds carried_over_bytes left over from the previous block, so fewer bytes
                // are read here to keep the total per pass at a full block.
-               int to_read = ((_buffer_size_in_ffts - 1) * overlap + _fft_size) * mul_B - (int)rest_mod;
+               int to_read = ((_buffer_size_in_ffts - 1) * step + _fft_size) * bytes_per_sample - (int)carried_over_bytes;
                int bytes_readed = _readers[i].ReadNextFrame(_current_buffer, to_read, out bool is_end);
                // After the first read, every following block is shortened by the overlap bytes the
                // worker carries over.
-               rest_mod = overlap_to_replace * mul_B;
+               carried_over_bytes = overlap_to_replace * bytes_per_sample;
 
                worker.DoJob(_current_buffer, bytes_readed, _readers[i].Properties.BitsPerSample, _readers[i].Properties.WaveFormatTag == 3);
 
@@ -114,7 +113,7 @@ namespace FFTwork
                else _current_buffer = _buffer_A;
 
                // The reported sample position is halfway through the block just read.
-               _update_progress_delegate((position + ((long)bytes_readed / 2)) / mul_B);
+               _update_progress_delegate((position + ((long)bytes_readed / 2)) / bytes_per_sample);
                position += bytes_readed;
 
                if (is_end) break;

@@ -191,9 +191,9 @@ namespace FFTwork
                   for (int ii = 0; ii < taskInfo.num_of_ffts_to_process; ii++)
                   {
                       int index_begin = taskInfo.in_buffer_index_from + taskInfo.in_step_in_bytes * ii;
-                      float[] f_arr = _fft.FFT_with_window_func_multith_mem_economy(_fft_plans[taskInfo.task_index], taskInfo.in_buffer, index_begin, bits_per_sample, is_float);
-                      FastFourierTransform.fftshift(f_arr);
-                     _file_writer.ConvertToDbAndWrite(f_arr, taskInfo.out_buffer_index + ii);
+                      float[] fft_frame = _fft.FFT_with_window_func_multith_mem_economy(_fft_plans[taskInfo.task_index], taskInfo.in_buffer, index_begin, bits_per_sample, is_float);
+                      FastFourierTransform.fftshift(fft_frame);
+                     _file_writer.ConvertToDbAndWrite(fft_frame, taskInfo.out_buffer_index + ii);
                   }
                }, opt);
 
@@ -252,13 +252,10 @@ namespace FFTwork
          {
             _prev_rest = null;
          }
-         int rest_mod = _prev_rest == null ? 0 : _prev_rest.Length;
+         int carried_over_bytes = _prev_rest == null ? 0 : _prev_rest.Length;
 
-         int lower = _lower_hz;
-         int upper = _upper_hz;
-
-         int from_k = lower / 1000;
-         int to_k = upper / 1000;
+         int lower_khz = _lower_hz / 1000;
+         int upper_khz = _upper_hz / 1000;
 
          string type_of_spectrum = "err";
 
@@ -288,10 +285,10 @@ namespace FFTwork
             , _fft_size
             , _overlap_in_percents
 
-            , from_k
-            , lower - from_k * 1000
-            , to_k
-            , upper - to_k * 1000
+            , lower_khz
+            , _lower_hz - lower_khz * 1000
+            , upper_khz
+            , _upper_hz - upper_khz * 1000
 
             , type_of_spectrum
             , _fft_windowing
@@ -342,7 +339,7 @@ namespace FFTwork
             _file_writer.ReOpen(System.IO.Path.Combine(_save_dir, out_filename), new_properties);
          }
 
-         return rest_mod;
+         return carried_over_bytes;
       }
    }
 }

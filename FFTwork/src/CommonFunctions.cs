@@ -12,9 +12,7 @@ namespace FFTwork
          size_to_replace = 0;
          if (overlap_in_percents > 0)
          {
-            long t = fft_size * overlap_in_percents;
-            t /= 100;
-            size_to_replace = (int)t;
+            size_to_replace = (int)(fft_size * overlap_in_percents / 100);
          }
 
          return (int)(fft_size - size_to_replace);

@@ -12,7 +12,7 @@ namespace FFTwork
       /// </summary>
       public static double GetSlotSizeInMbPerHour(SpectrumFileProperties.ESpectrumDataType spectrum_type, int fft_size, int bandwidth_in_herz, int overlap_percent, int averaged_records)
       {
-         double ts = NewFileReader3.GetTimeResolutionInSecondsPerPoint(fft_size, overlap_percent, bandwidth_in_herz, averaged_records);
+         double seconds_per_point = NewFileReader3.GetTimeResolutionInSecondsPerPoint(fft_size, overlap_percent, bandwidth_in_herz, averaged_records);
          int bytes_per_sample = 1;
          switch (spectrum_type)
          {
@@ -21,17 +21,17 @@ namespace FFTwork
             case SpectrumFileProperties.ESpectrumDataType.prec_float: bytes_per_sample = 4; break;
             case SpectrumFileProperties.ESpectrumDataType.prec_int16: bytes_per_sample = 2; break;
          }
-         return (3600.0 / ts) * bytes_per_sample/ (1024.0 * 1024.0);
+         return (3600.0 / seconds_per_point) * bytes_per_sample/ (1024.0 * 1024.0);
       }
       public static List<FFTChunk> GetChunksForNDBs(SpectrumFileProperties.ESpectrumDataType spectrum_type, int fft_size, int central_qrg_in_herz, int bandwidth_in_herz, int lower_hz, int upper_hz, int overlap_percent, int averaged_records)
       {
          List<FFTChunk> chunks = new List<FFTChunk>();
 
-         double hz_per_sample = bandwidth_in_herz / (double)fft_size;
+         double hz_per_bin = bandwidth_in_herz / (double)fft_size;
          // Bin 0 sits at the lower band edge, centre minus bandwidth/2. Bins below lower_hz and
          // above upper_hz are left out.
-         int fft_begin = (int)((lower_hz - (central_qrg_in_herz - bandwidth_in_herz / 2)) / hz_per_sample);
-         int fft_end = fft_size - (int)((central_qrg_in_herz + bandwidth_in_herz / 2 - upper_hz) / hz_per_sample);
+         int fft_begin = (int)((lower_hz - (central_qrg_in_herz - bandwidth_in_herz / 2)) / hz_per_bin);
+         int fft_end = fft_size - (int)((central_qrg_in_herz + bandwidth_in_herz / 2 - upper_hz) / hz_per_bin);
 
 
          double mb_per_hour = GetSlotSizeInMbPerHour(spectrum_type, fft_size, bandwidth_in_herz, overlap_percent, averaged_records);
@@ -66,21 +66,21 @@ namespace FFTwork
          // upper limits.
          for (int khz = lower_khz; khz <= upper_khz; khz++)
          {
-            bool do_it = false;
+            bool take_khz = false;
             if(area1k)
             {
-               do_it = true;
+               take_khz = true;
             }
             else if(area10k && (khz % 10 == 0) && khz >= 530 && khz <= 1710)
             {
-               do_it = true;
+               take_khz = true;
             }
             else if (area9k && (khz % 9 == 0) && khz >= 531 && khz <= 1611)
             {
-               do_it = true;
+               take_khz = true;
             }
 
-            if(do_it == false) continue;
+            if(take_khz == false) continue;
 
             int from_hz = khz * 1000 - area_width_plusminus_hz;
             if (from_hz < lower_hz)
@@ -198,9 +198,9 @@ namespace FFTwork
       /// </summary>
       private static FFTChunk GetChunk(int from_hz, int to_hz, int central_qrg_in_herz, int bandwidth_in_herz, int fft_size)
       {
-         double hz_per_sample = bandwidth_in_herz / (double)fft_size;
-         int fft_begin = (int)((from_hz - (central_qrg_in_herz - bandwidth_in_herz / 2)) / hz_per_sample);
-         int fft_end = fft_size - (int)((central_qrg_in_herz + bandwidth_in_herz / 2 - to_hz) / hz_per_sample);
+         double hz_per_bin = bandwidth_in_herz / (double)fft_size;
+         int fft_begin = (int)((from_hz - (central_qrg_in_herz - bandwidth_in_herz / 2)) / hz_per_bin);
+         int fft_end = fft_size - (int)((central_qrg_in_herz + bandwidth_in_herz / 2 - to_hz) / hz_per_bin);
 
          return new FFTChunk(fft_begin, fft_end - fft_begin);
       }

@@ -11,7 +11,7 @@ namespace FFTwork
     public class FFTW_var1
     {
         int _fft_size;
-        double[] _prepared_blackman_harris, _prepared_blackman_nuttall, _prepared_flattop, _prepared_nuttall, _prepared_hamming, _prepared_sine, _prepared_planck_taper_0_1, _prepared_kaiser_2,
+        double[] _prepared_blackman_harris, _prepared_blackman_nuttall, _prepared_flattop, _prepared_nuttall, _prepared_hamming, _prepared_sine, _prepared_planck_taper, _prepared_kaiser,
             _prepared_parzen, _prepared_exponential, _prepared_planck_bessel, _prepared_hann, _prepared_dolph_chebyshev;
         FFTW_plan _plan;
 
@@ -79,12 +79,12 @@ namespace FFTwork
 
                 else if (fft_windowing == EFFTWindowing.Kaiser)
                 {
-                    window_func_coeff[i] = kaiser_2(i, fft_size, parameter);
+                    window_func_coeff[i] = kaiser(i, fft_size, parameter);
                 }
 
                 else if (fft_windowing == EFFTWindowing.PlanckTaper)
                 {
-                    window_func_coeff[i] = planck_taper_0_1(i, fft_size, parameter);
+                    window_func_coeff[i] = planck_taper(i, fft_size, parameter);
                 }
 
                 else if (fft_windowing == EFFTWindowing.Rectangular)
@@ -127,12 +127,11 @@ namespace FFTwork
         static double[] dft(double[] data)
         {
             int N = data.Length;
-            int Nf = N;
             double[] re = new double[N];
             double[] im = new double[N];
-            double[] ret = new double[Nf];
+            double[] ret = new double[N];
             double ko = 2 * Math.PI / N;
-            for (int l = 0; l < Nf; l++)
+            for (int l = 0; l < N; l++)
             {
                 double lX = l * ko;
                 for (int n = 0; n < N; n++)
@@ -167,7 +166,7 @@ namespace FFTwork
             double[] win = new double[n];
             var tasks = new Task[n];
             int i, i1;
-            double k;
+            double norm_factor;
 
             var m = n - 1;
             double[] t_array = new double[n];
@@ -187,27 +186,27 @@ namespace FFTwork
             {
                 // Each task needs its own copy of the index; capturing i1 directly would let tasks
                 // see a later value of the loop variable.
-                int k1 = i1;
+                int win_index = i1;
                 
-                // Each task writes only win[k1] and reads arrays that are no longer written, so
+                // Each task writes only win[win_index] and reads arrays that are no longer written, so
                 // the tasks need no locking.
-                tasks[k1] = Task.Factory.StartNew(() =>
+                tasks[win_index] = Task.Factory.StartNew(() =>
                 {
-                    win[k1] = 0;
+                    win[win_index] = 0;
 
                     for (int i2 = 0; i2 < n; i2++)
                     {
-                        win[k1] += w_array[i2] * Math.Cos(t_array[i2] * (k1 - 0.5 * m) * 2);
+                        win[win_index] += w_array[i2] * Math.Cos(t_array[i2] * (win_index - 0.5 * m) * 2);
                     }
                 });
             }
 
             // All tasks must finish before win[n / 2] is read for normalisation.
             Task.WaitAll(tasks);
-            k = 1.0 / win[n / 2];
+            norm_factor = 1.0 / win[n / 2];
             for (i = 0; i < n; ++i)
             {
-                win[i] *= k;
+                win[i] *= norm_factor;
             }
             return win;
         }
@@ -223,7 +222,7 @@ namespace FFTwork
 
         public static double planck_bessel(int n, int N, double sigma, double alpha)
         {
-            return planck_taper_0_1(n, N, sigma) * kaiser_2(n, N, alpha);
+            return planck_taper(n, N, sigma) * kaiser(n, N, alpha);
         }
 
         public static double exponential(int n, int N, double tau)
@@ -277,7 +276,7 @@ namespace FFTwork
         /// Parzen kernel at offset n from the centre with width L. It uses one polynomial piece for
         /// |n| &lt;= L / 4 and a cubic tail beyond that; n = 0 gives 1.
         /// </summary>
-        private static double parzen_0(double n, double L)
+        private static double parzen_kernel(double n, double L)
         {
             if (Math.Abs(n) >= 0 && Math.Abs(n) <= L / 4)
                 return 1 - 6 * Math.Pow(n / (L / 2), 2) * (1 - Math.Abs(n) / (L / 2));
@@ -287,7 +286,7 @@ namespace FFTwork
         {
             // Centres the kernel at index N / 2 with width N + 1, so index 0 is small but not
             // zero, e.g. about 1.9e-9 for N = 1024.
-            return parzen_0(n - N / 2, N + 1);
+            return parzen_kernel(n - N / 2, N + 1);
         }
         /// <summary>
         /// Symmetric four-term form dividing by N - 1, so indices 0 and N - 1 match and N must be
@@ -333,7 +332,7 @@ namespace FFTwork
         /// with the second half mirroring the first. Example: N 1024 and sigma 0.1 rise over i =
         /// 1..102 and are flat from 103 to 512.
         /// </summary>
-        public static double planck_taper_0_1(int i, int N, double sigma)
+        public static double planck_taper(int i, int N, double sigma)
         {
             if (i == 0)
                 return 0.0;
@@ -352,7 +351,7 @@ namespace FFTwork
             {
                 // For 0 < i < N this recurses at most once, since i > N / 2 puts N - i in the
                 // first half.
-                return planck_taper_0_1(N - i, N, sigma);
+                return planck_taper(N - i, N, sigma);
             }
         }
 
@@ -377,9 +376,9 @@ namespace FFTwork
             {
                 // 12!² ≈ 2.29e17 fits in long, but 13!² ≈ 3.9e19 wraps silently in the default
                 // unchecked context. max_k must therefore stay at most 12.
-                var pre = factorial(k) * factorial(k);
-                var num = Math.Pow(z * z / 4.0, k);
-                sum += num / pre;
+                var factorial_squared = factorial(k) * factorial(k);
+                var power_term = Math.Pow(z * z / 4.0, k);
+                sum += power_term / factorial_squared;
             }
 
             return sum;
@@ -388,14 +387,13 @@ namespace FFTwork
         /// Kaiser window with beta = π·alpha, computed as I0(beta·sqrt(1 - k²)) / I0(beta). i = N /
         /// 2 gives 1, and i = 0 gives k = -1 and the value 1 / I0(beta).
         /// </summary>
-        public static double kaiser_2(int i, int N, double alpha)
+        public static double kaiser(int i, int N, double alpha)
         {
             var denom = modified_bessel_first_kind_zero_order(Math.PI * alpha, 12);
             var k = 2.0 * i / N - 1;
             k = 1 - k * k;
 
-            var argument = Math.PI * alpha;
-            var numerator = modified_bessel_first_kind_zero_order(argument * Math.Pow(k, 0.5), 12);
+            var numerator = modified_bessel_first_kind_zero_order(Math.PI * alpha * Math.Pow(k, 0.5), 12);
 
             return numerator / denom;
         }
@@ -424,15 +422,15 @@ namespace FFTwork
         /// multithreaded paths. For windowings whose branch returns null, such as Rectangular,
         /// _multith_window_func stays null.
         /// </summary>
-        public FFTW_var1(int fft_size, EFFTWindowing windowing, double p1, double p2)
+        public FFTW_var1(int fft_size, EFFTWindowing windowing, double param, double param_2)
         {
             _fft_size = fft_size;
             
-            _multith_window_func = do_window_function(null, windowing, p1);            
+            _multith_window_func = do_window_function(null, windowing, param);            
             _can_multith = true;
             _multith_windowing = windowing;
-            _multith_windowing_param1 = p1;
-            _multith_windowing_param2 = p2;
+            _multith_windowing_param1 = param;
+            _multith_windowing_param2 = param_2;
         }
         /// <summary>
         /// Leaves _can_multith false, so the multith overloads that check it throw.
@@ -580,13 +578,13 @@ namespace FFTwork
 
             else if (fft_windowing == EFFTWindowing.Kaiser)
             {
-                return do_kaiser_2(param, plan);
+                return do_kaiser(param, plan);
                 
             }
 
             else if (fft_windowing == EFFTWindowing.PlanckTaper)
             {
-                return do_planck_taper_0_1(param, plan);
+                return do_planck_taper(param, plan);
                 
             }
 
@@ -701,36 +699,36 @@ namespace FFTwork
             return _prepared_parzen;
         }
 
-        private double[] do_kaiser_2(double param, FFTW_plan plan)
+        private double[] do_kaiser(double param, FFTW_plan plan)
         {
-            if (_prepared_kaiser_2 == null)
+            if (_prepared_kaiser == null)
             {
-                _prepared_kaiser_2 = new double[_fft_size];
+                _prepared_kaiser = new double[_fft_size];
                 for (var j = 0; j < _fft_size; j++)
                 {
-                    _prepared_kaiser_2[j] = kaiser_2(j, _fft_size, param);
+                    _prepared_kaiser[j] = kaiser(j, _fft_size, param);
                 }
             }
             if (plan != null)
-                plan.DoWindowFunc(_prepared_kaiser_2);
+                plan.DoWindowFunc(_prepared_kaiser);
 
-            return _prepared_kaiser_2;
+            return _prepared_kaiser;
         }
 
-        private double[] do_planck_taper_0_1(double param, FFTW_plan plan)
+        private double[] do_planck_taper(double param, FFTW_plan plan)
         {
-            if (_prepared_planck_taper_0_1 == null)
+            if (_prepared_planck_taper == null)
             {
-                _prepared_planck_taper_0_1 = new double[_fft_size];
+                _prepared_planck_taper = new double[_fft_size];
                 for (var j = 0; j < _fft_size; j++)
                 {
-                    _prepared_planck_taper_0_1[j] = planck_taper_0_1(j, _fft_size, param);
+                    _prepared_planck_taper[j] = planck_taper(j, _fft_size, param);
                 }
             }
             if (plan != null)
-                plan.DoWindowFunc(_prepared_planck_taper_0_1);
+                plan.DoWindowFunc(_prepared_planck_taper);
 
-            return _prepared_planck_taper_0_1;
+            return _prepared_planck_taper;
         }
 
         private double[] do_blackman_harris(FFTW_plan plan)

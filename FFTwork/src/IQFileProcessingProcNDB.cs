@@ -65,12 +65,10 @@ namespace FFTwork
                 overlap_in_percents,
                 1);
 
-            Int32 low_hz = lower_hz;
-            Int32 upp_hz = upper_hz;
             // The range is split into whole kHz and a 3-digit Hz remainder for the file name.
             // Example: 283500 Hz gives 283 and 500, shown as "283.500".
-            Int32 low_khz = low_hz / 1000;
-            Int32 upp_khz = upp_hz / 1000;
+            Int32 low_khz = lower_hz / 1000;
+            Int32 upp_khz = upper_hz / 1000;
 
             // "err" stays in the file name when the spectrum type matches none of the three names
             // below.
@@ -93,9 +91,9 @@ namespace FFTwork
                 _fft_size,
                 _overlap_in_percents,
                 low_khz,
-                low_hz - low_khz * 1000,
+                lower_hz - low_khz * 1000,
                 upp_khz,
-                upp_hz - upp_khz * 1000,
+                upper_hz - upp_khz * 1000,
                 spectrum_type_string_for_file_name);
 
             _fft_windowing = fft_windowing;
@@ -153,9 +151,7 @@ namespace FFTwork
             // Peak power in dB for a full-scale tone: amplitude squared times fft_size squared
             // over 2. Example: 16-bit PCM gives 32768, so with fft_size 1024 the result is
             // 10*log10(32768^2 * 1024^2 / 2), about 147.3 dB.
-            float max_db = (float)(Math.Log10(max_sample_value * max_sample_value * fft_size * fft_size / 2)) * 10.0f;
-
-            return max_db;
+            return (float)(Math.Log10(max_sample_value * max_sample_value * fft_size * fft_size / 2)) * 10.0f;
         }
 
         /// <summary>
@@ -187,7 +183,7 @@ namespace FFTwork
         private void ProcessingThread(ProcessingFinished processing_finished_delegate)
         {
             float max_db = GetMaxDBValue(_reader.Properties.BitsPerSample, _reader.Properties.WaveFormatTag, _fft_size);
-            Boolean RawIsFloatingPoint = (_reader.Properties.WaveFormatTag == 3) ? true : false;
+            Boolean raw_is_float = (_reader.Properties.WaveFormatTag == 3) ? true : false;
 
             var frame = new byte[_reader.GetIQFrameSizeInBytes(_fft_size)];
             float[] values = new float[_fft_size];
@@ -197,29 +193,29 @@ namespace FFTwork
             var sw_frame = Stopwatch.StartNew();
             Stopwatch sw_msg_show = Stopwatch.StartNew();
 
-            FFTCalculationThread cur_thrd = new FFTCalculationThread(_fft_size);
+            FFTCalculationThread fft_calculator = new FFTCalculationThread(_fft_size);
 
             // The first read fills a whole frame of fft_size points; later reads take only the
             // count returned by GetStepSizeInFFTBins, and the rest of the frame is reused as
             // overlap.
-            var frames_left = _fft_size;
+            var points_to_read = _fft_size;
 
-            while (_reader.ReadNextIQFrame(frames_left, frame) == true)
+            while (_reader.ReadNextIQFrame(points_to_read, frame) == true)
             {
                 sw_frame.Start();
 
                 Int32 overlap_size_in_points;
-                frames_left = CommonFunctions.GetStepSizeInFFTBins(
+                points_to_read = CommonFunctions.GetStepSizeInFFTBins(
                     _fft_size,
                     _overlap_in_percents,
                     out overlap_size_in_points);
 
-                var sp_data = cur_thrd.GetFFT(
+                var sp_data = fft_calculator.GetFFT(
                     frame,
                     overlap_size_in_points,
-                    frames_left,
+                    points_to_read,
                     _reader.Properties.BitsPerSample,
-                    RawIsFloatingPoint,
+                    raw_is_float,
                     _fft_windowing,
                     _param,
                     _param_2
@@ -311,11 +307,11 @@ namespace FFTwork
             var sw_frame = Stopwatch.StartNew();
             Stopwatch sw_msg_show = Stopwatch.StartNew();
 
-            var frames_left = _fft_size;
+            var points_to_read = _fft_size;
 
-            // Every read asks for fft_size points, because frames_left is never updated in this
+            // Every read asks for fft_size points, because points_to_read is never updated in this
             // loop.
-            while (_reader.ReadNextIQFrame(frames_left, frame) == true)
+            while (_reader.ReadNextIQFrame(points_to_read, frame) == true)
             {
                 sw_frame.Start();
 

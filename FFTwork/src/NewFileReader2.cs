@@ -30,7 +30,7 @@ namespace FFTwork
         }
         /// <summary>
         /// The order of reads here matches the header written by NewFileWriter2: each label string
-        /// is read into ss and thrown away. Only the tick strings are parsed for the start and end
+        /// is read into skipped and thrown away. Only the tick strings are parsed for the start and end
         /// times; the formatted dates are skipped.
         /// </summary>
         public void Open()
@@ -38,25 +38,25 @@ namespace FFTwork
             _fs = new System.IO.FileStream(_path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             _br = new System.IO.BinaryReader(_fs);
 
-            string ss;
-            ss = _br.ReadString();
-            ss = _br.ReadString();
+            string skipped;
+            skipped = _br.ReadString();
+            skipped = _br.ReadString();
             int fft_size = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
             int overlap_in_percents = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
             int central_qrg_in_herz = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
             int bandwidth = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
+            skipped = _br.ReadString();
             DateTime hdsdr_start_time = new DateTime(Convert.ToInt64(_br.ReadString()));
-            ss = _br.ReadString();
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
+            skipped = _br.ReadString();
             DateTime hdsdr_end_time = new DateTime(Convert.ToInt64(_br.ReadString()));
-            string s_fileName = _br.ReadString();
-            string _nextfilename = _br.ReadString();
-            string _prevfilename = _br.ReadString();
+            string hdsdr_file_name = _br.ReadString();
+            string next_file_name = _br.ReadString();
+            string prev_file_name = _br.ReadString();
 
             //First release of new file format is finished here
             SpectrumFileProperties.ESpectrumDataType type = (SpectrumFileProperties.ESpectrumDataType)_br.ReadInt32();
@@ -69,7 +69,7 @@ namespace FFTwork
                 fft_w_func = (EFFTWindowing)_br.ReadInt32();
             }
 
-            _props = new SpectrumFileProperties(s_fileName, _prevfilename, _nextfilename, central_qrg_in_herz, bandwidth, hdsdr_start_time, hdsdr_end_time, fft_size, fft_w_func, 1, overlap_in_percents, 0, 0, 1, EAveragingMode.average, 0, 0, type, false);
+            _props = new SpectrumFileProperties(hdsdr_file_name, prev_file_name, next_file_name, central_qrg_in_herz, bandwidth, hdsdr_start_time, hdsdr_end_time, fft_size, fft_w_func, 1, overlap_in_percents, 0, 0, 1, EAveragingMode.average, 0, 0, type, false);
 
             InitStreamsAndBuffers();
             InitQRGScales();
@@ -117,7 +117,7 @@ namespace FFTwork
             // odd bandwidth down.
             _qrg_scale_firs_qrg = _props.CentralQRGinHerz - _props.Banwidth / 2;
 
-            float qrg_correction = _props.Banwidth / (float)_props.FFTSize;
+            float hz_per_slot = _props.Banwidth / (float)_props.FFTSize;
 
             // There is one entry per whole hertz from 0 to Banwidth inclusive, giving the nearest
             // slot. For example, with Banwidth 48000 and FFTSize 4096, 24000 Hz maps to slot 2048.
@@ -129,13 +129,13 @@ namespace FFTwork
             {
                 // The rounded frequency of slot ii: first + ii*Banwidth/FFTSize. For example, with
                 // 48000/4096, slot 10 is first + 117.
-                _qrg_scale_qrg_in_herz_for_slot_num[ii] = _qrg_scale_firs_qrg + (int)Math.Round(ii * qrg_correction);
+                _qrg_scale_qrg_in_herz_for_slot_num[ii] = _qrg_scale_firs_qrg + (int)Math.Round(ii * hz_per_slot);
             }
 
-            var scale_k = _props.FFTSize / (double)_props.Banwidth;
+            var slots_per_hz = _props.FFTSize / (double)_props.Banwidth;
             for (int ii = 0; ii < _qrg_scale_slotnum_by_qrg_in_herz_step_1herz.Length; ii++)
             {
-                _qrg_scale_slotnum_by_qrg_in_herz_step_1herz[ii] = (int)Math.Round(scale_k * ii);
+                _qrg_scale_slotnum_by_qrg_in_herz_step_1herz[ii] = (int)Math.Round(slots_per_hz * ii);
                 if(_qrg_scale_slotnum_by_qrg_in_herz_step_1herz[ii] > _props.FFTSize - 1)
                 {
                     _qrg_scale_slotnum_by_qrg_in_herz_step_1herz[ii] = _props.FFTSize - 1;
@@ -175,12 +175,12 @@ namespace FFTwork
         }
         public double GetTimeResolutionInSecondsPerPoint()
         {
-            int foverlap;
-            double real_overlap_size_in_bins = CommonFunctions.GetStepSizeInFFTBins(_props.FFTSize, _props.FFTOverlapInPercents, out foverlap);
+            int overlap_size;
+            double step_size_in_bins = CommonFunctions.GetStepSizeInFFTBins(_props.FFTSize, _props.FFTOverlapInPercents, out overlap_size);
             // The seconds per stored frame: the frames averaged per record times the hop in
             // samples, divided by the sample rate, where the bandwidth stands in as the sample
             // rate.
-            return _props.FFTFramesInRecord * real_overlap_size_in_bins / _props.Banwidth;
+            return _props.FFTFramesInRecord * step_size_in_bins / _props.Banwidth;
         }
         public float GetTimeResolutionInPointsPerSecond()
         {
@@ -214,8 +214,8 @@ namespace FFTwork
             }
 
             _qrg_scale_firs_qrg = _props.CentralQRGinHerz - _props.Banwidth / 2;
-            float qrg_correction = _props.Banwidth / (float)_props.FFTSize;
-            return _qrg_scale_firs_qrg + qrg_correction * n;
+            float hz_per_slot = _props.Banwidth / (float)_props.FFTSize;
+            return _qrg_scale_firs_qrg + hz_per_slot * n;
         }
         public long GetNumOfValuesInOneQRGSlot()
         {
@@ -235,9 +235,9 @@ namespace FFTwork
 
         public void GetValuesForFrequencySlot(int n, float[] buffer_to_write_to, long start_position_to_write)
         {
-            // The subfile number and the column inside it. The 256 here has to match BLOCK_SIZE.
-            int file_num = n / 256;
-            int data_offset = n % 256;
+            // The subfile number and the column inside it.
+            int file_num = n / NewFileWriter2CONST.BLOCK_SIZE;
+            int data_offset = n % NewFileWriter2CONST.BLOCK_SIZE;
 
             // A whole subfile is decoded at once, then reused while the next slots fall in the
             // same file, so reading slots in order avoids rereading files.
@@ -252,48 +252,46 @@ namespace FFTwork
                 //Read all to buffer
                 _fs_for_fft[file_num].Seek(0, System.IO.SeekOrigin.Begin);
 
-                byte[] by = null;
-                Int16[] temp16 = null;
+                byte[] slice_bytes = null;
+                Int16[] int16_slice = null;
 
 
                 if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_float)
                 {
-                    by = new byte[NewFileWriter2CONST.BLOCK_SIZE * 4];
+                    slice_bytes = new byte[NewFileWriter2CONST.BLOCK_SIZE * 4];
                 }
                 else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_int16)
                 {
-                    by = new byte[NewFileWriter2CONST.BLOCK_SIZE * 2];
-                    // This is a fixed 256 for the same reason as the division above.
-                    temp16 = new Int16[256];
+                    slice_bytes = new byte[NewFileWriter2CONST.BLOCK_SIZE * 2];
+                    int16_slice = new Int16[NewFileWriter2CONST.BLOCK_SIZE];
                 }
                 else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_byte8)
                 {
-                    by = new byte[256];
+                    slice_bytes = new byte[NewFileWriter2CONST.BLOCK_SIZE];
                 }
 
                 for (int ii = 0; ii < _buffer.Length; ii++)
                 {
-                    _fs_for_fft[file_num].Read(by, 0, by.Length);
+                    _fs_for_fft[file_num].Read(slice_bytes, 0, slice_bytes.Length);
 
                     if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_float)
                     {
-                        Buffer.BlockCopy(by, 0, _buffer[ii], 0, by.Length);
+                        Buffer.BlockCopy(slice_bytes, 0, _buffer[ii], 0, slice_bytes.Length);
                     }
                     else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_int16)
                     {
-                        Buffer.BlockCopy(by, 0, temp16, 0, by.Length);
-                        for (int jj = 0; jj < temp16.Length; jj++)
+                        Buffer.BlockCopy(slice_bytes, 0, int16_slice, 0, slice_bytes.Length);
+                        for (int jj = 0; jj < int16_slice.Length; jj++)
                         {
-                            float val = temp16[jj] / 128f;
-                            _buffer[ii][jj] = val;
+                            _buffer[ii][jj] = int16_slice[jj] / 128f;
                         }
                     }
                     else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_byte8)
                     {
-                        for (int jj = 0; jj < by.Length; jj++)
+                        for (int jj = 0; jj < slice_bytes.Length; jj++)
                         {
                             // The byte is read back as the sbyte the writer stored.
-                            _buffer[ii][jj] = ((float)(sbyte)by[jj]) * 2;
+                            _buffer[ii][jj] = ((float)(sbyte)slice_bytes[jj]) * 2;
                         }
                     }
                 }

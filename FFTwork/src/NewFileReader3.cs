@@ -81,25 +81,25 @@ namespace FFTwork
             _fs = new System.IO.FileStream(_path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             _br = new System.IO.BinaryReader(_fs);
 
-            string ss;
-            ss = _br.ReadString();
-            ss = _br.ReadString();
+            string skipped;
+            skipped = _br.ReadString();
+            skipped = _br.ReadString();
             int fft_size = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
             int overlap_in_percents = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
             int central_qrg_in_herz = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
             int bandwidth = Convert.ToInt32(_br.ReadString());
-            ss = _br.ReadString();
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
+            skipped = _br.ReadString();
             DateTime hdsdr_start_time = new DateTime(Convert.ToInt64(_br.ReadString()));
-            ss = _br.ReadString();
-            ss = _br.ReadString();
+            skipped = _br.ReadString();
+            skipped = _br.ReadString();
             DateTime hdsdr_end_time = new DateTime(Convert.ToInt64(_br.ReadString()));
-            string s_fileName = _br.ReadString();
-            string _nextfilename = _br.ReadString();
-            string _prevfilename = _br.ReadString();
+            string hdsdr_file_name = _br.ReadString();
+            string next_file_name = _br.ReadString();
+            string prev_file_name = _br.ReadString();
 
             SpectrumFileProperties.ESpectrumDataType type = (SpectrumFileProperties.ESpectrumDataType)_br.ReadInt32();
 
@@ -109,19 +109,19 @@ namespace FFTwork
 
             string version_string = _br.ReadString();
 
-            double avg_corr = 0;
-            double avg_coh = 0;
+            double param = 0;
+            double param_2 = 0;
 
-            // Version 001 has no chunk table, so fixed 256-slot chunks are rebuilt here to cover
+            // Version 001 has no chunk table, so fixed BLOCK_SIZE-slot chunks are rebuilt here to cover
             // fft_size.
             if (version_string == "VVV Records001")
             {
                 fft_w_func = (EFFTWindowing)_br.ReadInt32();
                 _fft_chunks = new System.Collections.Generic.List<FFTChunk>();
 
-                for (int ii = 0; ii < fft_size; ii += 256)
+                for (int ii = 0; ii < fft_size; ii += NewFileWriter2CONST.BLOCK_SIZE)
                 {
-                    _fft_chunks.Add(new FFTChunk(ii, 256));
+                    _fft_chunks.Add(new FFTChunk(ii, NewFileWriter2CONST.BLOCK_SIZE));
                 }
             }
             else if (version_string == "VVV Records003")
@@ -142,8 +142,8 @@ namespace FFTwork
             else if (version_string == "VVV Records004" || version_string == "VVV Records005")
             {
                 fft_w_func = (EFFTWindowing)_br.ReadInt32();
-                avg_corr = _br.ReadDouble();
-                avg_coh = _br.ReadDouble();
+                param = _br.ReadDouble();
+                param_2 = _br.ReadDouble();
 
                 int chunk_count = _br.ReadInt32();
                 _fft_chunks = new System.Collections.Generic.List<FFTChunk>();
@@ -160,14 +160,14 @@ namespace FFTwork
                 throw new Exception("Unknown spectrum file version: " + version_string);
             }
 
-            bool show_in_horizwaterfall = false;
+            bool appended = false;
 
             if (version_string == "VVV Records005")
             {
-                show_in_horizwaterfall = _br.ReadBoolean();
+                appended = _br.ReadBoolean();
             }
 
-            _props = new SpectrumFileProperties(s_fileName, _prevfilename, _nextfilename, central_qrg_in_herz, bandwidth, hdsdr_start_time, hdsdr_end_time, fft_size, fft_w_func, avg_corr, avg_coh, 1, overlap_in_percents, 1, EAveragingMode.average, 0, 0, type, show_in_horizwaterfall);
+            _props = new SpectrumFileProperties(hdsdr_file_name, prev_file_name, next_file_name, central_qrg_in_herz, bandwidth, hdsdr_start_time, hdsdr_end_time, fft_size, fft_w_func, param, param_2, 1, overlap_in_percents, 1, EAveragingMode.average, 0, 0, type, appended);
 
             InitStreamsAndBuffers();
             InitQRGScales();
@@ -248,9 +248,9 @@ namespace FFTwork
         }
         public static double GetTimeResolutionInSecondsPerPoint(int fft_size, int overlap_in_percents, int bandwidth_hz, int averaged_frames_in_record = 1)
         {
-            int foverlap;
-            double real_overlap_size_in_bins = CommonFunctions.GetStepSizeInFFTBins(fft_size, overlap_in_percents, out foverlap);
-            return averaged_frames_in_record * real_overlap_size_in_bins / bandwidth_hz;
+            int overlap_size;
+            double step_size_in_bins = CommonFunctions.GetStepSizeInFFTBins(fft_size, overlap_in_percents, out overlap_size);
+            return averaged_frames_in_record * step_size_in_bins / bandwidth_hz;
         }
         public double GetTimeResolutionInSecondsPerPoint()
         {
@@ -281,9 +281,7 @@ namespace FFTwork
 
             // Slot n is relative, so the first chunk's start is added back to place it on the full
             // FFT scale.
-            double qrg = GetFirstQRGInHerz() + _qrg_step * (n + GetSlotNumOffset());
-
-            return qrg;
+            return GetFirstQRGInHerz() + _qrg_step * (n + GetSlotNumOffset());
         }
         public long GetNumOfValuesInOneQRGSlot()
         {
@@ -373,30 +371,30 @@ namespace FFTwork
 
                 // The whole subfile is read in a single Read call, and its bytes are reinterpreted
                 // by precision.
-                byte[] by = new byte[_fs_for_fft[file_num].Length];
-                _fs_for_fft[file_num].Read(by, 0, by.Length);
+                byte[] file_bytes = new byte[_fs_for_fft[file_num].Length];
+                _fs_for_fft[file_num].Read(file_bytes, 0, file_bytes.Length);
 
                 if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_float)
                 {
-                    _buffer_float = new float[by.Length / _slot_size_in_bytes];
-                    Buffer.BlockCopy(by, 0, _buffer_float, 0, by.Length);
+                    _buffer_float = new float[file_bytes.Length / _slot_size_in_bytes];
+                    Buffer.BlockCopy(file_bytes, 0, _buffer_float, 0, file_bytes.Length);
                 }
                 else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_int16)
                 {
-                    _buffer_int16 = new Int16[by.Length / _slot_size_in_bytes];
-                    Buffer.BlockCopy(by, 0, _buffer_int16, 0, by.Length);
+                    _buffer_int16 = new Int16[file_bytes.Length / _slot_size_in_bytes];
+                    Buffer.BlockCopy(file_bytes, 0, _buffer_int16, 0, file_bytes.Length);
                 }
                 else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_byte8)
                 {
-                    _buffer_byte8 = new sbyte[by.Length];
-                    Buffer.BlockCopy(by, 0, _buffer_byte8, 0, by.Length);
+                    _buffer_byte8 = new sbyte[file_bytes.Length];
+                    Buffer.BlockCopy(file_bytes, 0, _buffer_byte8, 0, file_bytes.Length);
                 }
 
                 _current_buffered_file_num = file_num;
             }
 
 
-            long start_position_to_write2 = start_position_to_write;
+            long write_position = start_position_to_write;
             if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_float)
             {
                 // The values are stored frame-major, so one slot's values are spaced the chunk
@@ -404,21 +402,21 @@ namespace FFTwork
                 // 517, and so on.
                 for (long ii = data_offset; ii < _buffer_float.Length; ii += _fft_chunks[file_num].SlotCount)
                 {
-                    buffer_to_write_to[start_position_to_write2++] = _buffer_float[ii];
+                    buffer_to_write_to[write_position++] = _buffer_float[ii];
                 }
             }
             else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_int16)
             {
                 for (long ii = data_offset; ii < _buffer_int16.Length; ii += _fft_chunks[file_num].SlotCount)
                 {
-                    buffer_to_write_to[start_position_to_write2++] = _buffer_int16[ii] / 128f;
+                    buffer_to_write_to[write_position++] = _buffer_int16[ii] / 128f;
                 }
             }
             else if (_props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_byte8)
             {
                 for (long ii = data_offset; ii < _buffer_byte8.Length; ii += _fft_chunks[file_num].SlotCount)
                 {
-                    buffer_to_write_to[start_position_to_write2++] = ((float)_buffer_byte8[ii] * 2);
+                    buffer_to_write_to[write_position++] = ((float)_buffer_byte8[ii] * 2);
                 }
             }
         }

@@ -107,32 +107,32 @@ namespace FFTwork
                     // 2n.
                     int index = (fc.StartSlotIndex + slot_i) * 2;
                     
-                    float v =(float)Math.Log10((fft_frame[index] ) * (fft_frame[index] ) + (fft_frame[index + 1] ) * (fft_frame[index + 1] ));
+                    float log_power =(float)Math.Log10((fft_frame[index] ) * (fft_frame[index] ) + (fft_frame[index + 1] ) * (fft_frame[index + 1] ));
 
                     Int16 value;
 
                     // Zero power gives log10(0) = -infinity, which is stored as 0 rather than
                     // clamped to Int16.MinValue.
-                    int v2 = float.IsInfinity(v) || float.IsNegativeInfinity(v) ? 0 : ((int)Math.Round(v * 1280));
-                    if (v2 > Int16.MaxValue)
+                    int scaled = float.IsInfinity(log_power) || float.IsNegativeInfinity(log_power) ? 0 : ((int)Math.Round(log_power * 1280));
+                    if (scaled > Int16.MaxValue)
                     {
                         value = Int16.MaxValue;
                     }
-                    else if (v2 < Int16.MinValue)
+                    else if (scaled < Int16.MinValue)
                     {
                         value = Int16.MinValue;
                     }
                     else
                     {
-                        value = (Int16)(v2);
+                        value = (Int16)(scaled);
                     }
 
-                    byte[] temp = BitConverter.GetBytes(value);
+                    byte[] value_bytes = BitConverter.GetBytes(value);
 
                     // Bytes go straight into the active buffer at frame row spectrum_frame_index,
                     // without advancing the buffer's frame counter.
-                    _writer._buffer_A._buffer[fc_i][(offset + slot_i) * 2] = temp[0];
-                    _writer._buffer_A._buffer[fc_i][(offset + slot_i) * 2 + 1] = temp[1];
+                    _writer._buffer_A._buffer[fc_i][(offset + slot_i) * 2] = value_bytes[0];
+                    _writer._buffer_A._buffer[fc_i][(offset + slot_i) * 2 + 1] = value_bytes[1];
                 }
             }
         }
@@ -142,22 +142,22 @@ namespace FFTwork
             Int16[] buffer = new Int16[length];
             for (int a = 0; a < length; a++)
             {
-                float v = spectrum_frame_buffer[position + a];
+                float db = spectrum_frame_buffer[position + a];
 
                 // The input is already in dB, so only the ×128 scale is applied, matching
                 // ConvertToDbAndWrite.
-                int v2 = float.IsInfinity(v) || float.IsNegativeInfinity(v) ? 0 : ((int)Math.Round(v * 128));
-                if (v2 > Int16.MaxValue)
+                int scaled = float.IsInfinity(db) || float.IsNegativeInfinity(db) ? 0 : ((int)Math.Round(db * 128));
+                if (scaled > Int16.MaxValue)
                 {
                     buffer[a] = Int16.MaxValue;
                 }
-                else if (v2 < Int16.MinValue)
+                else if (scaled < Int16.MinValue)
                 {
                     buffer[a] = Int16.MinValue;
                 }
                 else
                 {
-                    buffer[a] = (Int16)(v2);
+                    buffer[a] = (Int16)(scaled);
                 }
             }
 
@@ -184,18 +184,18 @@ namespace FFTwork
 
                     sbyte value;
 
-                    int v2 = ((int)Math.Round(5 * (float)Math.Log10(fft_frame[index] * fft_frame[index] + fft_frame[index + 1] * fft_frame[index + 1])));
-                    if (v2 > 127)
+                    int scaled = ((int)Math.Round(5 * (float)Math.Log10(fft_frame[index] * fft_frame[index] + fft_frame[index + 1] * fft_frame[index + 1])));
+                    if (scaled > 127)
                     {
                         value = 127;
                     }
-                    else if (v2 < -128)
+                    else if (scaled < -128)
                     {
                         value = -128;
                     }
                     else
                     {
-                        value = (sbyte)(v2);
+                        value = (sbyte)(scaled);
                     }
 
                     // Only the low byte of the Int16 form is stored, which for -128..127 equals
@@ -401,9 +401,9 @@ namespace FFTwork
 
             _fs = null;
 
-            foreach (var v in _fs_for_fft)
+            foreach (var fs in _fs_for_fft)
             {
-                v.Close();
+                fs.Close();
             }
         }
     }
@@ -415,7 +415,7 @@ namespace FFTwork
     class NewFileWriter3Buffer<T>
     {        
         public byte[][] _buffer;
-        int _iterator = 0;
+        int _frame_count = 0;
         int _number_of_fft_blocks;
         List<FFTChunk> _fft_chunks;
         int _slot_size_in_bytes;
@@ -460,9 +460,7 @@ namespace FFTwork
                 throw new Exception();
             }
 
-            int max_ffts = (int)max_ffts_long; 
-
-            Init(fft_chunks, max_ffts);            
+            Init(fft_chunks, (int)max_ffts_long);            
         }
                 
         public void AddFFTSpectrumData(T[] values, int position)
@@ -471,14 +469,14 @@ namespace FFTwork
             {
                 // BlockCopy counts offsets in bytes, so slot indices are multiplied by the element
                 // size.
-                Buffer.BlockCopy(values, (position + _fft_chunks[i].StartSlotIndex) * _slot_size_in_bytes, _buffer[i], _fft_chunks[i].SlotCount * _iterator * _slot_size_in_bytes, _fft_chunks[i].SlotCount * _slot_size_in_bytes);
+                Buffer.BlockCopy(values, (position + _fft_chunks[i].StartSlotIndex) * _slot_size_in_bytes, _buffer[i], _fft_chunks[i].SlotCount * _frame_count * _slot_size_in_bytes, _fft_chunks[i].SlotCount * _slot_size_in_bytes);
             }
-            _iterator++;
+            _frame_count++;
         }
 
         public bool IsFull()
         {
-            return _iterator >= _number_of_fft_blocks;
+            return _frame_count >= _number_of_fft_blocks;
         }
 
         public void Flush(FileStream[] files_for_fft, int number_of_fft_windows)
@@ -490,18 +488,18 @@ namespace FFTwork
                 files_for_fft[i].Write(_buffer[i], 0, number_of_fft_windows * _fft_chunks[i].SlotCount * _slot_size_in_bytes);
             }
 
-            _iterator = 0;
+            _frame_count = 0;
         }
 
         public void Flush(FileStream[] files_for_fft)
         {
-            if (_iterator == 0)
+            if (_frame_count == 0)
             {
                 //all data is flushed  
                 return;
             }
 
-            Flush(files_for_fft, _iterator);
+            Flush(files_for_fft, _frame_count);
         }
 
     }

@@ -61,9 +61,9 @@ namespace FFTwork
         {
             // Width minus 2 is taken as the usable bar width; e.g. a click at X=149 on a 300-pixel
             // bar gives 149/298 = 0.5.
-            double percent = e.X / (double)(_bar.Width - 2);
+            double fraction = e.X / (double)(_bar.Width - 2);
 
-            _current_sample = (long)Math.Round(_sample_count * percent);
+            _current_sample = (long)Math.Round(_sample_count * fraction);
                        
             SetNewPosition(_current_sample);
         }

@@ -21,13 +21,13 @@ namespace FFTwork
         /// <param name="hdsdr_start_time">datetime from create file</param>
         /// <param name="hdsdr_end_time">datetime end record</param>
         /// <param name="hdsdr_frequency_in_herz">central frequency</param>
-        public WAVFileProperties(long data_chunk_length, ushort wave_format_tag, Int16 channels,int sample_length, Int32 average_bytes_per_second, Int16 block_align, Int16 bits_per_sample, DateTime hdsdr_start_time, DateTime hdsdr_end_time, Int32 hdsdr_frequency_in_herz, byte type_of_file, int hdsdr_frequency_in_herz_2, string hdsdr_next_file, string iq_file_type)
+        public WAVFileProperties(long data_chunk_length, ushort wave_format_tag, Int16 channels,int samples_per_second, Int32 average_bytes_per_second, Int16 block_align, Int16 bits_per_sample, DateTime hdsdr_start_time, DateTime hdsdr_end_time, Int32 hdsdr_frequency_in_herz, byte type_of_file, int hdsdr_frequency_in_herz_2, string hdsdr_next_file, string iq_file_type)
         {
             _data_chunk_length = data_chunk_length;
 
             _wave_format_tag = wave_format_tag;
             _channels = channels;
-            _sample_length = sample_length;
+            _samples_per_second = samples_per_second;
             _average_bytes_per_second = average_bytes_per_second;
             _block_align = block_align;
             _bits_per_sample = bits_per_sample;
@@ -56,7 +56,7 @@ namespace FFTwork
         private Int32 _hdsdr_frequency_in_herz_2;
         private string _hdsdr_next_file ;
 
-        private int _sample_length = 1;
+        private int _samples_per_second = 1;
 
         private string _iq_file_type;
 
@@ -71,13 +71,13 @@ namespace FFTwork
             get { return _channels; }
         }
         /// <summary>
-        /// Returns the sample_length constructor argument, which defaults to 1 when not set.
+        /// Returns the samples_per_second constructor argument, which defaults to 1 when not set.
         /// </summary>
         public Int32 BandwidthInHerz
         {
             get
             {
-                return _sample_length;
+                return _samples_per_second;
             }
         }
         public Int32 AverageBytesPerSecond

@@ -32,7 +32,7 @@ namespace FFTwork
     class NewFileWriter2
     {
         NewFileWriter2<float> _float;
-        NewFileWriter2<Int16> _Int16;
+        NewFileWriter2<Int16> _int16;
         NewFileWriter2<sbyte> _byte8;
         public NewFileWriter2(SpectrumFileProperties props, string path, int buffer_size_in_megabytes)
         {
@@ -42,7 +42,7 @@ namespace FFTwork
             }
             else if (props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_int16)
             {
-                _Int16 = new NewFileWriter2<Int16>(props, path, buffer_size_in_megabytes);
+                _int16 = new NewFileWriter2<Int16>(props, path, buffer_size_in_megabytes);
             }
             else if (props.SpectrumDataType == SpectrumFileProperties.ESpectrumDataType.prec_byte8)
             {
@@ -53,43 +53,43 @@ namespace FFTwork
         {
             // The 16-bit form stores value*128, giving a resolution of 1/128. Readers divide by
             // 128 to get it back. Infinities are written as 0.
-            if (_Int16 != null)
+            if (_int16 != null)
             {
-                Int16[] TARGET = new Int16[spectrum_frame.Length];
+                Int16[] int16_frame = new Int16[spectrum_frame.Length];
 
                 for (int ii = 0; ii < spectrum_frame.Length; ii++)
                 {
                     // The value is clamped in int before the cast, because casting straight to
                     // Int16 would wrap around. For example, 300.0*128 = 38400 is stored as 32767.
-                    int ss = float.IsInfinity(spectrum_frame[ii]) || float.IsNegativeInfinity(spectrum_frame[ii]) ? 0 : (int)Math.Round(spectrum_frame[ii] * 128);
-                    if (ss > 32767)
+                    int scaled = float.IsInfinity(spectrum_frame[ii]) || float.IsNegativeInfinity(spectrum_frame[ii]) ? 0 : (int)Math.Round(spectrum_frame[ii] * 128);
+                    if (scaled > Int16.MaxValue)
                     {
-                        TARGET[ii] = 32767;
+                        int16_frame[ii] = Int16.MaxValue;
                     }
-                    else if (ss < -32768)
+                    else if (scaled < Int16.MinValue)
                     {
-                        TARGET[ii] = -32768;
+                        int16_frame[ii] = Int16.MinValue;
                     }
                     else
                     {
-                        TARGET[ii] = (Int16)ss;
+                        int16_frame[ii] = (Int16)scaled;
                     }
                 }
 
-                _Int16.Write(TARGET);
+                _int16.Write(int16_frame);
             }
             else if (_byte8 != null)
             {
                 // The 8-bit form stores value/2, and readers multiply by 2. Values outside about
                 // -256..254, infinities too, are clamped to the sbyte range before the cast.
-                sbyte[] TARGET = new sbyte[spectrum_frame.Length];
+                sbyte[] byte8_frame = new sbyte[spectrum_frame.Length];
 
                 for (int ii = 0; ii < spectrum_frame.Length; ii++)
                 {
-                    TARGET[ii] = (sbyte)Math.Max(-128, Math.Min(127, Math.Round(spectrum_frame[ii] / 2)));
+                    byte8_frame[ii] = (sbyte)Math.Max(-128, Math.Min(127, Math.Round(spectrum_frame[ii] / 2)));
                 }
 
-                _byte8.Write(TARGET);
+                _byte8.Write(byte8_frame);
             }
             else
             {
@@ -102,9 +102,9 @@ namespace FFTwork
             {
                 _float.Open();
             }
-            else if (_Int16 != null)
+            else if (_int16 != null)
             {
-                _Int16.Open();
+                _int16.Open();
             }
             else if (_byte8 != null)
             {
@@ -118,9 +118,9 @@ namespace FFTwork
             {
                 _float.Close();
             }
-            else if (_Int16 != null)
+            else if (_int16 != null)
             {
-                _Int16.Close();
+                _int16.Close();
             }
             else if (_byte8 != null)
             {
@@ -263,7 +263,7 @@ namespace FFTwork
     {
         T[][] _buffer;
         int _block_size;
-        int _iterator;
+        int _frame_count;
         int _number_of_ffts;
 
         public NewFileWriter2Buffer(int fft_size, int size_in_mb, int number_of_files)
@@ -292,30 +292,30 @@ namespace FFTwork
             {
                 // BlockCopy offsets are in bytes, so the slot counts are scaled by the element
                 // size. This works only because T is a primitive type.
-                Buffer.BlockCopy(values, ii * _block_size * Marshal.SizeOf(typeof(T)), _buffer[ii], _block_size * _iterator * Marshal.SizeOf(typeof(T)), _block_size * Marshal.SizeOf(typeof(T)));
+                Buffer.BlockCopy(values, ii * _block_size * Marshal.SizeOf(typeof(T)), _buffer[ii], _block_size * _frame_count * Marshal.SizeOf(typeof(T)), _block_size * Marshal.SizeOf(typeof(T)));
             }
-            _iterator++;
+            _frame_count++;
         }
         public bool IsFull()
         {
-            return _iterator >= _number_of_ffts;
+            return _frame_count >= _number_of_ffts;
         }
         public void Flush(System.IO.FileStream[] files_for_fft)
         {
             // A flush with nothing buffered writes nothing.
-            if (_iterator == 0)
+            if (_frame_count == 0)
             {
                 return;
             }
             // Only the frames filled so far are written, so a partial final buffer does not leave
             // zero padding in the subfiles.
-            byte[] by = new byte[Marshal.SizeOf(typeof(T)) * _block_size * _iterator];//Buffer in bytes
+            byte[] slice_bytes = new byte[Marshal.SizeOf(typeof(T)) * _block_size * _frame_count];//Buffer in bytes
             for (int ii = 0; ii < _buffer.Length; ii++)
             {
-                Buffer.BlockCopy(_buffer[ii], 0, by, 0, by.Length);
-                files_for_fft[ii].Write(by, 0, by.Length);
+                Buffer.BlockCopy(_buffer[ii], 0, slice_bytes, 0, slice_bytes.Length);
+                files_for_fft[ii].Write(slice_bytes, 0, slice_bytes.Length);
             }
-            _iterator = 0;
+            _frame_count = 0;
         }
     }
 }

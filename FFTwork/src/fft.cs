@@ -48,15 +48,15 @@ namespace FFTwork
                 even[i] = x[2 * i];
                 odd[i] = x[2 * i + 1];
             }
-            Complex[] q = fft(even);
-            Complex[] r = fft(odd);
+            Complex[] even_fft = fft(even);
+            Complex[] odd_fft = fft(odd);
 
             Complex[] y = new Complex[N];
             for (int k = 0; k < N / 2; k++)
             {
                 // Both outputs share the same twiddle product, which halves the multiplications.
-                y[k] = q[k] + w(k, N) * r[k];
-                y[k + N / 2] = q[k] - w(k, N) * r[k];
+                y[k] = even_fft[k] + w(k, N) * odd_fft[k];
+                y[k + N / 2] = even_fft[k] - w(k, N) * odd_fft[k];
             }
             return y;
         }
@@ -67,25 +67,25 @@ namespace FFTwork
         public static Complex[] fftshift(Complex[] X)
         {
             var N = X.Length;
-            Complex[] erg = new Complex[N];
+            Complex[] shifted = new Complex[N];
             for (var i = 0; i < (N >> 1); ++i)
             {
-                erg[i] = X[(N >> 1) + i];
-                erg[(N >> 1) + i] = X[i];
+                shifted[i] = X[(N >> 1) + i];
+                shifted[(N >> 1) + i] = X[i];
             }
-            return erg;
+            return shifted;
         }
 
         public static double[] fftshift(double[] X)
         {
             var N = X.Length;
-            double[] erg = new double[N];
+            double[] shifted = new double[N];
             for (var i = 0; i < (N >> 1); ++i)
             {
-                erg[i] = X[(N >> 1) + i];
-                erg[(N >> 1) + i] = X[i];
+                shifted[i] = X[(N >> 1) + i];
+                shifted[(N >> 1) + i] = X[i];
             }
-            return erg;
+            return shifted;
         }
     }
 }
